@@ -82,7 +82,7 @@ namespace AspxFormsGen5
 
                 // The page header uses Razor syntax for the chosen language: a @{ } block for C#
                 // and @Code/End Code for VB.
-                if (_language == Language.CS)
+                if (_language == Language.CSharp)
                 {
                     sb.AppendLine(@"@{");
                     sb.AppendLine("    ViewBag.Title = \"Generated Business and Data Objects\";");
@@ -119,7 +119,7 @@ namespace AspxFormsGen5
                 WriteLinks(sb, "Code Examples <i>(CodeExamples folder)</i>", CodeToGenerateType.CodeExample);
 
                 // The Professional edition lists no SQL or helper sections.
-                if (_appVersion != ApplicationVersion.Professional)
+                if (_appVersion != ApplicationVersion.ProfessionalPlus)
                 {
                     // Only one of stored procedures or dynamic SQL classes is listed, matching the
                     // option that was generated.
@@ -187,7 +187,7 @@ namespace AspxFormsGen5
             {
                 // When generating from something other than tables, only SelectAll is listed for
                 // each object.
-                if (_generateFrom == DatabaseObjectToGenerateFrom.Table)
+                if (_generateFrom == DatabaseObjectToGenerateFrom.Tables)
                 {
 					GenerateStoredProcLinks(sb, table, StoredProcName.Delete);
 					GenerateStoredProcLinks(sb, table, StoredProcName.GetRecordCount);

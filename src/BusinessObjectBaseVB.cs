@@ -499,7 +499,7 @@ namespace AspxFormsGen5
         /// </summary>
         private void WriteMethods(StringBuilder sb)
         {
-            if (_generateFrom == DatabaseObjectToGenerateFrom.Table)
+            if (_generateFrom == DatabaseObjectToGenerateFrom.Tables)
             {
                 // Tables made only of key columns get no SelectByPrimaryKey or Update, because
                 // they have no other fields to read or change.
@@ -568,7 +568,7 @@ namespace AspxFormsGen5
         {
             var sb = new StringBuilder();
 
-            if (_generateFrom == DatabaseObjectToGenerateFrom.Table)
+            if (_generateFrom == DatabaseObjectToGenerateFrom.Tables)
             {
                 if (!_table.IsContainsPrimaryAndForeignKeyColumnsOnly)
                 {
@@ -619,7 +619,7 @@ namespace AspxFormsGen5
 
             // The GetSortExpression helper is written only for tables here, although
             // stored-procedure output also includes SortByExpression.
-            if (_generateFrom == DatabaseObjectToGenerateFrom.Table)
+            if (_generateFrom == DatabaseObjectToGenerateFrom.Tables)
             {
                 WriteGetSortExpressionMethod(sb);
             }

@@ -12,6 +12,26 @@ namespace AspxFormsGen5
 		private CheckActivation() { } // clean code warning fix - hide the implicit default constructor
 
 		/// <summary>
+		/// Starts the program: the main window opens only behind a valid serial file, otherwise
+		/// the activation window opens.
+		/// </summary>
+		[STAThread]
+		static void Main()
+		{
+			Application.EnableVisualStyles();
+			Application.SetCompatibleTextRenderingDefault(false);
+
+			if (IsActivationCodeValid())
+			{
+				ShowMainForm();
+			}
+			else
+			{
+				ShowActivationForm();
+			}
+		}
+
+		/// <summary>
 		/// Reads the serial file beside the executable and validates its contents. Returns false
 		/// when the file is absent; a read failure shows a message and returns false.
 		/// </summary>

@@ -132,7 +132,7 @@ namespace AspxFormsGen5 {
 
         // Tables get the full set of CRUD examples. Any other object only gets the
         // SelectSkipAndTake example.
-        if (_generateFrom == DatabaseObjectToGenerateFrom.Table) {
+        if (_generateFrom == DatabaseObjectToGenerateFrom.Tables) {
           // FYI.  Identity(s) are not passed into the insert 
           WriteSelectAllExample(sbClassCode);
 

@@ -48,7 +48,7 @@ namespace AspxFormsGen5
             Dbase db = new Dbase(_connectionString);
 
             //Get all tables / views
-            if (_generateFrom == GenerateFrom.Tables)
+            if (_generateFrom == DatabaseObjectToGenerateFrom.Tables)
             {
                 _dsAllTables = db.GetDataSet(_sqlGetAllTables, true);
             }

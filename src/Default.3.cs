@@ -7,9 +7,6 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Collections.Generic;
 using System.Linq;
-using AspxFormsGen5.DAL;
-using AspxFormsGen5.CodeGen;
-using AspxFormsGen5.Utils;
 
 namespace AspxFormsGen5
 {

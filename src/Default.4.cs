@@ -239,7 +239,7 @@ namespace AspxFormsGen5
             }
 
             // tab for views
-            if (MySettings.AppVersion != MySettings.AppVersions.BasicVersion)
+            if (MySettings.AppVersion != ApplicationVersion.Express)
             {
                 // View choices are restored only outside BasicVersion. RememberSettings saves them
                 // in every version.

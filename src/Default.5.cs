@@ -235,7 +235,7 @@ namespace AspxFormsGen5
                         // C# output puts the API name in front and VB output does not. Example:
                         // API name MyApi and table Person give MyApi.BusinessObject.Person in C#
                         // and BusinessObject.Person in VB.
-                        if (_language == Language.CS)
+                        if (_language == Language.CSharp)
                         {
                             table.NameFullyQualifiedBusinessObject = TxtAPIName.Text.Trim() + ".BusinessObject" + "." + table.Name;
                         }

@@ -1,7 +1,3 @@
-using AspxFormsGen5.ASPNET4.Classes;
-using AspxFormsGen5.ASPNET4.Classes.Applications.ASPNETMVC5;
-using AspxFormsGen5.ASPNET4.Classes.StoredProcedures;
-using AspxFormsGen5.ASPNET4.Classes.ViewModels;
 using System;
 using System.Data.SqlClient;
 using System.Linq;
@@ -89,7 +85,7 @@ namespace AspxFormsGen5
                     // In ProfessionalPlus, the data layer depends on _dotNetType. Entity Framework
                     // gets DataLayerBase plus EfBusinessObject. Anything else gets the classic
                     // data layer plus either stored procedure scripts or dynamic SQL.
-                    if (_dotNetType == DotNetType.EntityFramework)
+                    if (_dotNetType == DotNetType.Core)
                     {
                         new DataLayerBase(table, _selectedTables, _referencedTables,
                             TxtAPIName.Text.Trim(), TxtAPINameDirectory.Text.Trim(), _isUseStoredProc, _spPrefixSuffixIndex,
@@ -269,7 +265,7 @@ namespace AspxFormsGen5
 
                 // Page views from tables need three things: tables as the source, at least one
                 // non-key column, and an edition other than Basic.
-                if (_generateFrom == DatabaseObjectToGenerateFrom.Tables && !table.IsContainsPrimaryAndForeignKeyColumnsOnly && MySettings.AppVersion != ApplicationVersion.BasicVersion)
+                if (_generateFrom == DatabaseObjectToGenerateFrom.Tables && !table.IsContainsPrimaryAndForeignKeyColumnsOnly && MySettings.AppVersion != ApplicationVersion.Express)
                 {
                     #region RecordDetails.cshtml
 
@@ -500,7 +496,7 @@ namespace AspxFormsGen5
                 // The Basic edition gets only the Unbound partial view, whether or not
                 // isCheckedView.Unbound is set. With views as the source, it gets this as well as
                 // the read-only grid above.
-                if (MySettings.AppVersion == ApplicationVersion.BasicVersion && !table.IsContainsPrimaryAndForeignKeyColumnsOnly)
+                if (MySettings.AppVersion == ApplicationVersion.Express && !table.IsContainsPrimaryAndForeignKeyColumnsOnly)
                 {
                     new AddEditPartialView(table, _selectedTables, TxtWebAppName.Text.Trim(), TxtAPIName.Text.Trim(),
                             _webAppRootDirectory, AppendAddEditRecordContentType.Unbound, TxtUnbound.Text.Trim(), MySettings.AppVersion);
@@ -520,7 +516,7 @@ namespace AspxFormsGen5
                 // Same conditions as the C# table branch. VB views are written under
                 // _rootDirectory, not _webAppRootDirectory, and take MySettings.AppType. The
                 // ListTotals view and the mask partial view are produced only on the C# path.
-                if (_generateFrom == DatabaseObjectToGenerateFrom.Tables && !table.IsContainsPrimaryAndForeignKeyColumnsOnly && MySettings.AppVersion != ApplicationVersion.BasicVersion)
+                if (_generateFrom == DatabaseObjectToGenerateFrom.Tables && !table.IsContainsPrimaryAndForeignKeyColumnsOnly && MySettings.AppVersion != ApplicationVersion.Express)
                 {
                     #region RecordDetails.cshtml
 
@@ -720,7 +716,7 @@ namespace AspxFormsGen5
 
                 #region Basic version
 
-                if (MySettings.AppVersion == ApplicationVersion.BasicVersion && !table.IsContainsPrimaryAndForeignKeyColumnsOnly)
+                if (MySettings.AppVersion == ApplicationVersion.Express && !table.IsContainsPrimaryAndForeignKeyColumnsOnly)
                 {
                     // Passes ApplicationType.ASPNETMVC5 explicitly where the other VB calls pass
                     // MySettings.AppType.

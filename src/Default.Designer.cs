@@ -1139,6 +1139,7 @@ namespace AspxFormsGen5
             TabControl1.Controls.Add(this.TabGeneratedCode);
             TabControl1.Controls.Add(this.TabUISettings);
             TabControl1.Controls.Add(this.TabAppSettings);
+            TabControl1.SelectedIndexChanged += new System.EventHandler(TabControl1_SelectedIndexChanged);
             TabControl1.Location = new System.Drawing.Point(10, 5);
             TabControl1.Name = "TabControl1";
             TabControl1.SelectedIndex = 0;

@@ -4,7 +4,6 @@ using System.Text;
 using System.IO;
 using System.Collections.Generic;
 
-using SqlServerDataAdapter;
 
 namespace AspxFormsGen5
 {

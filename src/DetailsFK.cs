@@ -45,7 +45,12 @@ namespace AspxFormsGen5
 	internal enum ApplicationVersion
 	{
 		Express,
-		ProfessionalPlus
+		ProfessionalPlus,
+		Standard,
+		BusinessObjectAndDataLayerOnly,
+		FRAMEWORK_AND_SQL,
+		Core,
+		TwoPointZero
 	}
 
 	internal enum BusinessObjectBaseType
@@ -91,7 +96,9 @@ namespace AspxFormsGen5
 	internal enum DatabaseObjectToGenerateFrom
 	{
 		Tables,
-		Views
+		Views,
+		Nothing,
+		SkipAndTake
 	}
 
 	internal enum DotNetType
@@ -131,7 +138,8 @@ namespace AspxFormsGen5
 		Grouping,
 		NotAGridView,
 		Inline,
-		Search
+		Search,
+		Select
 	}
 
 	/// <summary>

@@ -186,7 +186,7 @@ namespace AspxFormsGen5
             foreach (Table tbl in _selectedTables)
             {
                 // For any source other than tables, only SelectAll is listed per table.
-                if (_generateFrom == DatabaseObjectToGenerateFrom.Table)
+                if (_generateFrom == DatabaseObjectToGenerateFrom.Tables)
                 {
                     GenerateStoredProcLinks(sb, tbl, StoredProcName.Delete);
 

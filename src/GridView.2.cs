@@ -92,7 +92,7 @@ namespace AspxFormsGen5
                     }
                 }
 
-                if (_gridViewType == GridViewType.Default)
+                if (_gridViewType == GridViewType.Redirect)
                 {
                     if (_appType == ApplicationType.ASPNET45)
                     {
@@ -170,7 +170,7 @@ namespace AspxFormsGen5
 
                 // Only these grid styles get page-specific JavaScript; Inline and Search rely on
                 // the script files rendered above.
-                if (_gridViewType == GridViewType.Default)
+                if (_gridViewType == GridViewType.Redirect)
                 {
                     AppendJavaScriptForAdminOnly(stbTextToWrite);
                 }
@@ -223,7 +223,7 @@ namespace AspxFormsGen5
                 // The delete dialogs are only written for grid styles that offer deletion. The
                 // dialog ID differs by application type and must match what the matching script
                 // file looks for.
-                if (_gridViewType == GridViewType.Default || _gridViewType == GridViewType.AddEdit || _gridViewType == GridViewType.Inline || _gridViewType == GridViewType.Search)
+                if (_gridViewType == GridViewType.Redirect || _gridViewType == GridViewType.AddEdit || _gridViewType == GridViewType.Inline || _gridViewType == GridViewType.Search)
                 {
                     stbTextToWrite.AppendLine("    <div id=\"deleteConfirmationDialog\"></div>");
 
@@ -239,7 +239,7 @@ namespace AspxFormsGen5
                     stbTextToWrite.AppendLine("");
                 }
 
-                if (_gridViewType == GridViewType.Default || _gridViewType == GridViewType.Search)
+                if (_gridViewType == GridViewType.Redirect || _gridViewType == GridViewType.Search)
                 {
                     // Add links point to the table's add/edit page. With organized folders this
                     // becomes Folder/TableWeb.aspx, and friendly URLs drop the .aspx, for example
@@ -353,7 +353,7 @@ namespace AspxFormsGen5
 
                     // Only these styles get a DeleteMethod, and only Inline gets an UpdateMethod;
                     // the code-behind must define methods with these exact names.
-                    if (_gridViewType == GridViewType.Default || _gridViewType == GridViewType.AddEdit || _gridViewType == GridViewType.Inline)
+                    if (_gridViewType == GridViewType.Redirect || _gridViewType == GridViewType.AddEdit || _gridViewType == GridViewType.Inline)
                     {
                         strDeleteMethod = " DeleteMethod=\"DeleteGridItem\"";
                     }
@@ -446,7 +446,7 @@ namespace AspxFormsGen5
                         sortExpression = string.Empty;
                     }
 
-                    if (c.IsForeignKey && (_gridViewType == GridViewType.Default || _gridViewType == GridViewType.Search))
+                    if (c.IsForeignKey && (_gridViewType == GridViewType.Redirect || _gridViewType == GridViewType.Search))
                     {
                         // In Default and Search grids, a foreign key that is part of the primary
                         // key is skipped entirely unless its FK table is selected and has exactly
@@ -590,7 +590,7 @@ namespace AspxFormsGen5
                                 stbTextToWrite.AppendLine("			            <EditItemTemplate>");
                                 stbTextToWrite.AppendLine("			                <asp:ImageButton ID=\"IBtn" + c.Name + "\" runat=\"server\"");
 
-                                if (_language == AspxLanguage.CSharpNET)
+                                if (_language == Language.CSharp)
                                 {
                                     // Nullable bits treat null as false, so a null value shows the
                                     // unchecked image.
@@ -621,7 +621,7 @@ namespace AspxFormsGen5
                                 stbTextToWrite.AppendLine("			            </EditItemTemplate>");
                                 stbTextToWrite.AppendLine("			            <ItemTemplate>");
 
-                                if (_language == AspxLanguage.CSharpNET)
+                                if (_language == Language.CSharp)
                                 {
                                     if (c.IsNullable)
                                     {
@@ -709,7 +709,7 @@ namespace AspxFormsGen5
                         
                         else
                         {
-                            if (_gridViewType == GridViewType.Default || _gridViewType == GridViewType.Search)
+                            if (_gridViewType == GridViewType.Redirect || _gridViewType == GridViewType.Search)
                             {
                                 string sortExpression = " SortExpression=\"" + c.Name + "\"";
                                 if (c.IsBinaryOrSpatialDataType)
@@ -770,7 +770,7 @@ namespace AspxFormsGen5
                     stbTextToWrite.Replace(stringToRemove, "", lastIndex, stringToRemove.Length);
                 }
 
-                if (_gridViewType == GridViewType.Default || _gridViewType == GridViewType.AddEdit || _gridViewType == GridViewType.Search)
+                if (_gridViewType == GridViewType.Redirect || _gridViewType == GridViewType.AddEdit || _gridViewType == GridViewType.Search)
                 {
                     AppendAddEditDeleteTemplateFields(stbTextToWrite);
                 }
@@ -821,7 +821,7 @@ namespace AspxFormsGen5
                 // the DataSourceID values written for the grid and the drop-down.
                 if (_appType != ApplicationType.ASPNET45)
                 {
-                    if (_gridViewType == GridViewType.Default || _gridViewType == GridViewType.AddEdit)
+                    if (_gridViewType == GridViewType.Redirect || _gridViewType == GridViewType.AddEdit)
                     {
                         AppendObjectDataSourceWithDelete(stbTextToWrite);
                     }

@@ -34,7 +34,7 @@ namespace AspxFormsGen5
                 sb.AppendLine("using System;");
                 // Each grid type gets only the namespaces its own emitted members use. Adding a
                 // member to a type's output may need a using added to its branch here.
-                if (_gridViewType == GridViewType.Default || _gridViewType == GridViewType.AddEdit || _gridViewType == GridViewType.MoreInfoOnly)
+                if (_gridViewType == GridViewType.Redirect || _gridViewType == GridViewType.AddEdit || _gridViewType == GridViewType.MoreInfoOnly)
                 {
                     sb.AppendLine("using System.Web.UI;");
                     sb.AppendLine("using " + _nameSpace + ".BusinessObject;");
@@ -370,7 +370,7 @@ namespace AspxFormsGen5
                 }
 
                 // The Default, AddEdit and Inline types get the deleted-event handler.
-                if (_gridViewType == GridViewType.Default || _gridViewType == GridViewType.AddEdit || _gridViewType == GridViewType.Inline)
+                if (_gridViewType == GridViewType.Redirect || _gridViewType == GridViewType.AddEdit || _gridViewType == GridViewType.Inline)
                     AppendObjectDataSourceDeletedEvent(sb);
 
                 if (_gridViewType == GridViewType.AddEdit)

@@ -29,7 +29,7 @@ namespace AspxFormsGen5
                 // Each grid type imports only the namespaces its generated members use. FilterBy
                 // and ReadOnly need extra imports only for ASPNET45, because only that branch
                 // emits model-binding members that reference the business objects.
-                if (_gridViewType == GridViewType.Regular || _gridViewType == GridViewType.AddEdit || _gridViewType == GridViewType.MoreInfoOnly)
+                if (_gridViewType == GridViewType.Redirect || _gridViewType == GridViewType.AddEdit || _gridViewType == GridViewType.MoreInfoOnly)
                 {
                     sb.AppendLine("Imports System.Web.UI");
                     sb.AppendLine("Imports " + _nameSpace + ".BusinessObject");
@@ -336,7 +336,7 @@ namespace AspxFormsGen5
                         sb.AppendLine("            Return " + _table.NameFullyQualifiedBusinessObject + ".SelectSkipAndTakeBy" + _fkColumn.Name + "(maximumRows, " + param + ", totalRowCount, sortByExpression, Ddl" + _fkTable.Name + wordValue + ")");
                         sb.AppendLine("        End Function");
                     }
-                    else if (_generateFrom == DatabaseObjectToGenerateFrom.Table)
+                    else if (_generateFrom == DatabaseObjectToGenerateFrom.Tables)
                     {
                         sb.AppendLine("        internal Function GetGridData(maximumRows As Integer, startRowIndex As Integer, <Out()> ByRef totalRowCount As Integer, sortByExpression As String) As List<" + _table.Name + ">");
 
@@ -397,7 +397,7 @@ namespace AspxFormsGen5
                     }
                 }
 
-                if (_gridViewType == GridViewType.Regular || _gridViewType == GridViewType.AddEdit || _gridViewType == GridViewType.Inline)
+                if (_gridViewType == GridViewType.Redirect || _gridViewType == GridViewType.AddEdit || _gridViewType == GridViewType.Inline)
                 {
                     AppendObjectDataSourceDeletedEventVB(sb);
                 }

@@ -44,7 +44,7 @@ namespace AspxFormsGen5
                         // shown. A nullable string key is tested with IsNullOrEmpty instead.
                         if (column.IsNullable && !column.IsStringField)
                         {
-                            if (_language == Language.CS)
+                            if (_language == Language.CSharp)
                             {
                                 sb.AppendLine("                                <a href=\"#\" class=\"gridViewToolTip\"><%#: Item." + column.Name + ".HasValue ? Item." + column.Name + " : null %></a>");
                             }
@@ -55,7 +55,7 @@ namespace AspxFormsGen5
                         }
                         else if (column.IsNullable && column.IsStringField)
                         {
-                            if (_language == Language.CS)
+                            if (_language == Language.CSharp)
                             {
                                 sb.AppendLine("                                <a href=\"#\" class=\"gridViewToolTip\"><%#: !String.IsNullOrEmpty(Item." + column.Name + ") ? Item." + column.Name + " : null %></a>");
                             }
@@ -107,7 +107,7 @@ namespace AspxFormsGen5
                                 }
                                 if (fkColumn.SQLDataType == SQLType.bit)
                                 {
-                                    if (_language == Language.CS)
+                                    if (_language == Language.CSharp)
                                     {
                                         nothingOrNull = "false";
                                     }
@@ -124,7 +124,7 @@ namespace AspxFormsGen5
                                 {
                                     nothingOrNull = "DateTime.MinValue";
                                 }
-                                if (_language == Language.CS)
+                                if (_language == Language.CSharp)
                                 {
                                     // For a self-referencing table, the column name is appended to
                                     // the navigation property name, because the table's own name
@@ -161,7 +161,7 @@ namespace AspxFormsGen5
                                 }
                                 if (fkColumn.SQLDataType == SQLType.bit)
                                 {
-                                    if (_language == Language.CS)
+                                    if (_language == Language.CSharp)
                                     {
                                         nothingOrNull = "false";
                                     }
@@ -178,7 +178,7 @@ namespace AspxFormsGen5
                                 {
                                     nothingOrNull = "DateTime.MinValue";
                                 }
-                                if (_language == Language.CS)
+                                if (_language == Language.CSharp)
                                 {
                                     if (_table.Name == fkColumn.ForeignKeyTable.Name)
                                     {

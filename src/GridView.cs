@@ -109,7 +109,7 @@ namespace AspxFormsGen5
             // anything other than CS is treated as VB.
             this.GenerateWebForm();
 
-            if (this._language == Language.CS)
+            if (this._language == Language.CSharp)
             {
                 this.GenerateCodeCS();
             }

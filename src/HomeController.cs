@@ -28,7 +28,7 @@ namespace AspxFormsGen5
             _webAppName = webAppName;
             // Every language other than CS produces Visual Basic. The extension must change before
             // GenerateCodeVB runs, because the output path is built from _fileExtension.
-            if (language == Language.CS)
+            if (language == Language.CSharp)
                 GenerateCodeCS();
             else
             {

@@ -116,7 +116,7 @@ namespace AspxFormsGen5
                     ListViewModels(viewModels);
                 }
 
-                if (_language == Language.C_SHARP)
+                if (_language == Language.CSharp)
                 {
                     sb.AppendLine("@{");
                     sb.AppendLine(@"    ViewBag.Title = ""Generated ASP.NET Core Code"";");
@@ -135,7 +135,7 @@ namespace AspxFormsGen5
                 {
                     storedProcedure = "  In addition, stored procedures were also generated in your Microsoft SQL Server.";
                 }
-                else if (_dotNetType == DotNetType.EntityFrameworkCore)
+                else if (_dotNetType == DotNetType.Core)
                 {
                     courseTools_ = "Entity Framework classes, ";
                 }
@@ -146,7 +146,7 @@ namespace AspxFormsGen5
 
                 // This checks the global MySettings.AppVersion, not the _appVersion passed in. In
                 // the demo version both summary additions are cleared, whatever was chosen above.
-                if (MySettings.AppVersion == ApplicationVersion.DemoVersion)
+                if (MySettings.AppVersion == ApplicationVersion.Express)
                 {
                     storedProcedure = String.Empty;
                     courseTools_ = String.Empty;
@@ -158,7 +158,7 @@ namespace AspxFormsGen5
                 sb.AppendLine("  Some of the main objects generated are listed below in their respective projects including: Views, Controllers, Business Objects, Data Layer, " + courseTools_ + "View Models, " + views_ + ".</b><br/><br/>");
                 sb.AppendLine(@"<div style=""background-color: black; color: white; padding: 14px; font-weight: bold;"">");
 
-                if (_dotNetType == DotNetType.EntityFrameworkCore)
+                if (_dotNetType == DotNetType.Core)
                 {
                     sb.AppendLine(@"    1.  Web Application Project - ASP.NET Core Web Application (.NET Core)");
                 }
@@ -199,7 +199,7 @@ namespace AspxFormsGen5
 
                 sb.AppendLine(@"<div style=""background-color: black; color: white; padding: 14px; font-weight: bold;"">");
 
-                if (_dotNetType == DotNetType.EntityFrameworkCore)
+                if (_dotNetType == DotNetType.Core)
                 {
                     sb.AppendLine(@"    2.  Business Objects/Data Layer - Class Library Project (.NET Core)");
                 }
@@ -266,7 +266,7 @@ namespace AspxFormsGen5
                     sb.AppendLine("</div>");
                     sb.AppendLine("<br/>");
                 }
-                else if (_dotNetType == DotNetType.EntityFrameworkCore)
+                else if (_dotNetType == DotNetType.Core)
                 {
                     sb.AppendLine(@"<div id=""divEfFolder"" style=""color: White; background-color: #507CD1; font-weight: bold; font-size: 12px; padding: 8px;"">ENTITY FRAMEWORK - EF Folder (click to show list)</div>");
                     sb.AppendLine(@"<div id=""divEfFolderToToggle"">");
@@ -284,7 +284,7 @@ namespace AspxFormsGen5
                 {
                     sb.AppendLine(@"<div style=""background-color: black; color: white; padding: 14px; font-weight: bold;"">");
 
-                    if (_dotNetType == DotNetType.EntityFrameworkCore)
+                    if (_dotNetType == DotNetType.Core)
                     {
                         sb.AppendLine(@"    3.  Web API Project - ASP.NET Core Web Application (.NET Core)");
                     }
@@ -352,7 +352,7 @@ namespace AspxFormsGen5
                 // These branches follow the same order as the section choice above. With EF Core,
                 // stored procedure lists are never hidden at startup or given a click handler,
                 // even when _isUseStoredProcedure is set.
-                if (_dotNetType == DotNetType.EntityFrameworkCore)
+                if (_dotNetType == DotNetType.Core)
                 {
                     sb.AppendLine(@"            $(""#divEfFolderToToggle"").hide();");
                 }
@@ -449,7 +449,7 @@ namespace AspxFormsGen5
                     sb.AppendLine(@"        });");
                 }
 
-                if (_dotNetType == DotNetType.EntityFrameworkCore)
+                if (_dotNetType == DotNetType.Core)
                 {
                     sb.AppendLine(@"        $(""#divEfFolder"").click(function () {");
                     sb.AppendLine(@"            $(""#divEfFolderToToggle"").toggle();");
@@ -609,7 +609,7 @@ namespace AspxFormsGen5
             {
                 // Full view links are made only for table sources, outside the demo version, and
                 // only for tables with more than key columns.
-                if (_generateFrom == DatabaseObjectToGenerateFrom.Tables && !table.IsContainsPrimaryAndForeignKeyColumnsOnly && _appVersion != ApplicationVersion.DemoVersion)
+                if (_generateFrom == DatabaseObjectToGenerateFrom.Tables && !table.IsContainsPrimaryAndForeignKeyColumnsOnly && _appVersion != ApplicationVersion.Express)
                 {
                     if (_isCheckedView.ListCrudRedirect)
                     {
@@ -710,14 +710,14 @@ namespace AspxFormsGen5
 
                 // Generating from database views lists only read-only lists, and these links go
                 // under the read-only heading.
-                if (_generateFrom == DatabaseObjectToGenerateFrom.Views && !table.IsContainsPrimaryAndForeignKeyColumnsOnly && _appVersion != ApplicationVersion.DemoVersion)
+                if (_generateFrom == DatabaseObjectToGenerateFrom.Views && !table.IsContainsPrimaryAndForeignKeyColumnsOnly && _appVersion != ApplicationVersion.Express)
                 {
                     sbListReadOnly.AppendLine(@"            <a href=""~/" + table.Name + "/" + _viewNames.ListReadOnly + @""">" + table.Name + "/" + _viewNames.ListReadOnly + "</a><br/>");
                 }
 
 
                 // The demo version lists only unbound views, whatever view types were checked.
-                if (_appVersion == ApplicationVersion.DemoVersion && !table.IsContainsPrimaryAndForeignKeyColumnsOnly)
+                if (_appVersion == ApplicationVersion.Express && !table.IsContainsPrimaryAndForeignKeyColumnsOnly)
                 {
                     sbUnbound.AppendLine(@"            <a href=""~/" + table.Name + "/" + _viewNames.Unbound + @""">" + table.Name + "/" + _viewNames.Unbound + "</a><br/>");
                 }
@@ -755,7 +755,7 @@ namespace AspxFormsGen5
 
                 foreach (Table table in _selectedTables)
                 {
-                    if (_generateFrom == DatabaseObjectToGenerateFrom.Tables && !table.IsContainsPrimaryAndForeignKeyColumnsOnly && _appVersion != ApplicationVersion.DemoVersion)
+                    if (_generateFrom == DatabaseObjectToGenerateFrom.Tables && !table.IsContainsPrimaryAndForeignKeyColumnsOnly && _appVersion != ApplicationVersion.Express)
                     {
                         // The partial's name uses the same Razor extension as the page: "cshtml"
                         // or "vbhtml".
@@ -1064,7 +1064,7 @@ namespace AspxFormsGen5
         /// </summary>
         private void ListEntityFramework(StringBuilder entityFramework)
         {
-            if (_dotNetType == DotNetType.EntityFrameworkCore)
+            if (_dotNetType == DotNetType.Core)
             {
                 entityFramework.AppendLine("            <br/>");
                 entityFramework.AppendLine("            " + _databaseName + "Context" + _fileExtension + "<br/><br/>");

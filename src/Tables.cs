@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace AspxFormsGen5
+{
+    /// <summary>
+    /// The tables or views chosen for generation.
+    /// </summary>
+    internal class Tables : List<Table>
+    {
+    }
+}
