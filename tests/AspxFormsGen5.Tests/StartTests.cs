@@ -24,5 +24,18 @@ namespace AspxFormsGen5.Tests
                 form.Hide();
             }
         }
+    
+        [Fact]
+        public void AboutShowsTheProductMessage()
+        {
+            using (var form = new Default())
+            {
+                form.Show();
+                var messages = FormHelper.CatchMessages(() => FormHelper.Click(form, "BtnAbout_Click"));
+                Assert.Single(messages);
+                Assert.StartsWith(MySettings.AppTitle + ": Product: " + MySettings.AppTitle, messages[0]);
+                form.Hide();
+            }
+        }
     }
 }
