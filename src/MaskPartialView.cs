@@ -1,15 +1,53 @@
-using System;
+using System.IO;
+using System.Text;
 
 namespace AspxFormsGen5
 {
     /// <summary>
-    /// Generator created by Default for the file(s) it writes.
+    /// Writes the partial view with the input masks of the table's date and time fields, e.g.
+    /// Views\Shared\_MaskOrdersPartial.cshtml. The masks apply to the fields named as the view
+    /// model's model fields ("OrdersModel.OrderDate"), as the add/edit forms name them.
     /// </summary>
     internal class MaskPartialView
     {
-        internal MaskPartialView(Table arg1, string arg2)
+        private Table _table;
+        private string _directory;
+
+        internal MaskPartialView(Table table, string webAppRootDirectory)
         {
-            throw new NotImplementedException("MaskPartialView: filled by the issue \"Generate the list views\" (issue 10)");
+            _table = table;
+            _directory = webAppRootDirectory + MyConstants.DirectoryViewShared;
+
+            Generate();
+        }
+
+        private void Generate()
+        {
+            // Replaced on every run, like the add/edit partial.
+            using (StreamWriter sw = new StreamWriter(_directory + "_Mask" + _table.Name + MyConstants.PartialToken + ".cshtml"))
+            {
+                StringBuilder sb = new StringBuilder();
+
+                sb.AppendLine("<script src=\"https://cdnjs.cloudflare.com/ajax/libs/jquery.maskedinput/1.4.1/jquery.maskedinput.min.js\"></script>");
+                sb.AppendLine("<script type=\"text/javascript\">");
+                sb.AppendLine("    jQuery(function ($) {");
+
+                foreach (Column column in _table.Columns)
+                {
+                    if (column.IsDateOrTimeField && !column.IsComputed)
+                    {
+                        // A time takes hours, minutes and seconds; every other date or time field
+                        // takes a month/day/year date.
+                        string mask = column.SQLDataType == SQLType.time ? "99:99:99" : "99/99/9999";
+                        sb.AppendLine("        $('[name=\"" + _table.Name + MyConstants.WordModel + "." + column.Name + "\"]').mask('" + mask + "');");
+                    }
+                }
+
+                sb.AppendLine("    });");
+                sb.AppendLine("</script>");
+
+                sw.Write(sb.ToString());
+            }
         }
     }
 }
