@@ -226,7 +226,7 @@ namespace AspxFormsGen5
                     break;
                 case MVCGridViewType.CRUD:
                     WriteSelectedRowFunctions(sb);
-                    options.Add("onSelectRow: function (id) {" + Environment.NewLine + GetFillFormScript(indent + "    ") + indent + "}");
+                    options.Add("onSelectRow: function (id) {" + Environment.NewLine + GetFillFormScript(indent + "        ") + indent + "    }");
                     break;
                 case MVCGridViewType.Search:
                     url = GetGridDataUrl(_table, "WithFilters");
@@ -271,18 +271,18 @@ namespace AspxFormsGen5
                     datatype = "local";
                     AppendGrid(sb, indent, "'#master'", "'#masterPager'", foreignKeyColumn.ForeignKeyTable, GetGridDataUrl(foreignKeyColumn.ForeignKeyTable, ""), "json", null,
                         new List<string> { "onSelectRow: function (id) {" + Environment.NewLine
-                            + indent + "    $('#list').jqGrid('setGridParam', { datatype: 'json', search: true, page: 1, postData: " + GetForeignKeyFilter(foreignKeyColumn, "id") + " }).trigger('reloadGrid');" + Environment.NewLine
-                            + indent + "}" });
+                            + indent + "        $('#list').jqGrid('setGridParam', { datatype: 'json', search: true, page: 1, postData: " + GetForeignKeyFilter(foreignKeyColumn, "id") + " }).trigger('reloadGrid');" + Environment.NewLine
+                            + indent + "    }" });
                     break;
                 case MVCGridViewType.MasterDetailSubGrid:
                     // Each master row expands into a sub grid of its detail rows.
                     StringBuilder subGrid = new StringBuilder();
-                    subGrid.AppendLine(indent + "    var subGridTableId = subGridId + '_t', subGridPagerId = subGridId + '_p';");
-                    subGrid.AppendLine(indent + "    $('#' + subGridId).html('<table id=\"' + subGridTableId + '\"></table><div id=\"' + subGridPagerId + '\"></div>');");
-                    AppendGrid(subGrid, indent + "    ", "'#' + subGridTableId", "'#' + subGridPagerId", _table, GetGridDataUrl(_table, "WithFilters"), "json", null,
+                    subGrid.AppendLine(indent + "        var subGridTableId = subGridId + '_t', subGridPagerId = subGridId + '_p';");
+                    subGrid.AppendLine(indent + "        $('#' + subGridId).html('<table id=\"' + subGridTableId + '\"></table><div id=\"' + subGridPagerId + '\"></div>');");
+                    AppendGrid(subGrid, indent + "        ", "'#' + subGridTableId", "'#' + subGridPagerId", _table, GetGridDataUrl(_table, "WithFilters"), "json", null,
                         new List<string> { "search: true", "postData: " + GetForeignKeyFilter(foreignKeyColumn, "rowId") });
                     AppendGrid(sb, indent, "'#master'", "'#masterPager'", foreignKeyColumn.ForeignKeyTable, GetGridDataUrl(foreignKeyColumn.ForeignKeyTable, ""), "json", null,
-                        new List<string> { "subGrid: true", "subGridRowExpanded: function (subGridId, rowId) {" + Environment.NewLine + subGrid.ToString() + indent + "}" });
+                        new List<string> { "subGrid: true", "subGridRowExpanded: function (subGridId, rowId) {" + Environment.NewLine + subGrid.ToString() + indent + "    }" });
                     break;
             }
 
