@@ -37,10 +37,10 @@ namespace AspxFormsGen5.Tests
         }
 
         /// <summary>
-        /// Runs the action and closes every message box it shows; returns them as
+        /// Runs the action and answers every message box it shows; returns them as
         /// "caption: text" lines.
         /// </summary>
-        internal static List<string> CatchMessages(Action action)
+        internal static List<string> CatchMessages(Action action, DialogResult answer = DialogResult.OK)
         {
             var messages = new List<string>();
             var timer = new Timer { Interval = 100 };
@@ -52,7 +52,7 @@ namespace AspxFormsGen5.Tests
                     {
                         FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                         messages.Add(f.Text + ": " + (text == null ? "" : text.GetValue(f)));
-                        f.Close();
+                        f.DialogResult = answer;
                     }
                 }
             };
