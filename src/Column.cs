@@ -28,8 +28,8 @@ namespace AspxFormsGen5
             TableNameOriginal = table.NameOriginal;
             TableOwnerOriginal = table.OwnerOriginal;
 
-            // sp_columns gives e.g. "int identity"; PRECISION is the length in characters, and
-            // nvarchar(max) or varchar(max) report 1073741823 or 2147483647.
+            // sp_columns gives e.g. "int identity"; PRECISION is the length in characters, and 0
+            // for the (max) types.
             IsIdentity = typeName.EndsWith(" identity");
             typeName = typeName.Replace(" identity", "");
             Length = Convert.ToInt32(dr["PRECISION"]);
@@ -39,7 +39,7 @@ namespace AspxFormsGen5
             else if (typeName == "float") sqlType = SQLType.floatnumber;
             else if (typeName == "char") sqlType = SQLType.character;
             else if (!Enum.TryParse(typeName, out sqlType)) sqlType = SQLType.other;
-            if (Length >= 1073741823 && (sqlType == SQLType.nvarchar || sqlType == SQLType.varchar || sqlType == SQLType.varbinary))
+            if (Length == 0 && (sqlType == SQLType.nvarchar || sqlType == SQLType.varchar || sqlType == SQLType.varbinary))
                 sqlType = (SQLType)Enum.Parse(typeof(SQLType), typeName + "max");
             SQLDataType = sqlType;
 
