@@ -60,8 +60,11 @@ namespace AspxFormsGen5.Tests
         {
             using (var form = Open("RbtnGenerateFromSelectedTables"))
             {
+                FormHelper.Get<RadioButton>(form, "RbtnSqlScriptAutomatic").Checked = true;
                 var messages = FormHelper.CatchMessages(() => FormHelper.Click(form, "BtnLoadTables_Click"));
                 Assert.Empty(messages);
+                // The stand-in reports version 15 (SQL Server 2019).
+                Assert.True(FormHelper.Get<bool>(form, "_isSqlVersion2012OrHigher"));
                 // The link table OrderProduct (keys only) is left out; AuditLog (no key) is listed.
                 Assert.Equal(new[] { "dbo.address", "dbo.auditlog", "dbo.customer", "dbo.orderline", "dbo.orders", "dbo.product" },
                     Items(form, "ClbxTables").OrderBy(t => t));
