@@ -7,9 +7,20 @@ namespace AspxFormsGen5.Tests
 {
     public class FunctionsTests
     {
+        private static Column NewColumn(string name)
+        {
+            var column = (Column)FormatterServices.GetUninitializedObject(typeof(Column));
+            column.Name = name;
+            column.NameCamelStyle = Functions.ConvertToCamel(name);
+            return column;
+        }
+
         private static Column Key(string name, string systemType)
         {
-            return new Column { Name = name, NameCamelStyle = Functions.ConvertToCamel(name), SystemType = systemType, IsPrimaryKey = true };
+            Column column = NewColumn(name);
+            column.SystemType = systemType;
+            column.IsPrimaryKey = true;
+            return column;
         }
 
         private static Table MakeTable(string name, params Column[] keys)
@@ -59,7 +70,8 @@ namespace AspxFormsGen5.Tests
         public void StoredProcedureNameByPrefixSuffixIndex()
         {
             Table orders = MakeTable("Orders", Key("OrderID", "int"));
-            var customerID = new Column { Name = "CustomerID", IsForeignKey = true };
+            Column customerID = NewColumn("CustomerID");
+            customerID.IsForeignKey = true;
 
             Assert.Equal("Orders_SelectAll", Functions.GetStoredProcName(orders, StoredProcName.SelectAll, 1, "sp_", "_sp"));
             Assert.Equal("sp_Orders_SelectAll", Functions.GetStoredProcName(orders, StoredProcName.SelectAll, 2, "sp_", "_sp"));
