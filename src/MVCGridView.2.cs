@@ -68,8 +68,6 @@ namespace AspxFormsGen5
 
                 WriteHeader(sb, title);
 
-                sb.AppendLine("<link rel=\"stylesheet\" href=\"https://code.jquery.com/ui/1.12.1/themes/" + _jQueryUITheme + "/jquery-ui.css\" />");
-
                 if (_gridViewType == MVCGridViewType.Foreach)
                 {
                     WriteForeachList(sb, title);
@@ -176,19 +174,9 @@ namespace AspxFormsGen5
             string datatype = "json";
             Column groupColumn = null;
 
+            // jQuery, jQuery UI and the chosen theme come from the layout's head; the page adds
+            // the grid plugin.
             sb.AppendLine("<link rel=\"stylesheet\" href=\"https://cdnjs.cloudflare.com/ajax/libs/jqgrid/4.6.0/css/ui.jqgrid.css\" />");
-
-            // An MVC 5 site renders jQuery from its bundle; other sites link the file the Home
-            // page uses.
-            if (_appType == ApplicationType.ASPNETMVC5)
-            {
-                sb.AppendLine("@Scripts.Render(\"~/bundles/jquery\")");
-            }
-            else
-            {
-                sb.AppendLine("<script src=\"~/js/jquery-1.12.2.min.js\"></script>");
-            }
-
             sb.AppendLine("<script src=\"https://cdnjs.cloudflare.com/ajax/libs/jqgrid/4.6.0/js/i18n/grid.locale-en.js\"></script>");
             sb.AppendLine("<script src=\"https://cdnjs.cloudflare.com/ajax/libs/jqgrid/4.6.0/js/jquery.jqGrid.min.js\"></script>");
             sb.AppendLine("");
@@ -215,8 +203,7 @@ namespace AspxFormsGen5
 
             sb.AppendLine("");
             sb.AppendLine("<script type=\"text/javascript\">");
-            // The ready handler gets the jQuery that loaded the grid plugin, even if the layout
-            // loads jQuery again later.
+            // jQuery passes itself to the ready handler as $.
             sb.AppendLine("    jQuery(function ($) {");
 
             switch (_gridViewType)

@@ -4,9 +4,10 @@ using System.Text;
 namespace AspxFormsGen5
 {
     /// <summary>
-    /// Writes the partial view with the input masks of the table's date and time fields, e.g.
-    /// Views\Shared\_MaskOrdersPartial.cshtml. The masks apply to the fields named as the view
-    /// model's model fields ("OrdersModel.OrderDate"), as the add/edit forms name them.
+    /// Writes the partial view with the input masks of the table's date, time, money and decimal
+    /// fields (Table.IsGenerateMaskPartialView), e.g. Views\Shared\_MaskOrdersPartial.cshtml.
+    /// The masks apply to the fields named as the view model's model fields
+    /// ("OrdersModel.OrderDate"), as the add/edit forms name them.
     /// </summary>
     internal class MaskPartialView
     {
@@ -34,12 +35,27 @@ namespace AspxFormsGen5
 
                 foreach (Column column in _table.Columns)
                 {
-                    if (column.IsDateOrTimeField && !column.IsComputed)
+                    string field = "$('[name=\"" + _table.Name + MyConstants.WordModel + "." + column.Name + "\"]')";
+
+                    if (column.IsComputed)
                     {
-                        // A time takes hours, minutes and seconds; every other date or time field
-                        // takes a month/day/year date.
-                        string mask = column.SQLDataType == SQLType.time ? "99:99:99" : "99/99/9999";
-                        sb.AppendLine("        $('[name=\"" + _table.Name + MyConstants.WordModel + "." + column.Name + "\"]').mask('" + mask + "');");
+                        continue;
+                    }
+
+                    // A time takes hours, minutes and seconds; every other date or time field
+                    // takes a month/day/year date; money and decimal fields keep only digits, the
+                    // decimal point and the sign.
+                    if (column.SQLDataType == SQLType.time)
+                    {
+                        sb.AppendLine("        " + field + ".mask('99:99:99');");
+                    }
+                    else if (column.IsDateOrTimeField)
+                    {
+                        sb.AppendLine("        " + field + ".mask('99/99/9999');");
+                    }
+                    else if (column.IsMoneyOrDecimalField)
+                    {
+                        sb.AppendLine("        " + field + ".on('input', function () { this.value = this.value.replace(/[^0-9.-]/g, ''); });");
                     }
                 }
 
