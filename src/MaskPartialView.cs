@@ -5,9 +5,10 @@ namespace AspxFormsGen5
 {
     /// <summary>
     /// Writes the partial view with the input masks of the table's date, time, money and decimal
-    /// fields (Table.IsGenerateMaskPartialView), e.g. Views\Shared\_MaskOrdersPartial.cshtml.
-    /// The masks apply to the fields named as the view model's model fields
-    /// ("OrdersModel.OrderDate"), as the add/edit forms name them.
+    /// fields (Table.IsGenerateMaskPartialView), e.g. Views\Shared\_MaskOrdersPartial.cshtml;
+    /// the list with add, edit and delete on the same page renders it. The masks apply to the
+    /// fields named as the view model's model fields ("OrdersModel.OrderDate"), as the add/edit
+    /// forms name them.
     /// </summary>
     internal class MaskPartialView
     {
@@ -29,33 +30,29 @@ namespace AspxFormsGen5
             {
                 StringBuilder sb = new StringBuilder();
 
-                sb.AppendLine("<script src=\"https://cdnjs.cloudflare.com/ajax/libs/jquery.maskedinput/1.4.1/jquery.maskedinput.min.js\"></script>");
                 sb.AppendLine("<script type=\"text/javascript\">");
                 sb.AppendLine("    jQuery(function ($) {");
 
                 foreach (Column column in _table.Columns)
                 {
-                    string field = "$('[name=\"" + _table.Name + MyConstants.WordModel + "." + column.Name + "\"]')";
+                    // The characters a field keeps as it is typed in: digits and the date and time
+                    // separators (with AM/PM) in a date or time, digits, the decimal point and the
+                    // sign in money and decimal fields. Values filled in from a grid stay as they
+                    // are shown.
+                    string allowed = null;
 
-                    if (column.IsComputed)
+                    if (column.IsDateOrTimeField)
                     {
-                        continue;
-                    }
-
-                    // A time takes hours, minutes and seconds; every other date or time field
-                    // takes a month/day/year date; money and decimal fields keep only digits, the
-                    // decimal point and the sign.
-                    if (column.SQLDataType == SQLType.time)
-                    {
-                        sb.AppendLine("        " + field + ".mask('99:99:99');");
-                    }
-                    else if (column.IsDateOrTimeField)
-                    {
-                        sb.AppendLine("        " + field + ".mask('99/99/9999');");
+                        allowed = "0-9\\/:. APMapm-";
                     }
                     else if (column.IsMoneyOrDecimalField)
                     {
-                        sb.AppendLine("        " + field + ".on('input', function () { this.value = this.value.replace(/[^0-9.-]/g, ''); });");
+                        allowed = "0-9.-";
+                    }
+
+                    if (allowed != null && !column.IsComputed)
+                    {
+                        sb.AppendLine("        $('[name=\"" + _table.Name + MyConstants.WordModel + "." + column.Name + "\"]').on('input', function () { this.value = this.value.replace(/[^" + allowed + "]/g, ''); });");
                     }
                 }
 

@@ -84,7 +84,10 @@ namespace AspxFormsGen5.Tests
             Assert.Contains("groupSummary: [true]", File.ReadAllText(orders + "ListTotalsGroupedByCustomerId.cshtml"));
             Assert.Contains("rules: [{ field: 'BillAddressId', op: 'eq', data: id }]", File.ReadAllText(orders + "ListMasterDetailGridByBillAddressId.cshtml"));
             Assert.Contains("subGridRowExpanded", File.ReadAllText(orders + "ListMasterDetailSubGridByCustomerId.cshtml"));
-            Assert.Contains(".mask('99/99/9999')", GeneratedCode.Read(webApp, @"Views\Shared\_MaskOrdersPartial.cshtml"));
+            string masks = GeneratedCode.Read(webApp, @"Views\Shared\_MaskOrdersPartial.cshtml");
+            Assert.Contains("$('[name=\"OrdersModel.OrderDate\"]').on('input'", masks);
+            Assert.Contains("$('[name=\"OrdersModel.Freight\"]').on('input', function () { this.value = this.value.replace(/[^0-9.-]/g, ''); });", masks);
+            Assert.DoesNotContain("CustomerId", masks);
             form.Close();
         }
 
