@@ -21,16 +21,17 @@ namespace AspxFormsGen5.Tests
         private static readonly string[] _foreignKeys = { "CustomerId", "ShipAddressId", "BillAddressId" };
 
         /// <summary>
-        /// Generates all tables with Linq-to-Entities, every view kind but the given ones checked
-        /// and the Web API as given; checks the success message and returns the web app folder.
+        /// Generates all tables (or all views) with Linq-to-Entities, every view kind but the
+        /// given ones checked and the Web API as given; checks the success message and returns
+        /// the web app folder.
         /// </summary>
-        private static string Generate(bool isUseWebApi, string[] uncheckedViews, out Default form)
+        private static string Generate(bool isUseWebApi, string[] uncheckedViews, out Default form, string source = "RbtnGenerateFromAllTables")
         {
             form = TestDatabase.OpenMainWindow();
             List<string> messages;
             string root = TestDatabase.Generate(form, f =>
             {
-                FormHelper.Get<RadioButton>(f, "RbtnGenerateFromAllTables").Checked = true;
+                FormHelper.Get<RadioButton>(f, source).Checked = true;
                 FormHelper.Get<RadioButton>(f, "RbtnUseLinqToEntities").Checked = true;
                 FormHelper.Get<TextBox>(f, "TxtWebAppName").Text = "ShopApp";
                 FormHelper.Get<TextBox>(f, "TxtDevServerPort").Text = "5123";
@@ -152,6 +153,18 @@ namespace AspxFormsGen5.Tests
             Assert.DoesNotContain("GridData", totals);
             Assert.Contains("url: 'http://localhost:5123/api/CustomerApi/SelectSkipAndTake'", File.ReadAllText(views + "Orders/ListMasterDetailSubGridByCustomerId.cshtml"));
             Assert.Contains("$.post('@Url.Content(\"~/Orders/Delete\")'", File.ReadAllText(views + "Orders/ListInline.cshtml"));
+            form.Close();
+        }
+
+        [Fact]
+        public void ADatabaseViewGetsOnlyItsReadOnlyList()
+        {
+            Default form;
+            string webApp = Generate(false, new string[0], out form, "RbtnGenerateFromAllViews");
+
+            Assert.Equal(new[] { "ListReadOnly.cshtml" }, Directory.GetFiles(Path.Combine(webApp, "Views/VwCustomerList")).Select(Path.GetFileName));
+            Assert.Contains("url: '@Url.Content(\"~/VwCustomerList/GridData\")'", GeneratedCode.Read(webApp, @"Views\VwCustomerList\ListReadOnly.cshtml"));
+            Assert.Contains("public IActionResult GridData(", GeneratedCode.Read(webApp, @"Controllers\Base\VwCustomerListControllerBase.cs"));
             form.Close();
         }
     }
