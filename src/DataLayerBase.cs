@@ -218,7 +218,7 @@ namespace AspxFormsGen5
             sb.AppendLine("         /// <summary>");
             sb.AppendLine("         /// Selects a record by primary key(s)");
             sb.AppendLine("         /// </summary>");
-            sb.AppendLine("         public static " + _table.Name + " SelectByPrimaryKey(" + Functions.GetCommaDelimitedPrimaryKeysAndType(_table, Language.CSharp) + ")");
+            sb.AppendLine("         internal static " + _table.Name + " SelectByPrimaryKey(" + Functions.GetCommaDelimitedPrimaryKeysAndType(_table, Language.CSharp) + ")");
             sb.AppendLine("         {");
             WriteUsingContext(sb, body.ToString());
             sb.AppendLine("         }");
@@ -230,7 +230,7 @@ namespace AspxFormsGen5
             sb.AppendLine("         /// <summary>");
             sb.AppendLine("         /// Gets the total number of records in the " + _table.Name + " table");
             sb.AppendLine("         /// </summary>");
-            sb.AppendLine("         public static int GetRecordCount()");
+            sb.AppendLine("         internal static int GetRecordCount()");
             sb.AppendLine("         {");
             WriteUsingContextReturn(sb, _dbSet + ".Count()");
             sb.AppendLine("         }");
@@ -246,7 +246,7 @@ namespace AspxFormsGen5
                     sb.AppendLine("         /// <summary>");
                     sb.AppendLine("         /// Gets the total number of records in the " + _table.Name + " table by " + col.Name);
                     sb.AppendLine("         /// </summary>");
-                    sb.AppendLine("         public static int GetRecordCountBy" + col.Name + "(" + col.SystemType + " " + col.NameCamelStyle + ")");
+                    sb.AppendLine("         internal static int GetRecordCountBy" + col.Name + "(" + col.SystemType + " " + col.NameCamelStyle + ")");
                     sb.AppendLine("         {");
                     WriteUsingContextReturn(sb, _dbSet + ".Count(e => e." + col.Name + " == " + col.NameCamelStyle + ")");
                     sb.AppendLine("         }");
@@ -260,7 +260,7 @@ namespace AspxFormsGen5
             sb.AppendLine("         /// <summary>");
             sb.AppendLine("         /// Gets the total number of records in the " + _table.Name + " table based on search parameters");
             sb.AppendLine("         /// </summary>");
-            sb.AppendLine("         public static int GetRecordCountDynamicWhere(" + Functions.GetCommaDelimitedParamsForSearchMethod(_table, Language.CSharp) + ")");
+            sb.AppendLine("         internal static int GetRecordCountDynamicWhere(" + Functions.GetCommaDelimitedParamsForSearchMethod(_table, Language.CSharp) + ")");
             sb.AppendLine("         {");
             WriteUsingContextReturn(sb, "AddSearchParamsShared(" + _dbSet + ", " + Functions.GetCommaDelimitedParamsForPassingToSearchMethod(_table) + ").Count()");
             sb.AppendLine("         }");
@@ -272,7 +272,7 @@ namespace AspxFormsGen5
             sb.AppendLine("         /// <summary>");
             sb.AppendLine("         /// Selects " + _table.Name + " records sorted by the sortByExpression and returns records from the startRowIndex with rows (# of records)");
             sb.AppendLine("         /// </summary>");
-            sb.AppendLine("         public static List<" + _table.Name + "> SelectSkipAndTake(string sortByExpression, int startRowIndex, int rows)");
+            sb.AppendLine("         internal static List<" + _table.Name + "> SelectSkipAndTake(string sortByExpression, int startRowIndex, int rows)");
             sb.AppendLine("         {");
             WriteUsingContextReturn(sb, "SelectShared(" + _dbSet + ", sortByExpression, startRowIndex, rows)");
             sb.AppendLine("         }");
@@ -288,7 +288,7 @@ namespace AspxFormsGen5
                     sb.AppendLine("         /// <summary>");
                     sb.AppendLine("         /// Selects records by " + col.Name + " as a collection (List) of " + _table.Name + " sorted by the sortByExpression and returns the rows (# of records) starting from the startRowIndex");
                     sb.AppendLine("         /// </summary>");
-                    sb.AppendLine("         public static List<" + _table.Name + "> SelectSkipAndTakeBy" + col.Name + "(string sortByExpression, int startRowIndex, int rows, " + col.SystemType + " " + col.NameCamelStyle + ")");
+                    sb.AppendLine("         internal static List<" + _table.Name + "> SelectSkipAndTakeBy" + col.Name + "(string sortByExpression, int startRowIndex, int rows, " + col.SystemType + " " + col.NameCamelStyle + ")");
                     sb.AppendLine("         {");
                     WriteUsingContextReturn(sb, "SelectShared(" + _dbSet + ".Where(e => e." + col.Name + " == " + col.NameCamelStyle + "), sortByExpression, startRowIndex, rows)");
                     sb.AppendLine("         }");
@@ -302,7 +302,7 @@ namespace AspxFormsGen5
             sb.AppendLine("         /// <summary>");
             sb.AppendLine("         /// Selects " + _table.Name + " records sorted by the sortByExpression and returns records from the startRowIndex with rows (# of records) based on search parameters");
             sb.AppendLine("         /// </summary>");
-            sb.AppendLine("         public static List<" + _table.Name + "> SelectSkipAndTakeDynamicWhere(" + Functions.GetCommaDelimitedParamsForSearchMethod(_table, Language.CSharp) + ", string sortByExpression, int startRowIndex, int rows)");
+            sb.AppendLine("         internal static List<" + _table.Name + "> SelectSkipAndTakeDynamicWhere(" + Functions.GetCommaDelimitedParamsForSearchMethod(_table, Language.CSharp) + ", string sortByExpression, int startRowIndex, int rows)");
             sb.AppendLine("         {");
             WriteUsingContextReturn(sb, "SelectShared(AddSearchParamsShared(" + _dbSet + ", " + Functions.GetCommaDelimitedParamsForPassingToSearchMethod(_table) + "), sortByExpression, startRowIndex, rows)");
             sb.AppendLine("         }");
@@ -328,7 +328,7 @@ namespace AspxFormsGen5
             sb.AppendLine("         /// <summary>");
             sb.AppendLine("         /// Gets the grand total or sum of fields with a money or decimal data type");
             sb.AppendLine("         /// </summary>");
-            sb.AppendLine("         public static " + _table.Name + " SelectTotals()");
+            sb.AppendLine("         internal static " + _table.Name + " SelectTotals()");
             sb.AppendLine("         {");
             WriteUsingContext(sb, body.ToString());
             sb.AppendLine("         }");
@@ -340,7 +340,7 @@ namespace AspxFormsGen5
             sb.AppendLine("         /// <summary>");
             sb.AppendLine("         /// Selects all " + _table.Name);
             sb.AppendLine("         /// </summary>");
-            sb.AppendLine("         public static List<" + _table.Name + "> SelectAll()");
+            sb.AppendLine("         internal static List<" + _table.Name + "> SelectAll()");
             sb.AppendLine("         {");
             WriteUsingContextReturn(sb, "SelectShared(" + _dbSet + ")");
             sb.AppendLine("         }");
@@ -352,7 +352,7 @@ namespace AspxFormsGen5
             sb.AppendLine("         /// <summary>");
             sb.AppendLine("         /// Selects records based on the passed filters as a collection (List) of " + _table.Name + ".");
             sb.AppendLine("         /// </summary>");
-            sb.AppendLine("         public static List<" + _table.Name + "> SelectAllDynamicWhere(" + Functions.GetCommaDelimitedParamsForSearchMethod(_table, Language.CSharp) + ")");
+            sb.AppendLine("         internal static List<" + _table.Name + "> SelectAllDynamicWhere(" + Functions.GetCommaDelimitedParamsForSearchMethod(_table, Language.CSharp) + ")");
             sb.AppendLine("         {");
             WriteUsingContextReturn(sb, "SelectShared(AddSearchParamsShared(" + _dbSet + ", " + Functions.GetCommaDelimitedParamsForPassingToSearchMethod(_table) + "))");
             sb.AppendLine("         }");
@@ -372,7 +372,7 @@ namespace AspxFormsGen5
                     sb.AppendLine("         /// <summary>");
                     sb.AppendLine("         /// Selects all " + _table.Name + " by " + col.ForeignKeyTableName + ", related to column " + col.Name);
                     sb.AppendLine("         /// </summary>");
-                    sb.AppendLine("         public static List<" + _table.Name + "> Select" + _table.Name + "CollectionBy" + col.Name + "(" + col.ForeignKeySystemType + " " + col.ForeignKeyColumnNameCamelStyle + ")");
+                    sb.AppendLine("         internal static List<" + _table.Name + "> Select" + _table.Name + "CollectionBy" + col.Name + "(" + col.ForeignKeySystemType + " " + col.ForeignKeyColumnNameCamelStyle + ")");
                     sb.AppendLine("         {");
                     WriteUsingContextReturn(sb, "SelectShared(" + _dbSet + ".Where(e => e." + col.Name + " == " + col.ForeignKeyColumnNameCamelStyle + "))");
                     sb.AppendLine("         }");
@@ -409,7 +409,7 @@ namespace AspxFormsGen5
             sb.AppendLine("         /// <summary>");
             sb.AppendLine("         /// Selects " + _table.FirstPrimaryKeyName + " and " + _table.DataTextField + " columns for use with a DropDownList web control");
             sb.AppendLine("         /// </summary>");
-            sb.AppendLine("         public static List<" + _table.Name + "> Select" + _table.Name + MyConstants.WordDropDownListData + "()");
+            sb.AppendLine("         internal static List<" + _table.Name + "> Select" + _table.Name + MyConstants.WordDropDownListData + "()");
             sb.AppendLine("         {");
             sb.AppendLine("             List<" + _table.Name + "> " + _table.VariableObjCollectionName + " = new List<" + _table.Name + ">();");
             sb.AppendLine("");
@@ -433,13 +433,13 @@ namespace AspxFormsGen5
             sb.AppendLine("         /// </summary>");
             if (string.IsNullOrEmpty(returnType))
             {
-                sb.AppendLine("         public static void Insert(" + _table.Name + " " + _table.VariableObjName + ")");
+                sb.AppendLine("         internal static void Insert(" + _table.Name + " " + _table.VariableObjName + ")");
                 sb.AppendLine("         {");
                 sb.AppendLine("             InsertUpdate(" + _table.VariableObjName + ", false);");
             }
             else
             {
-                sb.AppendLine("         public static " + returnType + " Insert(" + _table.Name + " " + _table.VariableObjName + ")");
+                sb.AppendLine("         internal static " + returnType + " Insert(" + _table.Name + " " + _table.VariableObjName + ")");
                 sb.AppendLine("         {");
                 sb.AppendLine("             return InsertUpdate(" + _table.VariableObjName + ", false);");
             }
@@ -452,7 +452,7 @@ namespace AspxFormsGen5
             sb.AppendLine("         /// <summary>");
             sb.AppendLine("         /// Updates a record");
             sb.AppendLine("         /// </summary>");
-            sb.AppendLine("         public static void Update(" + _table.Name + " " + _table.VariableObjName + ")");
+            sb.AppendLine("         internal static void Update(" + _table.Name + " " + _table.VariableObjName + ")");
             sb.AppendLine("         {");
             sb.AppendLine("             InsertUpdate(" + _table.VariableObjName + ", true);");
             sb.AppendLine("         }");
@@ -549,7 +549,7 @@ namespace AspxFormsGen5
             sb.AppendLine("         /// <summary>");
             sb.AppendLine("         /// Deletes a record based on primary key(s)");
             sb.AppendLine("         /// </summary>");
-            sb.AppendLine("         public static void Delete(" + Functions.GetCommaDelimitedPrimaryKeysAndType(_table, Language.CSharp) + ")");
+            sb.AppendLine("         internal static void Delete(" + Functions.GetCommaDelimitedPrimaryKeysAndType(_table, Language.CSharp) + ")");
             sb.AppendLine("         {");
             WriteUsingContext(sb, body.ToString());
             sb.AppendLine("         }");
