@@ -64,6 +64,7 @@ namespace AspxFormsGen5
 
                 sb.AppendLine("using System;");
                 sb.AppendLine("using System.Collections.Generic;");
+                sb.AppendLine("using System.Linq;");
                 sb.AppendLine("using " + _nameSpace + "." + MyConstants.WordDataLayer + ";");
                 sb.AppendLine("using " + _nameSpace + "." + MyConstants.WordBusinessObject + ";");
                 sb.AppendLine("using " + _nameSpace + "." + MyConstants.WordModels + ";");
@@ -100,6 +101,10 @@ namespace AspxFormsGen5
         {
             StringBuilder foreignKeyList = new StringBuilder();
             int counter = 0;
+
+            // The column properties come from the model, but the lists of the many-to-many
+            // relations written at the end keep their records in fields declared here.
+            Functions.WriteRelatedTableStringBuilder(_table, sb, RelatedTablePart.BusinessObjectBaseWritePrivateMembers, _selectedTables, _referencedTables, _language);
 
             // One to Many Side (e.g. for Orders the related Customer and Address)
             foreach (Column c in _table.Columns)
@@ -311,7 +316,7 @@ namespace AspxFormsGen5
         }
 
         /// <summary>
-        /// Writes a public static method whose body is the given lines.
+        /// Writes a public static method whose body is the given statements.
         /// </summary>
         private void WriteStaticMethod(StringBuilder sb, string summary, string signature, params string[] lines)
         {
@@ -323,7 +328,11 @@ namespace AspxFormsGen5
             sb.AppendLine("         {");
             foreach (string line in lines)
             {
-                sb.AppendLine(line.Length == 0 ? "" : "             " + line);
+                // An empty line stands for a statement this variant leaves out.
+                if (line.Length > 0)
+                {
+                    sb.AppendLine("             " + line);
+                }
             }
             sb.AppendLine("         }");
         }

@@ -156,7 +156,8 @@ namespace AspxFormsGen5
 
         /// <summary>
         /// The condition that finds one record by its primary key(s), comparing each key with the
-        /// parameter of the same camel-case name, e.g. e.OrderId == orderId &amp;&amp; e.LineNumber == lineNumber.
+        /// key parameter GetCommaDelimitedPrimaryKeysAndType declares, or with the key property of
+        /// the object named by valuePrefix, e.g. e.OrderId == orderId &amp;&amp; e.LineNumber == lineNumber.
         /// </summary>
         private string GetPrimaryKeyCondition(string valuePrefix)
         {
@@ -170,7 +171,7 @@ namespace AspxFormsGen5
 
                 if (valuePrefix == null)
                 {
-                    condition.Append("e." + col.Name + " == " + col.NameCamelStyle);
+                    condition.Append("e." + col.Name + " == " + Functions.GetNoneKeywordVariableName(col.NameCamelStyle, Language.CSharp));
                 }
                 else
                 {
