@@ -1,15 +1,46 @@
-using System;
+using System.IO;
+using System.Text;
 
 namespace AspxFormsGen5
 {
     /// <summary>
-    /// Generator created by Default for the file(s) it writes.
+    /// Writes the _ViewStart view, which makes _Layout the layout of every view. Creating an
+    /// instance writes the file.
     /// </summary>
     internal class ViewStartFile
     {
-        internal ViewStartFile(string arg1, Language arg2)
+        private string _fullFileNamePath;
+        private Language _language;
+
+        internal ViewStartFile(string fullFileNamePath, Language language)
         {
-            throw new NotImplementedException("ViewStartFile: filled by the issue \"Generate the project, solution and support files\" (issue 11)");
+            _fullFileNamePath = fullFileNamePath;
+            _language = language;
+
+            Generate();
+        }
+
+        private void Generate()
+        {
+            using (StreamWriter sw = new StreamWriter(_fullFileNamePath))
+            {
+                StringBuilder sb = new StringBuilder();
+
+                if (_language == Language.CSharp)
+                {
+                    sb.AppendLine("@{");
+                    sb.AppendLine("    Layout = \"_Layout\";");
+                    sb.AppendLine("}");
+                }
+                else
+                {
+                    sb.AppendLine("@Code");
+                    sb.AppendLine("    Layout = \"_Layout\"");
+                    sb.AppendLine("End Code");
+                }
+
+                sw.Write(sb.ToString());
+            }
         }
     }
 }
