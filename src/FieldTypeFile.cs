@@ -26,7 +26,7 @@ namespace AspxFormsGen5
 
         private void Generate()
         {
-            string[] fieldTypes = { "Default", "String", "DateTime", "Boolean", "Guid" };
+            string[] fieldTypes = { "Default", "String", "Date", "Boolean" };
 
             using (StreamWriter sw = new StreamWriter(_fullFileNamePath))
             {

@@ -84,15 +84,14 @@ namespace AspxFormsGen5
                 sb.AppendLine("");
                 sb.AppendLine("        /// <summary>");
                 sb.AppendLine("        /// The value of a search filter as it goes into a where clause; the quotes in data");
-                sb.AppendLine("        /// are already doubled. Text, dates and GUIDs are quoted, a bit gives 1 or 0.");
+                sb.AppendLine("        /// are already doubled. Text and dates are quoted, a bit gives 1 or 0.");
                 sb.AppendLine("        /// </summary>");
                 sb.AppendLine("        public static object GetWhereValue(string fieldName, string data, FieldType fieldType)");
                 sb.AppendLine("        {");
                 sb.AppendLine("            switch (fieldType)");
                 sb.AppendLine("            {");
                 sb.AppendLine("                case FieldType.String:");
-                sb.AppendLine("                case FieldType.DateTime:");
-                sb.AppendLine("                case FieldType.Guid:");
+                sb.AppendLine("                case FieldType.Date:");
                 sb.AppendLine("                    return \"'\" + data + \"'\";");
                 sb.AppendLine("                case FieldType.Boolean:");
                 sb.AppendLine("                    return data == \"true\" ? 1 : 0;");
@@ -150,7 +149,7 @@ namespace AspxFormsGen5
                 sb.AppendLine("");
                 sb.AppendLine("        Public Shared Function GetWhereValue(fieldName As String, data As String, fieldType As FieldType) As Object");
                 sb.AppendLine("            Select Case fieldType");
-                sb.AppendLine("                Case FieldType.String, FieldType.DateTime, FieldType.Guid");
+                sb.AppendLine("                Case FieldType.String, FieldType.Date");
                 sb.AppendLine("                    Return \"'\" & data & \"'\"");
                 sb.AppendLine("                Case FieldType.Boolean");
                 sb.AppendLine("                    Return If(data = \"true\", 1, 0)");
