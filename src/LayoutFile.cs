@@ -5,9 +5,9 @@ namespace AspxFormsGen5
 {
     /// <summary>
     /// Writes the shared layout view (_Layout.cshtml) that every generated view renders in: the
-    /// jQuery UI theme chosen on the UI Settings tab, jQuery, jQuery UI and jqGrid, the site's
-    /// stylesheet and script, and the Scripts section the views fill. Creating an instance writes
-    /// the file.
+    /// jQuery UI theme chosen on the UI Settings tab, jQuery and jQuery UI (in the head, so the
+    /// views' own scripts, such as the list views' jqGrid, can use them), the site's stylesheet
+    /// and script, and the Scripts section the views fill. Creating an instance writes the file.
     /// </summary>
     internal class LayoutFile
     {
@@ -43,14 +43,11 @@ namespace AspxFormsGen5
                 sb.AppendLine("    <meta name=\"viewport\" content=\"width=device-width, initial-scale=1.0\" />");
                 sb.AppendLine("    <title>@ViewBag.Title - " + _webAppName + "</title>");
                 sb.AppendLine("    <link rel=\"stylesheet\" href=\"https://code.jquery.com/ui/1.11.4/themes/" + _jQueryUITheme + "/jquery-ui.css\" />");
-                sb.AppendLine("    <link rel=\"stylesheet\" href=\"https://cdnjs.cloudflare.com/ajax/libs/free-jqgrid/4.13.2/css/ui.jqgrid.min.css\" />");
                 sb.AppendLine("    <link rel=\"stylesheet\" href=\"~/css/site.css\" />");
                 sb.AppendLine("    <script src=\"https://code.jquery.com/jquery-1.12.2.min.js\"");
                 sb.AppendLine("            asp-fallback-src=\"~/lib/jquery/dist/jquery.min.js\" asp-fallback-test=\"window.jQuery\"></script>");
                 sb.AppendLine("    <script src=\"https://code.jquery.com/ui/1.11.4/jquery-ui.min.js\"");
                 sb.AppendLine("            asp-fallback-src=\"~/lib/jquery-ui/jquery-ui.min.js\" asp-fallback-test=\"window.jQuery.ui\"></script>");
-                sb.AppendLine("    <script src=\"https://cdnjs.cloudflare.com/ajax/libs/free-jqgrid/4.13.2/js/jquery.jqgrid.min.js\"");
-                sb.AppendLine("            asp-fallback-src=\"~/lib/free-jqgrid/js/jquery.jqgrid.min.js\" asp-fallback-test=\"window.jQuery.fn.jqGrid\"></script>");
                 sb.AppendLine("</head>");
                 sb.AppendLine("<body>");
                 sb.AppendLine("    <div class=\"page\">");
