@@ -16,6 +16,7 @@ namespace AspxFormsGen5.Tests
     {
         private static void Configure(Default form, bool isUseWebApi)
         {
+            FormHelper.Get<ComboBox>(form, "CbxLanguage").SelectedIndex = 0;
             FormHelper.Get<RadioButton>(form, "RbtnGenerateFromAllTables").Checked = true;
             FormHelper.Get<RadioButton>(form, "RbtnUseLinqToEntities").Checked = true;
             FormHelper.Get<TextBox>(form, "TxtWebAppName").Text = "ShopApp";
@@ -119,6 +120,37 @@ namespace AspxFormsGen5.Tests
                 Assert.Contains("ShopAppAPI", sln);
                 Assert.DoesNotContain("ShopAppWebAPI", sln);
                 form.Hide();
+            }
+        }
+
+        [Fact]
+        public void VisualBasicGetsVisualBasicSupportFiles()
+        {
+            try
+            {
+                using (Default form = TestDatabase.OpenMainWindow())
+                {
+                    List<string> messages;
+                    string root = TestDatabase.Generate(form, f =>
+                    {
+                        Configure(f, false);
+                        FormHelper.Get<ComboBox>(f, "CbxLanguage").SelectedIndex = 1;
+                    }, out messages);
+
+                    Assert.Matches(@"Project\(""\{F184B08F-C81C-45F6-A57F-5ABD9991F28F\}""\) = ""ShopApp"", ""ShopApp\\ShopApp\.vbproj""", GeneratedCode.Read(root, "ShopApp.sln"));
+                    Assert.Contains("Public Shared Function GetWhereValue", GeneratedCode.Read(root, @"ShopApp\Helper\Functions.vb"));
+                    Assert.Contains("@Code", GeneratedCode.Read(root, @"ShopApp\Views\_ViewStart.vbhtml"));
+                    Assert.Contains("@Imports ShopApp", GeneratedCode.Read(root, @"ShopApp\Views\_ViewImports.vbhtml"));
+                    Assert.Contains("Public Enum CrudOperation", GeneratedCode.Read(root, @"ShopAppAPI\Domain\CrudOperation.vb"));
+                    Assert.Contains("Public Enum FieldType", GeneratedCode.Read(root, @"ShopAppAPI\Domain\FieldType.vb"));
+                    form.Hide();
+                }
+            }
+            finally
+            {
+                // The run saved VB as the language; later tests expect C#.
+                Properties.Settings.Default.Language = 0;
+                Properties.Settings.Default.Save();
             }
         }
     }
