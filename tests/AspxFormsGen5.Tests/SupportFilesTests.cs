@@ -135,6 +135,8 @@ namespace AspxFormsGen5.Tests
                     {
                         Configure(f, false);
                         FormHelper.Get<ComboBox>(f, "CbxLanguage").SelectedIndex = 1;
+                        // From views the VB branch writes no page views of its own.
+                        FormHelper.Get<RadioButton>(f, "RbtnGenerateFromAllViews").Checked = true;
                     }, out messages);
 
                     Assert.Matches(@"Project\(""\{F184B08F-C81C-45F6-A57F-5ABD9991F28F\}""\) = ""ShopApp"", ""ShopApp\\ShopApp\.vbproj""", GeneratedCode.Read(root, "ShopApp.sln"));
