@@ -70,7 +70,7 @@ namespace AspxFormsGen5.Tests
         /// </summary>
         internal static string AppFilesDirectory
         {
-            get { return Path.Combine(Path.GetDirectoryName(typeof(Default).Assembly.Location), "AppFiles") + "/"; }
+            get { return Path.Combine(Path.GetDirectoryName(new Uri(typeof(Default).Assembly.CodeBase).LocalPath), "AppFiles") + "/"; }
         }
     }
 }
