@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -12,7 +13,7 @@ namespace AspxFormsGen5.Tests
     /// J10f, J11: the list views (jqGrid pages and the foreach list) and the mask partial view
     /// that Generate writes per table, in C# and in VB.
     /// </summary>
-    public class ListViewTests
+    public class ListViewTests : IDisposable
     {
         private static readonly string[] _views = { "ListCrudRedirect", "AddNewRecord", "UpdateRecord", "RecordDetails", "ListReadOnly", "ListCrud",
             "ListGroupedBy", "ListTotals", "ListTotalsGroupedBy", "ListSearch", "ListScrollLoad", "ListInline", "ListForeach",
@@ -20,16 +21,28 @@ namespace AspxFormsGen5.Tests
 
         private static readonly string[] _foreignKeys = { "CustomerId", "ShipAddressId", "BillAddressId" };
 
+        private Default _form;
+
+        /// <summary>
+        /// Closes the main window (which saves its settings) and puts the settings back to their
+        /// defaults for the tests that follow.
+        /// </summary>
+        public void Dispose()
+        {
+            _form?.Close();
+            Settings.Default.Reset();
+        }
+
         /// <summary>
         /// Generates all tables (or all views) with Linq-to-Entities, every view kind but the
         /// given ones checked and the Web API as given; checks the success message and returns
         /// the web app folder.
         /// </summary>
-        private static string Generate(bool isUseWebApi, string[] uncheckedViews, out Default form, string source = "RbtnGenerateFromAllTables")
+        private string Generate(bool isUseWebApi, string[] uncheckedViews, string source = "RbtnGenerateFromAllTables")
         {
-            form = TestDatabase.OpenMainWindow();
+            _form = TestDatabase.OpenMainWindow();
             List<string> messages;
-            string root = TestDatabase.Generate(form, f =>
+            string root = TestDatabase.Generate(_form, f =>
             {
                 FormHelper.Get<RadioButton>(f, source).Checked = true;
                 FormHelper.Get<RadioButton>(f, "RbtnUseLinqToEntities").Checked = true;
@@ -48,8 +61,7 @@ namespace AspxFormsGen5.Tests
         [Fact]
         public void EveryListViewLinkedOnTheHomePageIsWrittenAndCallsTheControllerBase()
         {
-            Default form;
-            string webApp = Generate(false, new string[0], out form);
+            string webApp = Generate(false, new string[0]);
 
             // Each view the Home page links exists, and each action its page calls is in the
             // controller base of the table it calls.
@@ -89,7 +101,6 @@ namespace AspxFormsGen5.Tests
             Assert.Contains("$('[name=\"OrdersModel.OrderDate\"]').on('input'", masks);
             Assert.Contains("$('[name=\"OrdersModel.Freight\"]').on('input', function () { this.value = this.value.replace(/[^0-9.-]/g, ''); });", masks);
             Assert.DoesNotContain("CustomerId", masks);
-            form.Close();
         }
 
         [Fact]
@@ -98,39 +109,27 @@ namespace AspxFormsGen5.Tests
             // The language is read from the saved setting; the VB branch writes page views only.
             // The record views (details, add, update, unbound) come from the other VB view
             // generators and are left out here, and with them the redirecting list.
-            Default form = null;
             Settings.Default.Language = 1;
-            try
+            string orders = Path.Combine(Generate(false, new[] { "AddNewRecord", "UpdateRecord", "RecordDetails", "Unbound" }), "Views/Orders/");
+            foreach (string view in new[] { "ListReadOnly", "ListCrud", "ListSearch", "ListScrollLoad", "ListInline", "ListForeach" }
+                .Concat(_foreignKeys.SelectMany(c => new[] { "ListGroupedBy", "ListTotalsGroupedBy", "ListMasterDetailGridBy", "ListMasterDetailSubGridBy" }.Select(v => v + c))))
             {
-                string orders = Path.Combine(Generate(false, new[] { "AddNewRecord", "UpdateRecord", "RecordDetails", "Unbound" }, out form), "Views/Orders/");
-                foreach (string view in new[] { "ListReadOnly", "ListCrud", "ListSearch", "ListScrollLoad", "ListInline", "ListForeach" }
-                    .Concat(_foreignKeys.SelectMany(c => new[] { "ListGroupedBy", "ListTotalsGroupedBy", "ListMasterDetailGridBy", "ListMasterDetailSubGridBy" }.Select(v => v + c))))
-                {
-                    Assert.Contains("Layout = \"~/Views/Shared/_Layout.vbhtml\"", File.ReadAllText(orders + view + ".vbhtml"));
-                }
-                string foreachList = File.ReadAllText(orders + "ListForeach.vbhtml");
-                Assert.StartsWith("@ModelType ShopApp.ViewModels.OrdersForeachViewModel", foreachList);
-                Assert.Contains("@For Each item In Model.OrdersData", foreachList);
-                Assert.Contains("@(If(Model.FieldToSort = Model.OrdersFieldNames(i, 0) AndAlso", foreachList);
-                Assert.Contains("@For Each item In Model.CustomerDropDownListData", File.ReadAllText(orders + "ListCrud.vbhtml"));
-                // The totals list and the mask partial view are written for C# only.
-                Assert.False(File.Exists(orders + "ListTotals.vbhtml"));
-                Assert.Empty(Directory.GetFiles(orders + "../Shared", "_Mask*"));
+                Assert.Contains("Layout = \"~/Views/Shared/_Layout.vbhtml\"", File.ReadAllText(orders + view + ".vbhtml"));
             }
-            finally
-            {
-                // Closing saves the language again.
-                form?.Close();
-                Settings.Default.Language = 0;
-                Settings.Default.Save();
-            }
+            string foreachList = File.ReadAllText(orders + "ListForeach.vbhtml");
+            Assert.StartsWith("@ModelType ShopApp.ViewModels.OrdersForeachViewModel", foreachList);
+            Assert.Contains("@For Each item In Model.OrdersData", foreachList);
+            Assert.Contains("@(If(Model.FieldToSort = Model.OrdersFieldNames(i, 0) AndAlso", foreachList);
+            Assert.Contains("@For Each item In Model.CustomerDropDownListData", File.ReadAllText(orders + "ListCrud.vbhtml"));
+            // The totals list and the mask partial view are written for C# only.
+            Assert.False(File.Exists(orders + "ListTotals.vbhtml"));
+            Assert.Empty(Directory.GetFiles(orders + "../Shared", "_Mask*"));
         }
 
         [Fact]
         public void TotalsNeedMoneyOrDecimalForeignKeyViewsNeedSelectedKeysAndGridsCallTheWebApiWhenOn()
         {
-            Default form;
-            string webApp = Generate(true, new string[0], out form);
+            string webApp = Generate(true, new string[0]);
             string views = Path.Combine(webApp, "Views/");
 
             // Totals only where a money or decimal column is (Product money, OrderLine decimal).
@@ -153,19 +152,16 @@ namespace AspxFormsGen5.Tests
             Assert.DoesNotContain("GridData", totals);
             Assert.Contains("url: 'http://localhost:5123/api/CustomerApi/SelectSkipAndTake'", File.ReadAllText(views + "Orders/ListMasterDetailSubGridByCustomerId.cshtml"));
             Assert.Contains("$.post('@Url.Content(\"~/Orders/Delete\")'", File.ReadAllText(views + "Orders/ListInline.cshtml"));
-            form.Close();
         }
 
         [Fact]
         public void ADatabaseViewGetsOnlyItsReadOnlyList()
         {
-            Default form;
-            string webApp = Generate(false, new string[0], out form, "RbtnGenerateFromAllViews");
+            string webApp = Generate(false, new string[0], "RbtnGenerateFromAllViews");
 
             Assert.Equal(new[] { "ListReadOnly.cshtml" }, Directory.GetFiles(Path.Combine(webApp, "Views/VwCustomerList")).Select(Path.GetFileName));
             Assert.Contains("url: '@Url.Content(\"~/VwCustomerList/GridData\")'", GeneratedCode.Read(webApp, @"Views\VwCustomerList\ListReadOnly.cshtml"));
             Assert.Contains("public IActionResult GridData(", GeneratedCode.Read(webApp, @"Controllers\Base\VwCustomerListControllerBase.cs"));
-            form.Close();
         }
     }
 }
