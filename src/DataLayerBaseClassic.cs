@@ -403,7 +403,8 @@ namespace AspxFormsGen5
             StringBuilder sbParameters = new StringBuilder();
             foreach (Column col in _table.PrimaryKeyColumns)
             {
-                sbParameters.AppendLine("                     command.Parameters.AddWithValue(\"@" + col.NameCamelStyle + "\", " + col.NameCamelStyle + ");");
+                // named as in GetCommaDelimitedPrimaryKeysAndType
+                sbParameters.AppendLine("                     command.Parameters.AddWithValue(\"@" + col.NameCamelStyle + "\", " + Functions.GetNoneKeywordVariableName(col.NameCamelStyle, _language) + ");");
             }
 
             WriteMethodWithUsingSqlConnection(sb,
@@ -517,15 +518,7 @@ namespace AspxFormsGen5
             sbRows.AppendLine("                                 foreach (DataRow dr in dt.Rows)");
             sbRows.AppendLine("                                 {");
             sbRows.AppendLine("                                     " + _table.Name + " " + _table.VariableObjName + " = new " + _table.Name + "();");
-            // A uniqueidentifier key is read as a string.
-            if (_table.FirstPrimaryKeySQLDataType == SQLType.uniqueidentifier)
-            {
-                sbRows.AppendLine("                                     " + _table.VariableObjName + "." + _table.FirstPrimaryKeyName + " = dr[\"" + _table.FirstPrimaryKeyName + "\"].ToString();");
-            }
-            else
-            {
-                sbRows.AppendLine("                                     " + _table.VariableObjName + "." + _table.FirstPrimaryKeyName + " = (" + _table.FirstPrimaryKeySystemType + ")dr[\"" + _table.FirstPrimaryKeyName + "\"];");
-            }
+            sbRows.AppendLine("                                     " + _table.VariableObjName + "." + _table.FirstPrimaryKeyName + " = (" + _table.FirstPrimaryKeySystemType + ")dr[\"" + _table.FirstPrimaryKeyName + "\"];");
             if (_table.IsDataTextFieldNullable)
             {
                 sbRows.AppendLine("");
@@ -679,14 +672,7 @@ namespace AspxFormsGen5
                 sbExecute.AppendLine("                     if (isUpdate)");
                 sbExecute.AppendLine("                         command.ExecuteNonQuery();");
                 sbExecute.AppendLine("                     else");
-                if (_table.FirstPrimaryKeyStoredProcParameter == "uniqueidentifier")
-                {
-                    sbExecute.AppendLine("                         " + returnVar + " = command.ExecuteScalar().ToString();");
-                }
-                else
-                {
-                    sbExecute.AppendLine("                         " + returnVar + " = (" + _table.FirstPrimaryKeySystemType + ")command.ExecuteScalar();");
-                }
+                sbExecute.AppendLine("                         " + returnVar + " = (" + _table.FirstPrimaryKeySystemType + ")command.ExecuteScalar();");
             }
             else
             {
@@ -702,7 +688,8 @@ namespace AspxFormsGen5
             StringBuilder sbParameters = new StringBuilder();
             foreach (Column col in _table.PrimaryKeyColumns)
             {
-                sbParameters.AppendLine("                     command.Parameters.AddWithValue(\"@" + col.NameCamelStyle + "\", " + col.NameCamelStyle + ");");
+                // named as in GetCommaDelimitedPrimaryKeysAndType
+                sbParameters.AppendLine("                     command.Parameters.AddWithValue(\"@" + col.NameCamelStyle + "\", " + Functions.GetNoneKeywordVariableName(col.NameCamelStyle, _language) + ");");
             }
 
             WriteMethodWithUsingSqlConnection(sb,

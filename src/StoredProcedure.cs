@@ -81,7 +81,7 @@ namespace AspxFormsGen5
                 StringBuilder sb = new StringBuilder();
                 foreach (var storedProc in storedProcs)
                 {
-                    sb.AppendLine("IF OBJECT_ID(N'" + storedProc.Key + "', N'P') IS NOT NULL DROP PROCEDURE " + storedProc.Key);
+                    sb.AppendLine("IF OBJECT_ID(N'[" + storedProc.Key + "]', N'P') IS NOT NULL DROP PROCEDURE [" + storedProc.Key + "]");
                     sb.AppendLine("GO");
                     sb.AppendLine("");
                     sb.AppendLine(storedProc.Value);
@@ -102,7 +102,7 @@ namespace AspxFormsGen5
                         // drop refused for another reason shows up in the create that follows.
                         try
                         {
-                            using (SqlCommand command = new SqlCommand("DROP PROCEDURE " + storedProc.Key, connection))
+                            using (SqlCommand command = new SqlCommand("DROP PROCEDURE [" + storedProc.Key + "]", connection))
                             {
                                 command.ExecuteNonQuery();
                             }
@@ -156,7 +156,8 @@ namespace AspxFormsGen5
             }
 
             StringBuilder sb = new StringBuilder();
-            sb.AppendLine("CREATE PROCEDURE " + name);
+            // Unqualified, like the name the data layer calls, so both take the login's default schema.
+            sb.AppendLine("CREATE PROCEDURE [" + name + "]");
             if (parameters.Count > 0) { sb.AppendLine(string.Join("," + Environment.NewLine, parameters)); }
             sb.AppendLine("AS");
             sb.AppendLine("BEGIN");
