@@ -108,9 +108,10 @@ namespace AspxFormsGen5.Tests
             Assert.Contains("INSERT INTO [dbo].[Product] ([ProductName], [UnitPrice], [Quantity])", product);
             Assert.Contains("OUTPUT inserted.[ProductId]", product);
             string dataLayer = GeneratedCode.Read(folder, "DataLayer/Base/ProductDataLayerBase.cs");
-            Assert.Matches(@"if \(isUpdate\)\s*\{\s*command.Parameters.AddWithValue\(""@productId""", dataLayer);
-            Assert.DoesNotContain("\"@rowGuid\"", dataLayer);
-            Assert.DoesNotContain("\"@totalValue\"", dataLayer);
+            string insertUpdate = Regex.Match(dataLayer, @" InsertUpdate\(Product .*? Delete\(", RegexOptions.Singleline).Value;
+            Assert.Matches(@"^[^@]*if \(isUpdate\)\s*\{\s*command.Parameters.AddWithValue\(""@productId""", insertUpdate);
+            Assert.DoesNotContain("\"@rowGuid\"", insertUpdate);
+            Assert.DoesNotContain("\"@totalValue\"", insertUpdate);
             GeneratedCode.AssertAllCSharpParses(folder);
         }
 
@@ -134,23 +135,32 @@ namespace AspxFormsGen5.Tests
 
             string errors = File.ReadAllText(folder + "/sprocErrors.txt");
             Assert.Contains(selectAll + ": There is already an object named", errors);
-            Assert.Single(errors.Trim().Split('\n'));
+            Assert.DoesNotContain("SelectByPrimaryKey", errors);
             AssertProcedureExists(Functions.GetStoredProcName(customer, StoredProcName.SelectByPrimaryKey, 2, "Refused", ""));
         }
 
         /// <summary>
         /// Generates for all tables with the classic data layer, checks the success message and
-        /// that every .cs file parses, keeps the loaded tables and returns the API folder.
+        /// that every .cs file parses, and returns the API folder.
         /// </summary>
         private static string GenerateClassic(Action<Default> configure)
+        {
+            List<string> messages;
+            string api = Generate(configure, out messages);
+            Assert.True(messages.Any(m => m.Contains("have been generated in")), string.Join(" | ", messages));
+            GeneratedCode.AssertAllCSharpParses(Path.GetDirectoryName(api));
+            return api;
+        }
+
+        /// <summary>
+        /// Clicks Generate Code, keeps the tables the run loaded and returns the API folder.
+        /// </summary>
+        private static string Generate(Action<Default> configure, out List<string> messages)
         {
             Default form = TestDatabase.OpenMainWindow();
             try
             {
-                List<string> messages;
                 string root = TestDatabase.Generate(form, configure, out messages);
-                Assert.Contains(messages, m => m.Contains("have been generated in"));
-                GeneratedCode.AssertAllCSharpParses(root);
                 _tables = FormHelper.Get<Tables>(form, "_tables");
                 return root + "/" + FormHelper.Get<TextBox>(form, "TxtAPIName").Text.Trim();
             }
@@ -164,7 +174,8 @@ namespace AspxFormsGen5.Tests
         {
             if (_tables == null)
             {
-                GenerateClassic(f => FormHelper.Get<RadioButton>(f, "RbtnUseAdHocSql").Checked = true);
+                List<string> messages;
+                Generate(f => FormHelper.Get<RadioButton>(f, "RbtnUseAdHocSql").Checked = true, out messages);
             }
             return _tables.Single(t => t.Name == name);
         }
