@@ -94,8 +94,8 @@ namespace AspxFormsGen5
                         AppendCompile(sb, MyConstants.DirectoryViewModelBase + table.Name + MyConstants.WordViewModelBase);
                         if (_isCheckedViewListForeach)
                         {
-                            AppendCompile(sb, MyConstants.DirectoryViewModel + table.Name + "Foreach" + MyConstants.WordViewModel);
-                            AppendCompile(sb, MyConstants.DirectoryViewModelBase + table.Name + "Foreach" + MyConstants.WordViewModelBase);
+                            AppendCompile(sb, MyConstants.DirectoryViewModel + "Foreach\\" + table.Name + "Foreach" + MyConstants.WordViewModel);
+                            AppendCompile(sb, MyConstants.DirectoryViewModel + "Foreach\\Base\\" + table.Name + "Foreach" + MyConstants.WordViewModelBase);
                         }
                     }
                 }
