@@ -153,10 +153,12 @@ namespace AspxFormsGen5.Tests
         }
 
         /// <summary>
-        /// Clicks Generate Code, keeps the tables the run loaded and returns the API folder.
+        /// Clicks Generate Code from the default settings, keeps the tables the run loaded and
+        /// returns the API folder. The settings the run saved are put back to their defaults.
         /// </summary>
         private static string Generate(Action<Default> configure, out List<string> messages)
         {
+            Properties.Settings.Default.Reset();
             Default form = TestDatabase.OpenMainWindow();
             try
             {
@@ -167,6 +169,7 @@ namespace AspxFormsGen5.Tests
             finally
             {
                 form.Close();
+                Properties.Settings.Default.Reset();
             }
         }
 
