@@ -66,7 +66,9 @@ namespace AspxFormsGen5
             _controllerBaseType = controllerBaseType;
             _isUseWebApi = isUseWebApi;
             _referencedTables = referencedTables;
-            _modelName = Functions.GetFullyQualifiedModelName(table, selectedTables, "");
+            // Qualified with the API's namespace, e.g. ShopAPI.Models.OrdersModel: the web app's
+            // and the Web API's controllers are in other projects' namespaces.
+            _modelName = Functions.GetFullyQualifiedModelName(table, selectedTables, apiName + ".");
             _businessObjectName = Functions.GetFullyQualifiedTableName(_table, _selectedTables, Language.CSharp, _table.NameFullyQualifiedBusinessObject, "");
 
             if (_controllerBaseType == ControllerBaseType.ApiControllerBase)
@@ -342,7 +344,10 @@ namespace AspxFormsGen5
                     WriteModel(sb);
                 }
 
-                if (!_isUseWebApi && _isCheckedView.ListSearch)
+                // The master/detail views read their detail rows as filtered grid data.
+                bool isFilteredGridData = _isCheckedView.ListSearch || _isCheckedView.ListMasterDetailGrid || _isCheckedView.ListMasterDetailSubGrid;
+
+                if (!_isUseWebApi && isFilteredGridData)
                 {
                     WriteFilteredData(sb);
                 }
@@ -361,7 +366,7 @@ namespace AspxFormsGen5
                         WriteGridData(sb, "");
                     }
 
-                    if (_isCheckedView.ListSearch)
+                    if (isFilteredGridData)
                     {
                         WriteGridData(sb, "search");
                     }
@@ -467,8 +472,10 @@ namespace AspxFormsGen5
             sb.AppendLine("         /// </summary>");
             sb.AppendLine("         public IActionResult " + _viewNames.ListForeach + "(string sidx, string sord, int? page)");
             sb.AppendLine("         {");
-            sb.AppendLine("             int rows = Functions.GridNumberOfRows;");
-            sb.AppendLine("             int numberOfPagesToShow = Functions.GridNumberOfPagesToShow;");
+            // An ASP.NET Core controller has no static app settings to read these from; 10 rows
+            // as the list views' grids show.
+            sb.AppendLine("             int rows = 10;");
+            sb.AppendLine("             int numberOfPagesToShow = 10;");
             sb.AppendLine("             int currentPage = page == null ? 1 : Convert.ToInt32(page);");
             sb.AppendLine("             int startRowIndex = ((currentPage * rows) - rows) + 1;");
 
