@@ -143,7 +143,7 @@ namespace AspxFormsGen5
 
         /// <summary>
         /// Writes the Web API's controller base; ApiController writes the class that inherits it.
-        /// The route gives the addresses the web app and the grids call, e.g. api/OrdersApi/Insert.
+        /// Its actions are reached as api/TableApi/Action, e.g. api/OrdersApi/Insert.
         /// </summary>
         private void GenerateApiControllerBase()
         {
@@ -177,7 +177,6 @@ namespace AspxFormsGen5
                 sb.AppendLine("     /// Base class for " + _table.Name + MyConstants.WordApi + MyConstants.WordController + ".  Do not make changes to this class,");
                 sb.AppendLine("     /// instead, put additional code in the " + _table.Name + MyConstants.WordApi + MyConstants.WordController + " class");
                 sb.AppendLine("     /// </summary>");
-                sb.AppendLine("     [Route(\"api/[controller]/[action]/{id?}\")]");
                 sb.AppendLine("     public class " + _table.Name + MyConstants.WordApi + MyConstants.WordControllerBase + " : Controller");
                 sb.AppendLine("     {");
 
