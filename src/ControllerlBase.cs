@@ -508,7 +508,6 @@ namespace AspxFormsGen5
             sb.AppendLine("             // fields and titles");
             sb.AppendLine("             string[,] fieldNames = new string[,] {");
             sb.Append(Functions.RemoveTheVeryLastComma(fieldNames.ToString()));
-            sb.AppendLine("");
             sb.AppendLine("             };");
             sb.AppendLine("");
             sb.AppendLine("             // view model");
@@ -1317,7 +1316,6 @@ namespace AspxFormsGen5
             }
 
             sb.Append(Functions.RemoveTheVeryLastComma(sbCell.ToString()));
-            sb.AppendLine("");
             sb.AppendLine("                        }");
             sb.AppendLine("                    }");
             sb.AppendLine("                ).ToArray()");
@@ -1694,33 +1692,23 @@ namespace AspxFormsGen5
                 sb.AppendLine("             var jsonData = new");
                 sb.AppendLine("             {");
                 sb.Append(Functions.RemoveTheVeryLastComma(jsonObject.ToString()));
-                sb.AppendLine("");
                 sb.AppendLine("             };");
                 sb.AppendLine("");
                 sb.AppendLine("             return jsonData;");
                 sb.AppendLine("         }");
             }
 
+            // One action per name, the sort expression optional: ASP.NET Core does not choose
+            // between overloads by their parameters.
             sb.AppendLine("");
             sb.AppendLine("         /// <summary>");
-            sb.AppendLine("         /// Selects all records as a collection (List) of " + _table.Name);
-            sb.AppendLine("         /// </summary>");
-            sb.AppendLine("         [HttpGet]");
-            sb.AppendLine("         public object SelectAll()");
-            sb.AppendLine("         {");
-            sb.AppendLine("             List<" + _table.Name + "> " + collection + " = " + _businessObjectName + ".SelectAll();");
-            sb.AppendLine(jsonCollection);
-            sb.AppendLine("         }");
-
-            sb.AppendLine("");
-            sb.AppendLine("         /// <summary>");
-            sb.AppendLine("         /// Selects all records as a collection (List) of " + _table.Name + " sorted by the sort expression");
+            sb.AppendLine("         /// Selects all records as a collection (List) of " + _table.Name + ", sorted by the sort expression if one is given");
             sb.AppendLine("         /// </summary>");
             sb.AppendLine("         /// <param name=\"sortExpression\">Field to sort and sort direction.  E.g. \"FieldName asc\" or \"FieldName desc\"</param>");
             sb.AppendLine("         [HttpGet]");
-            sb.AppendLine("         public object SelectAll(string sortExpression)");
+            sb.AppendLine("         public object SelectAll(string sortExpression = null)");
             sb.AppendLine("         {");
-            sb.AppendLine("             List<" + _table.Name + "> " + collection + " = " + _businessObjectName + ".SelectAll(sortExpression);");
+            sb.AppendLine("             List<" + _table.Name + "> " + collection + " = sortExpression == null ? " + _businessObjectName + ".SelectAll() : " + _businessObjectName + ".SelectAll(sortExpression);");
             sb.AppendLine(jsonCollection);
             sb.AppendLine("         }");
 
@@ -1743,26 +1731,18 @@ namespace AspxFormsGen5
 
                     sb.AppendLine("");
                     sb.AppendLine("         /// <summary>");
-                    sb.AppendLine("         /// Selects all " + _table.Name + " by " + c.ForeignKeyTableName + ", related to column " + c.Name);
-                    sb.AppendLine("         /// </summary>");
-                    sb.AppendLine("         /// <param name=\"id\">" + c.ForeignKeyColumnNameCamelStyle + "</param>");
-                    sb.AppendLine("         [HttpGet]");
-                    sb.AppendLine("         public object " + selectBy + "(" + c.ForeignKeySystemType + " id)");
-                    sb.AppendLine("         {");
-                    sb.AppendLine("             List<" + _table.Name + "> " + collection + " = " + _table.NameFullyQualifiedBusinessObject + "." + selectBy + "(id);");
-                    sb.AppendLine(jsonCollection);
-                    sb.AppendLine("         }");
-
-                    sb.AppendLine("");
-                    sb.AppendLine("         /// <summary>");
-                    sb.AppendLine("         /// Selects all " + _table.Name + " by " + c.ForeignKeyTableName + ", related to column " + c.Name + ", sorted by the sort expression");
+                    sb.AppendLine("         /// Selects all " + _table.Name + " by " + c.ForeignKeyTableName + ", related to column " + c.Name + ", sorted by the sort expression if one is given");
                     sb.AppendLine("         /// </summary>");
                     sb.AppendLine("         /// <param name=\"id\">" + c.ForeignKeyColumnNameCamelStyle + "</param>");
                     sb.AppendLine("         /// <param name=\"sortExpression\">Field to sort and sort direction.  E.g. \"FieldName asc\" or \"FieldName desc\"</param>");
                     sb.AppendLine("         [HttpGet]");
-                    sb.AppendLine("         public object " + selectBy + "(" + c.ForeignKeySystemType + " id, string sortExpression)");
+                    sb.AppendLine("         public object " + selectBy + "(" + c.ForeignKeySystemType + " id, string sortExpression = null)");
                     sb.AppendLine("         {");
-                    sb.AppendLine("             List<" + _table.Name + "> " + collection + " = " + _table.NameFullyQualifiedBusinessObject + ".SortByExpression(" + _table.NameFullyQualifiedBusinessObject + "." + selectBy + "(id), sortExpression);");
+                    sb.AppendLine("             List<" + _table.Name + "> " + collection + " = " + _businessObjectName + "." + selectBy + "(id);");
+                    sb.AppendLine("");
+                    sb.AppendLine("             if (sortExpression != null)");
+                    sb.AppendLine("                 " + collection + " = " + _businessObjectName + ".SortByExpression(" + collection + ", sortExpression);");
+                    sb.AppendLine("");
                     sb.AppendLine(jsonCollection);
                     sb.AppendLine("         }");
                 }
@@ -1793,7 +1773,7 @@ namespace AspxFormsGen5
             StringBuilder jsonDataColumn = new StringBuilder();
             foreach (Column col in _table.Columns)
             {
-                jsonDataColumn.AppendLine("                 " + col.Name + " = " + GetJsonValue(col) + ",");
+                jsonDataColumn.AppendLine("                     " + col.Name + " = " + GetJsonValue(col) + ",");
             }
 
             // The select actions above return the rows through it, dates as short date strings.
@@ -1806,7 +1786,6 @@ namespace AspxFormsGen5
             sb.AppendLine("             var jsonData = (from " + _table.VariableObjName + " in " + collection + " select new");
             sb.AppendLine("                 {");
             sb.Append(Functions.RemoveTheVeryLastComma(jsonDataColumn.ToString()));
-            sb.AppendLine("");
             sb.AppendLine("                 }).ToArray();");
             sb.AppendLine("");
             sb.AppendLine("             return jsonData;");
