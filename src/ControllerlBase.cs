@@ -1350,12 +1350,15 @@ namespace AspxFormsGen5
                 {
                     string fkTableNameWithCounter = column.ForeignKeyTable.Name;
 
-                    // a counter for a table with more than one foreign key to the same table
+                    // a counter for a table with more than one foreign key to the same table,
+                    // e.g. Orders' Address and Address1, as the business object names them
                     if (sbForeignTables.ToString().Contains(column.ForeignKeyTable.Name + ","))
                     {
                         foreignTableCount++;
                         fkTableNameWithCounter += foreignTableCount.ToString();
                     }
+
+                    sbForeignTables.Append(column.ForeignKeyTable.Name + ",");
 
                     // a self reference, like an employee's ReportsTo, gets the column name added
                     if (_table.Name == column.ForeignKeyTable.Name)
