@@ -448,7 +448,7 @@ namespace AspxFormsGen5
 
             foreach (Column col in _table.PrimaryKeyColumns)
             {
-                sb.AppendLine(GetSampleData(col, operation) + ", ");
+                sb.Append(GetSampleData(col, operation) + ", ");
             }
 
             // remove trailing comma and space

@@ -142,10 +142,10 @@ namespace AspxFormsGen5.Tests
                 string customerExample = GeneratedCode.Read(root, @"ShopApp\Examples\CustomerExample.cs");
                 Assert.Contains("public sealed class CustomerExample", customerExample);
                 Assert.Contains("Customer.Delete(4);", customerExample);
-                Assert.DoesNotContain("customer.CustomerId = ", customerExample.Substring(customerExample.IndexOf("void Insert()")));
+                Assert.DoesNotMatch(@"void Insert\(\)[^}]*\.CustomerId = ", customerExample);
                 string orderLineExample = GeneratedCode.Read(root, @"ShopApp\Examples\OrderLineExample.cs");
-                Assert.Matches(@"OrderLine\.Delete\(4,\s*3\);", orderLineExample);
-                Assert.Contains("orderLine.LineNo = 3;", orderLineExample);
+                Assert.Contains("OrderLine.Delete(4, 3);", orderLineExample);
+                Assert.Matches(@"void Insert\(\)[^}]*\.OrderId = 4;\s*\w+\.LineNo = 3;", orderLineExample);
 
                 GeneratedCode.AssertAllCSharpParses(root);
                 form.Hide();
