@@ -25,9 +25,9 @@ namespace AspxFormsGen5
         {
             _table = table;
 
-            // The directory constant is appended as is; no separator is added between the root and
-            // it.
-            _webAppRootDirectory = webAppRootDirectory + MyConstants.DirectoryViewModel;
+            // The caller passes the API directory without a trailing separator, so one is added
+            // before the directory constant.
+            _webAppRootDirectory = webAppRootDirectory + MyConstants.DirectoryBackSlash + MyConstants.DirectoryViewModel;
             _webAppName = webAppName;
 
             Generate();
