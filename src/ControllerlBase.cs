@@ -1765,8 +1765,17 @@ namespace AspxFormsGen5
                 sb.AppendLine("");
                 sb.AppendLine("             var jsonData = (from " + _table.VariableObjName + " in " + collection + " select new");
                 sb.AppendLine("                 {");
-                sb.AppendLine("                     " + _table.FirstPrimaryKeyName + " = " + _table.VariableObjName + "." + _table.FirstPrimaryKeyName + ",");
-                sb.AppendLine("                     " + _table.DataTextField + " = " + _table.VariableObjName + "." + _table.DataTextField);
+                // A table whose text field is its key (e.g. Orders, with no text column) gives the
+                // key once; an anonymous type takes no repeated name.
+                if (_table.DataTextField == _table.FirstPrimaryKeyName)
+                {
+                    sb.AppendLine("                     " + _table.FirstPrimaryKeyName + " = " + _table.VariableObjName + "." + _table.FirstPrimaryKeyName);
+                }
+                else
+                {
+                    sb.AppendLine("                     " + _table.FirstPrimaryKeyName + " = " + _table.VariableObjName + "." + _table.FirstPrimaryKeyName + ",");
+                    sb.AppendLine("                     " + _table.DataTextField + " = " + _table.VariableObjName + "." + _table.DataTextField);
+                }
                 sb.AppendLine("                 }).ToArray();");
                 sb.AppendLine("");
                 sb.AppendLine("             return jsonData;");

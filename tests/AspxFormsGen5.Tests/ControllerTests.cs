@@ -43,9 +43,14 @@ namespace AspxFormsGen5.Tests
             FormHelper.Get<TextBox>(form, "TxtDevServerPort").Text = "5123";
             FormHelper.Get<CheckBox>(form, "CbxUseWebApi").Checked = isUseWebApi;
             FormHelper.Get<CheckBox>(form, "CbxGenerateCodeExamples").Checked = isCodeExamples;
+            // All cleared first: checking ListCrudRedirect checks Add, Update and Details with it.
             foreach (string view in _views)
             {
-                FormHelper.Get<CheckBox>(form, "Cbx" + view).Checked = views == null || views.Contains(view);
+                FormHelper.Get<CheckBox>(form, "Cbx" + view).Checked = false;
+            }
+            foreach (string view in _views.Where(v => views == null || views.Contains(v)))
+            {
+                FormHelper.Get<CheckBox>(form, "Cbx" + view).Checked = true;
             }
         }
 
@@ -69,7 +74,7 @@ namespace AspxFormsGen5.Tests
             {
                 List<string> messages;
                 string root = TestDatabase.Generate(form, f => Configure(f, null, null, true, true), out messages);
-                Assert.Contains(messages, m => m.Contains("have been generated in"));
+                Assert.True(messages.Exists(m => m.Contains("have been generated in")), string.Join(" | ", messages));
 
                 // J10: the web app's controller base has a page action per view name, named as
                 // the form gives them (the grouped and master/detail ones once per foreign key);
@@ -158,19 +163,20 @@ namespace AspxFormsGen5.Tests
             using (Default form = TestDatabase.OpenMainWindow())
             {
                 List<string> messages;
-                string root = TestDatabase.Generate(form, f => Configure(f, new[] { "ListCrudRedirect", "UpdateRecord", "ListGroupedBy", "ListSearch" },
+                string root = TestDatabase.Generate(form, f => Configure(f, new[] { "ListCrudRedirect", "ListGroupedBy", "ListSearch" },
                     new[] { "dbo.orders", "dbo.orderline" }, false, false), out messages);
-                Assert.Contains(messages, m => m.Contains("have been generated in"));
+                Assert.True(messages.Exists(m => m.Contains("have been generated in")), string.Join(" | ", messages));
 
-                // Only the checked views get their actions; the grids read the web app's grid
-                // data, as no Web API is used.
+                // Only the checked views get their actions (ListCrudRedirect brings Add, Update
+                // and Details); the grids read the web app's grid data, as no Web API is used.
                 string orders = GeneratedCode.Read(root, @"ShopApp\Controllers\Base\OrdersControllerBase.cs");
                 HashSet<string> actions = Actions(orders);
-                foreach (string action in new[] { "Index", Text(form, "TxtListCrudRedirect"), Text(form, "TxtUpdate"), Text(form, "TxtListSearch"), "Delete", "GridData", "GridDataWithFilters" })
+                foreach (string action in new[] { "Index", Text(form, "TxtListCrudRedirect"), Text(form, "TxtAdd"), Text(form, "TxtUpdate"), Text(form, "TxtDetails"),
+                    Text(form, "TxtListSearch"), "Delete", "GridData", "GridDataWithFilters" })
                 {
                     Assert.Contains(action, actions);
                 }
-                foreach (string textBox in new[] { "TxtAdd", "TxtDetails", "TxtListCrud", "TxtListReadOnly", "TxtListInline", "TxtListForeach", "TxtUnbound", "TxtListTotals" })
+                foreach (string textBox in new[] { "TxtListCrud", "TxtListReadOnly", "TxtListInline", "TxtListForeach", "TxtUnbound", "TxtListTotals" })
                 {
                     Assert.DoesNotContain(Text(form, textBox), actions);
                 }
