@@ -1,40 +1,15 @@
+using System;
+
 namespace AspxFormsGen5
 {
     /// <summary>
-    /// Writes one list view (a jqGrid page, or the foreach list) as a C# Razor view under
-    /// Views\TableName\. The page itself is built by the shared core in MVCGridView.2.cs, which
-    /// MVCGridViewVB also uses for the VB Razor views.
+    /// Generator created by Default for the file(s) it writes.
     /// </summary>
-    internal partial class MVCGridView
+    internal class MVCGridView
     {
-        /// <summary>
-        /// Lets MVCGridViewVB set the fields itself before it calls Generate.
-        /// </summary>
-        protected MVCGridView() { }
-
-        internal MVCGridView(MVCGridViewType gridViewType, Table table, Tables selectedTables, string webAppRootDirectory, string webAppName, string apiName, ViewNames viewNames, string viewName, string jQueryUITheme, DotNetType dotNetType, ApplicationVersion appVersion, bool isUseWebApi, string webApiBaseAddress)
+        internal MVCGridView(MVCGridViewType arg1, Table arg2, Tables arg3, string arg4, string arg5, string arg6, ViewNames arg7, string arg8, string arg9, DotNetType arg10, ApplicationVersion arg11, bool arg12, string arg13)
         {
-            _language = Language.CSharp;
-            _fileExtension = ".cshtml";
-            _gridViewType = gridViewType;
-            _table = table;
-            _selectedTables = selectedTables;
-            // Views go in the table's own folder, e.g. view directory + "Orders\".
-            _directory = webAppRootDirectory + MyConstants.DirectoryView + _table.Name + MyConstants.DirectoryBackSlash;
-            _webAppName = webAppName;
-            _apiName = apiName;
-            _viewNames = viewNames;
-            _viewName = viewName.Trim();
-            _jQueryUITheme = jQueryUITheme;
-            _dotNetType = dotNetType;
-            _appVersion = appVersion;
-            _isUseWebApi = isUseWebApi;
-            _webApiBaseAddress = webApiBaseAddress;
-            // The view models the controller passes are generated in the API's ViewModels
-            // namespace, as DetailsView names them.
-            _viewModelNamespace = apiName + "." + MyConstants.WordViewModels;
-
-            Generate();
+            throw new NotImplementedException("MVCGridView: filled by the issue \"Generate the list views\" (issue 10)");
         }
     }
 }

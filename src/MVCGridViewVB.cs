@@ -1,35 +1,15 @@
+using System;
+
 namespace AspxFormsGen5
 {
     /// <summary>
-    /// Writes the same list views as MVCGridView, as VB Razor (.vbhtml) views. The page is built
-    /// by the shared core in MVCGridView.2.cs; only the Razor syntax differs.
+    /// Generator created by Default for the file(s) it writes.
     /// </summary>
-    internal class MVCGridViewVB : MVCGridView
+    internal class MVCGridViewVB
     {
-        internal MVCGridViewVB(MVCGridViewType gridViewType, Table table, Tables selectedTables, string rootDirectory, string websiteName, ViewNames viewNames, string viewName, string jQueryUITheme, ApplicationVersion appVersion, ApplicationType appType, bool isUseWebApi, string webApiBaseAddress)
+        internal MVCGridViewVB(MVCGridViewType arg1, Table arg2, Tables arg3, string arg4, string arg5, ViewNames arg6, string arg7, string arg8, ApplicationVersion arg9, ApplicationType arg10, bool arg11, string arg12)
         {
-            _language = Language.VB;
-            _fileExtension = ".vbhtml";
-            _gridViewType = gridViewType;
-            _table = table;
-            _selectedTables = selectedTables;
-            // The root directory is the solution folder without a trailing separator, and the web
-            // app is the folder named after it inside, e.g. "C:\Code\Shop" + "\Shop\Views\Orders\".
-            _directory = rootDirectory + MyConstants.DirectoryBackSlash + websiteName.Trim() + MyConstants.DirectoryBackSlash
-                + MyConstants.DirectoryView + _table.Name + MyConstants.DirectoryBackSlash;
-            _webAppName = websiteName.Trim();
-            _viewNames = viewNames;
-            _viewName = viewName.Trim();
-            _jQueryUITheme = jQueryUITheme;
-            _appVersion = appVersion;
-            _appType = appType;
-            _isUseWebApi = isUseWebApi;
-            _webApiBaseAddress = webApiBaseAddress;
-            // VB view models live in the web site's ViewModels namespace, as DetailsViewVB names
-            // them.
-            _viewModelNamespace = _webAppName + "." + MyConstants.WordViewModels;
-
-            Generate();
+            throw new NotImplementedException("MVCGridViewVB: filled by the issue \"VB page views\" (issue 12)");
         }
     }
 }
