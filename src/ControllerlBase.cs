@@ -454,7 +454,7 @@ namespace AspxFormsGen5
 
         /// <summary>
         /// Writes the Foreach page: one page of sorted rows, the field names and titles, and the
-        /// pager state. The rows come from SelectAll, paged here as GridData does.
+        /// pager state. With the Web API the rows come from its SelectAll and are paged here.
         /// </summary>
         private void WriteListForeach(StringBuilder sb)
         {
@@ -494,16 +494,18 @@ namespace AspxFormsGen5
                 sb.AppendLine("                     " + _table.VariableObjCollectionName + " = JsonConvert.DeserializeObject<List<" + _table.Name + ">>(responseBody);");
                 sb.AppendLine("                 }");
                 sb.AppendLine("             }");
+                sb.AppendLine("");
+                sb.AppendLine("             int totalRecords = " + _table.VariableObjCollectionName + ".Count;");
+                sb.AppendLine("             int totalPages = (int)Math.Ceiling((float)totalRecords / (float)rows);");
+                sb.AppendLine("             " + _table.VariableObjCollectionName + " = " + _table.VariableObjCollectionName + ".Skip(startRowIndex - 1).Take(rows).ToList();");
             }
             else
             {
-                sb.AppendLine("             List<" + _table.Name + "> " + _table.VariableObjCollectionName + " = " + _businessObjectName + ".SelectAll(sidx + \" \" + sord);");
+                sb.AppendLine("             int totalRecords = " + _businessObjectName + ".GetRecordCount();");
+                sb.AppendLine("             int totalPages = (int)Math.Ceiling((float)totalRecords / (float)rows);");
+                sb.AppendLine("             List<" + _table.Name + "> " + _table.VariableObjCollectionName + " = " + _businessObjectName + ".SelectSkipAndTake(rows, startRowIndex, sidx + \" \" + sord);");
             }
 
-            sb.AppendLine("");
-            sb.AppendLine("             int totalRecords = " + _table.VariableObjCollectionName + ".Count;");
-            sb.AppendLine("             int totalPages = (int)Math.Ceiling((float)totalRecords / (float)rows);");
-            sb.AppendLine("             " + _table.VariableObjCollectionName + " = " + _table.VariableObjCollectionName + ".Skip(startRowIndex - 1).Take(rows).ToList();");
             sb.AppendLine("");
             sb.AppendLine("             // fields and titles");
             sb.AppendLine("             string[,] fieldNames = new string[,] {");

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -11,8 +12,17 @@ namespace AspxFormsGen5.Tests
     /// J10, J10d, J10e: the controllers and view models, the Web API's controllers and the code
     /// examples that Generate writes per table.
     /// </summary>
-    public class ControllerTests
+    public class ControllerTests : IDisposable
     {
+        /// <summary>
+        /// Generate Code saves the form's settings (selected tables among them); the next tests
+        /// start from the defaults.
+        /// </summary>
+        public void Dispose()
+        {
+            Properties.Settings.Default.Reset();
+        }
+
         private static readonly string[] _views = { "ListCrudRedirect", "AddNewRecord", "UpdateRecord", "RecordDetails", "ListReadOnly", "ListCrud",
             "ListGroupedBy", "ListTotals", "ListTotalsGroupedBy", "ListSearch", "ListScrollLoad", "ListInline", "ListForeach",
             "ListMasterDetailGrid", "ListMasterDetailSubGrid", "Unbound" };
