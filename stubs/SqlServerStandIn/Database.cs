@@ -191,14 +191,17 @@ namespace SqlServerStandIn
             }
             else if (p.AcceptWord("DROP"))
             {
-                if (!p.AcceptWord("PROC")) p.ExpectWord("PROCEDURE");
+                bool isTable = p.AcceptWord("TABLE");
+                if (!isTable && !p.AcceptWord("PROC")) p.ExpectWord("PROCEDURE");
                 bool ifExists = p.AcceptWords("IF", "EXISTS");
                 do
                 {
                     List<string> parts = p.MultiPartName();
-                    Procedure procedure = FindProcedure(parts);
-                    if (procedure != null) Procedures.Remove(procedure);
-                    else if (!ifExists) throw new SqlError(3701, 5, 11, "Cannot drop the procedure '" + string.Join(".", parts) + "', because it does not exist or you do not have permission.");
+                    Table table = isTable ? FindTable(parts) : null;
+                    Procedure procedure = isTable ? null : FindProcedure(parts);
+                    if (table != null) Tables.Remove(table);
+                    else if (procedure != null) Procedures.Remove(procedure);
+                    else if (!ifExists) throw new SqlError(3701, 5, 11, "Cannot drop the " + (isTable ? "table" : "procedure") + " '" + string.Join(".", parts) + "', because it does not exist or you do not have permission.");
                 } while (p.AcceptSymbol(","));
             }
             else if (p.AcceptWord("ALTER"))

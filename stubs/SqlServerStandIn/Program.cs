@@ -21,7 +21,7 @@
 //   GETDATE, NEWID, CAST.
 // - EXEC sp_tables, sp_pkeys, sp_fkeys, sp_columns, sp_executesql.
 // - CREATE [OR ALTER] PROC[EDURE] (kept in memory, not run: calling one gives error 50000), DROP
-//   PROC[EDURE] [IF EXISTS], CREATE TABLE, CREATE VIEW, ALTER TABLE ... ADD, INSERT.
+//   PROC[EDURE] [IF EXISTS], CREATE TABLE, DROP TABLE [IF EXISTS], CREATE VIEW, ALTER TABLE ... ADD, INSERT.
 // Anything else gets an error, as from a server; errors are also printed on standard error. Values of int types, bit, decimal, numeric, money,
 // float, datetime, smalldatetime and uniqueidentifier go out with their own types; date, time,
 // datetime2 and the character, binary and xml types go out as nvarchar text. Every column is sent
