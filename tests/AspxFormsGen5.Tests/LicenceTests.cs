@@ -56,14 +56,21 @@ namespace AspxFormsGen5.Tests
         public void CheckForUpdatesIsRefusedAsUnlicensedAndRemovesTheSerialFile()
         {
             File.WriteAllLines(_serialFile, new[] { "serial number: AFG5P" + _middle + "-PPLUS", "activation code: x", "confirm code: x" });
-            using (var form = new Default())
+            try
             {
-                form.Show();
-                var messages = FormHelper.CatchMessages(() => FormHelper.Click(form, "BtnCheckForUpdates_Click"));
-                Assert.Single(messages);
-                Assert.Contains("The copy you have may be unlicensed.", messages[0]);
-                Assert.False(File.Exists(_serialFile));
-                form.Hide();
+                using (var form = new Default())
+                {
+                    form.Show();
+                    var messages = FormHelper.CatchMessages(() => FormHelper.Click(form, "BtnCheckForUpdates_Click"));
+                    Assert.Single(messages);
+                    Assert.Contains("The copy you have may be unlicensed.", messages[0]);
+                    Assert.False(File.Exists(_serialFile));
+                    form.Hide();
+                }
+            }
+            finally
+            {
+                File.Delete(_serialFile);
             }
         }
     }
