@@ -513,16 +513,17 @@ namespace AspxFormsGen5
             {
                 #region Generate files that are only needed when generating from tables
 
-                // Same conditions as the C# table branch. VB views are written under
-                // _rootDirectory, not _webAppRootDirectory, and take MySettings.AppType. The
-                // ListTotals view and the mask partial view are produced only on the C# path.
+                // Same conditions as the C# table branch. The VB page views are written under
+                // _webAppRootDirectory, the list views under _rootDirectory, and take
+                // MySettings.AppType. The ListTotals view and the mask partial view are produced
+                // only on the C# path.
                 if (_generateFrom == DatabaseObjectToGenerateFrom.Tables && !table.IsContainsPrimaryAndForeignKeyColumnsOnly && MySettings.AppVersion != ApplicationVersion.Express)
                 {
                     #region RecordDetails.cshtml
 
                     if (isCheckedView.RecordDetails)
                     {
-                        new DetailsViewVB(table, _selectedTables, _rootDirectory,
+                        new DetailsViewVB(table, _selectedTables, _webAppRootDirectory,
                             TxtWebAppName.Text.Trim(), TxtDetails.Text.Trim(), MySettings.AppVersion);
                     }
 
@@ -532,7 +533,7 @@ namespace AspxFormsGen5
 
                     if (isCheckedView.AddRecord || isCheckedView.UpdateRecord)
                     {
-                        new AddEditPartialViewVB(table, _selectedTables, _rootDirectory,
+                        new AddEditPartialViewVB(table, _selectedTables, _webAppRootDirectory,
                                     TxtWebAppName.Text.Trim(),
                                     AppendAddEditRecordContentType.AddEditPartialView, "", MySettings.AppVersion, MySettings.AppType);
                     }
@@ -543,7 +544,7 @@ namespace AspxFormsGen5
 
                     if (isCheckedView.Unbound)
                     {
-                        new AddEditPartialViewVB(table, _selectedTables, _rootDirectory, TxtWebAppName.Text.Trim(),
+                        new AddEditPartialViewVB(table, _selectedTables, _webAppRootDirectory, TxtWebAppName.Text.Trim(),
                                     AppendAddEditRecordContentType.Unbound, TxtUnbound.Text.Trim(), MySettings.AppVersion, MySettings.AppType);
                     }
 
@@ -553,7 +554,7 @@ namespace AspxFormsGen5
 
                     if (isCheckedView.AddRecord)
                     {
-                        new AddOrUpdateViewVB(table, _rootDirectory, TxtAdd.Text.Trim());
+                        new AddOrUpdateViewVB(table, _webAppRootDirectory, TxtAdd.Text.Trim());
                     }
 
                     #endregion AddRecord.cshtml
@@ -562,7 +563,7 @@ namespace AspxFormsGen5
 
                     if (isCheckedView.UpdateRecord)
                     {
-                        new AddOrUpdateViewVB(table, _rootDirectory, TxtUpdate.Text.Trim());
+                        new AddOrUpdateViewVB(table, _webAppRootDirectory, TxtUpdate.Text.Trim());
                     }
 
                     #endregion UpdateRecord.cshtml
@@ -720,7 +721,7 @@ namespace AspxFormsGen5
                 {
                     // Passes ApplicationType.ASPNETMVC5 explicitly where the other VB calls pass
                     // MySettings.AppType.
-                    new AddEditPartialViewVB(table, _selectedTables, _rootDirectory, TxtWebAppName.Text.Trim(),
+                    new AddEditPartialViewVB(table, _selectedTables, _webAppRootDirectory, TxtWebAppName.Text.Trim(),
                             AppendAddEditRecordContentType.Unbound, TxtUnbound.Text.Trim(), MySettings.AppVersion, ApplicationType.ASPNETMVC5);
                 }
 

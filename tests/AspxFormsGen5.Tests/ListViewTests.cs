@@ -107,11 +107,13 @@ namespace AspxFormsGen5.Tests
         public void VbListViewsAreWrittenWhenTheSavedLanguageIsVb()
         {
             // The language is read from the saved setting; the VB branch writes page views only.
-            // The record views (details, add, update, unbound) come from the other VB view
-            // generators and are left out here, and with them the redirecting list.
             Settings.Default.Language = 1;
-            string orders = Path.Combine(Generate(false, new[] { "AddNewRecord", "UpdateRecord", "RecordDetails", "Unbound" }), "Views/Orders/");
-            foreach (string view in new[] { "ListReadOnly", "ListCrud", "ListSearch", "ListScrollLoad", "ListInline", "ListForeach" }
+            string orders = Path.Combine(Generate(false, new string[0]), "Views/Orders/");
+            foreach (string view in new[] { "Details", "Add", "Update", "Unbound", "../Shared/_AddEditOrdersPartial" })
+            {
+                Assert.True(File.Exists(orders + view + ".vbhtml"), view);
+            }
+            foreach (string view in new[] { "ListCrudRedirect", "ListReadOnly", "ListCrud", "ListSearch", "ListScrollLoad", "ListInline", "ListForeach" }
                 .Concat(_foreignKeys.SelectMany(c => new[] { "ListGroupedBy", "ListTotalsGroupedBy", "ListMasterDetailGridBy", "ListMasterDetailSubGridBy" }.Select(v => v + c))))
             {
                 Assert.Contains("Layout = \"~/Views/Shared/_Layout.vbhtml\"", File.ReadAllText(orders + view + ".vbhtml"));
