@@ -43,12 +43,13 @@ namespace AspxFormsGen5.Tests
         internal static List<string> CatchMessages(Action action, DialogResult answer = DialogResult.OK)
         {
             var messages = new List<string>();
+            var answered = new HashSet<Form>();
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
                 foreach (Form f in new List<Form>(EnumerateForms()))
                 {
-                    if (f.GetType().Name == "MessageBoxForm")
+                    if (f.GetType().Name == "MessageBoxForm" && answered.Add(f))
                     {
                         FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                         messages.Add(f.Text + ": " + (text == null ? "" : text.GetValue(f)));
