@@ -168,7 +168,7 @@ namespace AspxFormsGen5.Tests
             }
             finally
             {
-                form.Close();
+                FormHelper.CloseMainWindow(form);
                 Properties.Settings.Default.Reset();
             }
         }

@@ -37,6 +37,22 @@ namespace AspxFormsGen5.Tests
         }
 
         /// <summary>
+        /// Closes the main window as its Close button does (settings are saved). Its FormClosed
+        /// calls Application.Exit, which leaves a quit message that would end the next message
+        /// box at once; a short message loop takes it.
+        /// </summary>
+        internal static void CloseMainWindow(Form form)
+        {
+            form.Close();
+            var context = new ApplicationContext();
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) => context.ExitThread();
+            timer.Start();
+            Application.Run(context);
+            timer.Dispose();
+        }
+
+        /// <summary>
         /// Runs the action and answers every message box it shows; returns them as
         /// "caption: text" lines.
         /// </summary>

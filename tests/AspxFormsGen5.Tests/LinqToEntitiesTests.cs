@@ -166,7 +166,7 @@ namespace AspxFormsGen5.Tests
             }
             finally
             {
-                form.Close();
+                FormHelper.CloseMainWindow(form);
             }
         }
     }

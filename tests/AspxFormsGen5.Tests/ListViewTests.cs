@@ -29,7 +29,7 @@ namespace AspxFormsGen5.Tests
         /// </summary>
         public void Dispose()
         {
-            _form?.Close();
+            if (_form != null) FormHelper.CloseMainWindow(_form);
             Settings.Default.Reset();
         }
 

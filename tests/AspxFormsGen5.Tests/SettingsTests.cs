@@ -24,7 +24,7 @@ namespace AspxFormsGen5.Tests
             FormHelper.Get<TextBox>(form, "TxtServer").Text = "127.0.0.1,1433";
             FormHelper.Get<TextBox>(form, "TxtWebAppName").Text = "Shop";
             FormHelper.Get<CheckBox>(form, "CbxListSearch").Checked = false;
-            form.Close();
+            FormHelper.CloseMainWindow(form);
 
             using (var next = new Default())
             {
