@@ -1170,17 +1170,30 @@ namespace AspxFormsGen5
             {
                 sb.AppendLine("            List<" + _businessObjectName + "> " + _table.VariableObjCollectionName + " = GetFilteredData(sidx, sord, filters);");
             }
-            else
+            else if (_generateFrom == DatabaseObjectToGenerateFrom.Tables)
             {
                 sb.AppendLine("            List<" + _businessObjectName + "> " + _table.VariableObjCollectionName + " = " + _businessObjectName + ".SelectAll(sidx + \" \" + sord);");
             }
+            else
+            {
+                // A view's business object has no SelectAll: it reads one page and counts the rows.
+                sb.AppendLine("            int totalRecords;");
+                sb.AppendLine("            int startRowIndex = ((page * rows) - rows) + 1;");
+                sb.AppendLine("            List<" + _businessObjectName + "> " + _table.VariableObjCollectionName + " = " + _businessObjectName + ".SelectSkipAndTake(rows, startRowIndex, out totalRecords, sidx + \" \" + sord);");
+            }
 
+            bool isPagedHere = action == "search" || _generateFrom == DatabaseObjectToGenerateFrom.Tables;
             sb.AppendLine("");
             sb.AppendLine("            int pageIndex = Convert.ToInt32(page) - 1;");
             sb.AppendLine("            int pageSize = rows;");
-            sb.AppendLine("            int totalRecords = " + _table.VariableObjCollectionName + ".Count;");
+
+            if (isPagedHere)
+            {
+                sb.AppendLine("            int totalRecords = " + _table.VariableObjCollectionName + ".Count;");
+            }
+
             sb.AppendLine("            int totalPages = (int)Math.Ceiling((float)totalRecords / (float)pageSize);");
-            sb.AppendLine("            var paged" + _table.Name + "Col = " + _table.VariableObjCollectionName + ".Skip(pageIndex * pageSize).Take(pageSize);");
+            sb.AppendLine("            var paged" + _table.Name + "Col = " + _table.VariableObjCollectionName + (isPagedHere ? ".Skip(pageIndex * pageSize).Take(pageSize);" : ";"));
             sb.AppendLine("");
             sb.AppendLine("            if (" + _table.VariableObjCollectionName + " == null)");
 

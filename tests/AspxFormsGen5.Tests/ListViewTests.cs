@@ -163,7 +163,15 @@ namespace AspxFormsGen5.Tests
 
             Assert.Equal(new[] { "ListReadOnly.cshtml" }, Directory.GetFiles(Path.Combine(webApp, "Views/VwCustomerList")).Select(Path.GetFileName));
             Assert.Contains("url: '@Url.Content(\"~/VwCustomerList/GridData\")'", GeneratedCode.Read(webApp, @"Views\VwCustomerList\ListReadOnly.cshtml"));
-            Assert.Contains("public IActionResult GridData(", GeneratedCode.Read(webApp, @"Controllers\Base\VwCustomerListControllerBase.cs"));
+            string controllerBase = GeneratedCode.Read(webApp, @"Controllers\Base\VwCustomerListControllerBase.cs");
+            Assert.Contains("public IActionResult GridData(", controllerBase);
+
+            // Each call on the view's business object names a method that its base defines.
+            string businessObjectBase = File.ReadAllText(Directory.GetFiles(webApp + "API", "VwCustomerListBase.cs", SearchOption.AllDirectories).Single());
+            foreach (Match call in Regex.Matches(controllerBase, "VwCustomerList\\.(\\w+)\\("))
+            {
+                Assert.Contains(" " + call.Groups[1].Value + "(", businessObjectBase);
+            }
         }
     }
 }
