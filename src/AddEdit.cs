@@ -179,7 +179,7 @@ namespace AspxFormsGen5
                 sb.AppendLine("{");
                 // The class is partial so that it joins the designer half ASP.NET generates for
                 // the controls declared in the markup.
-                sb.AppendLine("    internal partial class " + nameSpaceFileNameOnly + " : System.Web.UI.Page");
+                sb.AppendLine("    public partial class " + nameSpaceFileNameOnly + " : System.Web.UI.Page");
                 sb.AppendLine("    {");
 
                 if (_isUnboundWebForm)
@@ -220,7 +220,7 @@ namespace AspxFormsGen5
 
                 sb.AppendLine("");
                 sb.AppendLine("Namespace " + _nameSpace);
-                sb.AppendLine("    Partial internal Class " + nameSpaceFileNameOnly);
+                sb.AppendLine("    Partial Public Class " + nameSpaceFileNameOnly);
                 sb.AppendLine("        Inherits System.Web.UI.Page");
                 sb.AppendLine("");
 
@@ -333,7 +333,7 @@ namespace AspxFormsGen5
 
                     // Checking with a trailing comma avoids matching an ID that is only a prefix
                     // of another ID.
-                    if (!sbFkTables.ToString().Contains(dropDownDataSourceId + ","))
+                    if (!("," + sbFkTables.ToString()).Contains("," + dropDownDataSourceId + ","))
                     { 
                         sb.AppendLine("");
                         sb.AppendLine(@"    <asp:ObjectDataSource ID=""" + dropDownDataSourceId + @""" runat=""server""");
@@ -898,9 +898,27 @@ namespace AspxFormsGen5
 
             sb.AppendLine("                        BtnUpdateRecord.Visible = False");
 
-            // Unlike the C# output, no separate branch is emitted for a friendly URL with no
-            // segments. That case leaves both buttons visible.
             sb.AppendLine("                    End If");
+
+            // As in the C# output, a friendly URL with no segments gets a separate branch that
+            // adds a record.
+            if (_isUseFriendlyUrls)
+            {
+                sb.AppendLine("                Else");
+                sb.AppendLine("                    ' no query strings, add a record");
+
+                foreach (var c in _table.PrimaryKeyColumns)
+                {
+                    if (c.IsPrimaryKeyUnique)
+                    {
+                        sb.AppendLine("                    PnlPrimaryKey.Visible = False");
+                        break;
+                    }
+                }
+
+                sb.AppendLine("                    BtnUpdateRecord.Visible = False");
+            }
+
             sb.AppendLine("                End If");
 
             sb.AppendLine("            End If");
