@@ -65,7 +65,7 @@ namespace AspxFormsGen5
                     sb.AppendLine("     ''' additional " + this._table.Name + " " +
                         MyConstants.WordApi + "Controller code in this class.");
                     sb.AppendLine("     ''' </summary>");
-                    sb.AppendLine("     internal Class " + this._table.Name + MyConstants.WordApi +
+                    sb.AppendLine("     Public Class " + this._table.Name + MyConstants.WordApi +
                         MyConstants.WordController);
                     sb.AppendLine("         Inherits " + this._table.Name + MyConstants.WordApi +
                         MyConstants.WordControllerBase);
