@@ -82,7 +82,7 @@ namespace AspxFormsGen5
                 sb.AppendLine("     ''' </summary>");
                 // The class keyword line is written verbatim, so its text lands as it stands in
                 // the generated Visual Basic file.
-                sb.AppendLine("     internal Class " + _table.Name + MyConstants.WordList);
+                sb.AppendLine("     Public Class " + _table.Name + MyConstants.WordList);
                 sb.AppendLine("         Inherits List(Of " + _table.Name + ")");
 
                 // write the constructor
@@ -97,7 +97,7 @@ namespace AspxFormsGen5
         private void WriteConstructor(StringBuilder sb)
         {
             sb.AppendLine("         ' constructor");
-            sb.AppendLine("         internal Sub New()");
+            sb.AppendLine("         Public Sub New()");
             sb.AppendLine("         End Sub");
         }
 
