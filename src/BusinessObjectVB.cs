@@ -83,7 +83,7 @@ namespace AspxFormsGen5
                     sb.AppendLine("     ''' This file will not be overwritten.  You can put");
                     sb.AppendLine("     ''' additional " + this._table.Name + " Business Layer code in this class.");
                     sb.AppendLine("     ''' </summary>");
-                    sb.AppendLine("     internal Class " + this._table.Name);
+                    sb.AppendLine("     Public Class " + this._table.Name);
                     // The base class name is the table name plus Base, and it must be produced
                     // elsewhere for the generated file to compile.
                     sb.AppendLine("         Inherits " + this._table.Name + "Base");
@@ -99,7 +99,7 @@ namespace AspxFormsGen5
         {
             sb.AppendLine("");
             sb.AppendLine("         ' constructor");
-            sb.AppendLine("         internal Sub New()");
+            sb.AppendLine("         Public Sub New()");
             sb.AppendLine("         End Sub");
         }
         #endregion // End Of Private methods for this class
