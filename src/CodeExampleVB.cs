@@ -73,11 +73,11 @@ namespace AspxFormsGen5 {
     #region Private Methods
 
     private void Generate() {
-      // In test mode the generated subs become "internal Shared", so a test project can call them.
+      // In test mode the generated subs become "Public Shared", so a test project can call them.
       // Otherwise they stay Private.
       if (_isTesting) {
         _classAccessablity = "Public";
-        _methodAccessablity = "internal Shared";
+        _methodAccessablity = "Public Shared";
       }
 
       // Writes one file, <directory><TableName><WordExample>.vb, overwriting any earlier one. The
@@ -317,7 +317,7 @@ namespace AspxFormsGen5 {
       sb.AppendLine("    ''' </summary>");
       sb.AppendLine("    " + _methodAccessablity + " Sub Select" + _table.Name + MyConstants.WordDropDownListData + "()");
 
-      sb.AppendLine("        Dim " + _table.VariableObjCollectionName + " As List<" + _table.Name + "> = " + _table.Name + ".Select" + _table.Name + MyConstants.WordDropDownListData + "()");
+      sb.AppendLine("        Dim " + _table.VariableObjCollectionName + " As List(Of " + _table.Name + ") = " + _table.Name + ".Select" + _table.Name + MyConstants.WordDropDownListData + "()");
 
       sb.AppendLine("");
       if (_appType == ApplicationType.WINFORMS) {
