@@ -331,12 +331,12 @@ namespace AspxFormsGen5
                     WriteGetUnboundViewModel(sb);
                 }
 
-                if (_isCheckedView.AddRecord || _isCheckedView.UpdateRecord || _isCheckedView.ListCrud)
+                if (_isCheckedView.AddRecord || _isCheckedView.UpdateRecord || _isCheckedView.ListCrud || _isCheckedView.ListInline)
                 {
                     WriteAddEdit(sb);
                 }
 
-                if (_isCheckedView.ListCrud || _isCheckedView.ListSearch)
+                if (_isCheckedView.ListCrud || _isCheckedView.ListSearch || _isCheckedView.ListInline)
                 {
                     WriteModel(sb);
                 }
@@ -1506,7 +1506,7 @@ namespace AspxFormsGen5
                     string fkTableNameWithCounter = column.ForeignKeyTable.Name;
 
                     // we need a counter here because of situations where the table contains more than 1 fk to the same table
-                    if (sbForeignTables.ToString().Contains(column.ForeignKeyTable.Name + ","))
+                    if (("," + sbForeignTables.ToString()).Contains("," + column.ForeignKeyTable.Name + ","))
                     {
                         foreignTableCount++;
                         fkTableNameWithCounter += foreignTableCount.ToString();
@@ -1522,6 +1522,7 @@ namespace AspxFormsGen5
                     _currentFkTableName = fkTableNameWithCounter;
                     _currentFkTable = column.ForeignKeyTable;
                     _currentColumn = column;
+                    sbForeignTables.Append(column.ForeignKeyTable.Name + ",");
 
 
                     if (action == "totalsgroupedby")
@@ -1605,7 +1606,7 @@ namespace AspxFormsGen5
                     string columnPrefix = string.Empty;
 
                     // we need a counter here because of situations where the table contains more than 1 fk to the same table
-                    if (sbForeignTables.ToString().Contains(column.ForeignKeyTable.Name + ","))
+                    if (("," + sbForeignTables.ToString()).Contains("," + column.ForeignKeyTable.Name + ","))
                     {
                         foreignTableCount++;
                         fkTableNameWithCounter += foreignTableCount.ToString();
@@ -1632,7 +1633,7 @@ namespace AspxFormsGen5
                     foreach (Column fkTableColumn in column.ForeignKeyTable.Columns)
                     {
 
-                        if (!_colModelNames.ToString().Contains(fkTableColumn.Name + ","))
+                        if (!("," + _colModelNames.ToString()).Contains("," + fkTableColumn.Name + ","))
                         {
                             string stringConversion = string.Empty;
                             if (fkTableColumn.SystemTypeNative.ToLower() != "string")
@@ -1652,7 +1653,7 @@ namespace AspxFormsGen5
                         sb.AppendLine("                    // add empty cells for each of the foreign table columns");
                         foreach (Column fkTableColumn in column.ForeignKeyTable.Columns)
                         {
-                            if (!_colModelNames.ToString().Contains(fkTableColumn.Name + ","))
+                            if (!("," + _colModelNames.ToString()).Contains("," + fkTableColumn.Name + ","))
                             {
                                 sb.AppendLine("                    cells.Add(\"\");");
                             }
@@ -1717,7 +1718,7 @@ namespace AspxFormsGen5
                 {
                     string FKDropDownDataName = column.ForeignKeyTableName + MyConstants.WordDropDownListData;
 
-                    if (!viewModelAssignments.ToString().Contains(FKDropDownDataName + ","))
+                    if (!("," + viewModelAssignments.ToString()).Contains("," + FKDropDownDataName + ","))
                     {
                         sb.AppendLine("            viewModel." + FKDropDownDataName + " = " + MyConstants.WordBusinessObject + "." + column.ForeignKeyTableName + ".Select" + column.ForeignKeyTableName + "DropDownListData()");
                         viewModelAssignments.Append(FKDropDownDataName + ",");
@@ -1859,7 +1860,7 @@ namespace AspxFormsGen5
                     {
                         string FKDropDownDataName = column.ForeignKeyTableName + MyConstants.WordDropDownListData;
 
-                        if (!viewModelAssignments.ToString().Contains(FKDropDownDataName + ","))
+                        if (!("," + viewModelAssignments.ToString()).Contains("," + FKDropDownDataName + ","))
                         {
                             assignments.AppendLine("             viewModel." + FKDropDownDataName + " = Get" + column.ForeignKeyTable.Name + "DropDownListData()");
                             viewModelAssignments.Append(FKDropDownDataName + ",");
@@ -1898,7 +1899,7 @@ namespace AspxFormsGen5
             sb.AppendLine("");
             sb.AppendLine("             Using client = New HttpClient()");
             sb.AppendLine("                 client.BaseAddress = New Uri(ConfigurationManager.AppSettings(\"WebApiBaseAddress\"))");
-            sb.AppendLine("                 Dim response As HttpResponseMessage = client.GetAsync(\"api/" + _table.Name + "Api/SelectByPrimaryKey/" + queryStringPrefix + "\" + " + primaryKeys + ").Result");
+            sb.AppendLine("                 Dim response As HttpResponseMessage = client.GetAsync(\"api/" + _table.Name + "Api/SelectByPrimaryKey/" + queryStringPrefix + "\" & " + primaryKeys + ").Result");
             sb.AppendLine("");
             sb.AppendLine("                 If Not response.IsSuccessStatusCode Then");
             sb.AppendLine("                     throw new Exception(\"Error Status Code: \" & response.StatusCode.ToString() & \" Error Reason: \" & response.ReasonPhrase & \" Error Message: \" & response.RequestMessage.ToString())");
@@ -1932,7 +1933,7 @@ namespace AspxFormsGen5
                     {
                         string FKDropDownDataName = column.ForeignKeyTableName + MyConstants.WordDropDownListData;
 
-                        if (!dropDownDataNames.ToString().Contains(FKDropDownDataName + ", "))
+                        if (!(", " + dropDownDataNames.ToString()).Contains(", " + FKDropDownDataName + ", "))
                         {
                             dropDownDataNames.Append(FKDropDownDataName + ", ");
 
