@@ -126,7 +126,7 @@ namespace AspxFormsGen5
                 sb.AppendLine("     ''' Base class for " + _table.Name + "DataLayer.  Do not make changes to this class,");
                 sb.AppendLine("     ''' instead, put additional code in the " + _table.Name + "DataLayer class");
                 sb.AppendLine("     ''' </summary>");
-                sb.AppendLine("     internal Class " + _table.Name + MyConstants.WordDataLayerBase);
+                sb.AppendLine("     Public Class " + _table.Name + MyConstants.WordDataLayerBase);
 
                 // constructor
                 WriteConstructor(sb);
@@ -154,7 +154,7 @@ namespace AspxFormsGen5
         {
             sb.AppendLine("");
             sb.AppendLine("         ' constructor");
-            sb.AppendLine("         internal Sub New()");
+            sb.AppendLine("         Friend Sub New()");
             sb.AppendLine("         End Sub");
         }
 
@@ -212,10 +212,10 @@ namespace AspxFormsGen5
                 WriteAddSearchCommandParamsSharedMethod(sb);
             }
 
-            // The DataRow-to-object helper is written only for ASP.NET 4.5, MVC5 and WinForms, and
-            // every generated select method calls it. Other application types in the Professional
-            // Plus path get no such helper.
-            if (_appType == ApplicationType.ASPNET45 || _appType == ApplicationType.ASPNETMVC5 || _appType == ApplicationType.WINFORMS)
+            // The DataRow-to-object helper is written for ASP.NET, ASP.NET 4.5, MVC, MVC5 and
+            // WinForms, and every generated select method calls it.
+            if (_appType == ApplicationType.ASPNET45 || _appType == ApplicationType.ASPNETMVC5 || _appType == ApplicationType.WINFORMS ||
+                _appType == ApplicationType.ASPNET || _appType == ApplicationType.ASPNETMVC)
             {
                 WriteCreateFromDataRowSharedMethod(sb);
             }
@@ -227,7 +227,7 @@ namespace AspxFormsGen5
             sb.AppendLine("         ''' <summary>");
             sb.AppendLine("         ''' Gets the total number of records in the " + _table.Name + " table");
             sb.AppendLine("         ''' </summary>");
-            sb.AppendLine("         internal Shared Function GetRecordCount() As Integer");
+            sb.AppendLine("         Friend Shared Function GetRecordCount() As Integer");
 
             if (_isUseStoredProcedure)
             {
@@ -256,7 +256,7 @@ namespace AspxFormsGen5
                     sb.AppendLine("         ''' <summary>");
                     sb.AppendLine("         ''' Gets the total number of records in the " + _table.Name + " table by " + col.Name + "");
                     sb.AppendLine("         ''' </summary>");
-                    sb.AppendLine("         internal Shared Function GetRecordCountBy" + col.Name + "(" + col.NameCamelStyle + " As " + col.SystemType + ") As Integer");
+                    sb.AppendLine("         Friend Shared Function GetRecordCountBy" + col.Name + "(" + col.NameCamelStyle + " As " + col.SystemType + ") As Integer");
 
                     if (_isUseStoredProcedure)
                     {
@@ -281,7 +281,7 @@ namespace AspxFormsGen5
             sb.AppendLine("         ''' <summary>");
             sb.AppendLine("         ''' Selects " + _table.Name + " records sorted by the sortByExpression and returns records from the startRowIndex with rows (# of records)");
             sb.AppendLine("         ''' </summary>");
-            sb.AppendLine("         internal Shared Function SelectSkipAndTake(sortByExpression As String, startRowIndex As Integer, rows As Integer) As List(Of " + _table.Name + ")");
+            sb.AppendLine("         Friend Shared Function SelectSkipAndTake(sortByExpression As String, startRowIndex As Integer, rows As Integer) As List(Of " + _table.Name + ")");
 
             if (_isUseStoredProcedure)
             {
@@ -307,7 +307,7 @@ namespace AspxFormsGen5
                     sb.AppendLine("         ''' <summary>");
                     sb.AppendLine("         ''' Selects records by " + col.Name + " as a collection (List) of " + _table.Name + " sorted by the sortByExpression and returns the rows (# of records) starting from the startRowIndex");
                     sb.AppendLine("         ''' </summary>");
-                    sb.AppendLine("         internal Shared Function SelectSkipAndTakeBy" + col.Name + "(sortByExpression As String, startRowIndex As Integer, rows As Integer, " + col.NameCamelStyle + " As " + col.SystemType + ") As List(Of " + _table.Name + ")");
+                    sb.AppendLine("         Friend Shared Function SelectSkipAndTakeBy" + col.Name + "(sortByExpression As String, startRowIndex As Integer, rows As Integer, " + col.NameCamelStyle + " As " + col.SystemType + ") As List(Of " + _table.Name + ")");
 
                     if (_isUseStoredProcedure)
                     {
@@ -333,7 +333,7 @@ namespace AspxFormsGen5
             sb.AppendLine("         ''' <summary>");
             sb.AppendLine("         ''' Selects all " + _table.Name);
             sb.AppendLine("         ''' </summary>");
-            sb.AppendLine("         internal Shared Function SelectAll() As List(Of " + _table.Name + ")");
+            sb.AppendLine("         Friend Shared Function SelectAll() As List(Of " + _table.Name + ")");
 
             if (_isUseStoredProcedure)
             {
@@ -350,7 +350,7 @@ namespace AspxFormsGen5
                 }
                 else
                 {
-                    sb.AppendLine("             Return SelectShared(dynamicSqlScript)");
+                    sb.AppendLine("             Return SelectShared(dynamicSqlScript, String.Empty, Nothing)");
                 }
             }
 
@@ -369,7 +369,7 @@ namespace AspxFormsGen5
                     sb.AppendLine("         ''' <summary>");
                     sb.AppendLine("         ''' Selects all " + _table.Name + " by " + col.ForeignKeyTableName + ", related to column " + col.Name + "");
                     sb.AppendLine("         ''' </summary>");
-                    sb.AppendLine("         internal Shared Function Select" + _table.Name + "CollectionBy" + col.Name + "(" + col.ForeignKeyColumnNameCamelStyle + " As " + col.ForeignKeySystemType + ") As List(Of " + _table.Name + ")");
+                    sb.AppendLine("         Friend Shared Function Select" + _table.Name + "CollectionBy" + col.Name + "(" + col.ForeignKeyColumnNameCamelStyle + " As " + col.ForeignKeySystemType + ") As List(Of " + _table.Name + ")");
 
                     if (_isUseStoredProcedure)
                     {
@@ -383,11 +383,11 @@ namespace AspxFormsGen5
 
                         if (_appType == ApplicationType.ASPNET45 || _appType == ApplicationType.ASPNETMVC5 || _appType == ApplicationType.WINFORMS)
                         {
-                            sb.AppendLine("             Return SelectShared(dynamicSqlScript, \"" + col.ForeignKeyColumnNameCamelStyle + "\", " + col.ForeignKeyColumnNameCamelStyle + ")");
+                            sb.AppendLine("             Return SelectShared(dynamicSqlScript, \"" + col.NameCamelStyle + "\", " + col.ForeignKeyColumnNameCamelStyle + ")");
                         }
                         else
                         {
-                            sb.AppendLine("             Return SelectShared(dynamicSqlScript)");
+                            sb.AppendLine("             Return SelectShared(dynamicSqlScript, \"" + col.NameCamelStyle + "\", " + col.ForeignKeyColumnNameCamelStyle + ")");
                         }
                     }
 
@@ -413,11 +413,11 @@ namespace AspxFormsGen5
             sb.AppendLine("         ''' </summary>");
             if (String.IsNullOrEmpty(returnType))
             {
-                sb.AppendLine("         internal Shared Sub Insert(" + _table.VariableObjName + " As " + _table.Name + ")");
+                sb.AppendLine("         Friend Shared Sub Insert(" + _table.VariableObjName + " As " + _table.Name + ")");
             }
             else
             {
-                sb.AppendLine("         internal Shared Function Insert(" + _table.VariableObjName + " As " + _table.Name + ") As " + returnType + "");
+                sb.AppendLine("         Friend Shared Function Insert(" + _table.VariableObjName + " As " + _table.Name + ") As " + returnType + "");
             }
 
             if (_isUseStoredProcedure)
@@ -450,7 +450,7 @@ namespace AspxFormsGen5
             sb.AppendLine("         ''' <summary>");
             sb.AppendLine("         ''' Updates a record");
             sb.AppendLine("         ''' </summary>");
-            sb.AppendLine("         internal Shared Sub Update(" + _table.VariableObjName + " As " + _table.Name + ")");
+            sb.AppendLine("         Friend Shared Sub Update(" + _table.VariableObjName + " As " + _table.Name + ")");
 
             if (_isUseStoredProcedure)
             {
@@ -692,7 +692,7 @@ namespace AspxFormsGen5
             sb.AppendLine("         ''' <summary>");
             sb.AppendLine("         ''' Selects a record by primary key(s)");
             sb.AppendLine("         ''' </summary>");
-            sb.AppendLine("         internal Shared Function SelectByPrimaryKey(" + Functions.GetCommaDelimitedPrimaryKeysAndType(_table, Language.VB) + ") As " + _table.Name);
+            sb.AppendLine("         Friend Shared Function SelectByPrimaryKey(" + Functions.GetCommaDelimitedPrimaryKeysAndType(_table, Language.VB) + ") As " + _table.Name);
             sb.AppendLine("              ' add your code here");
             sb.AppendLine("              Throw New NotImplementedException()");
             sb.AppendLine("         End Function");
@@ -704,7 +704,7 @@ namespace AspxFormsGen5
             sb.AppendLine("         ''' <summary>");
             sb.AppendLine("         ''' Selects all " + _table.Name);
             sb.AppendLine("         ''' </summary>");
-            sb.AppendLine("         internal Shared Function SelectAll() As List(Of " + _table.Name + ")");
+            sb.AppendLine("         Friend Shared Function SelectAll() As List(Of " + _table.Name + ")");
             sb.AppendLine("              ' add your code here");
             sb.AppendLine("              Throw New NotImplementedException()");
             sb.AppendLine("         End Function");
@@ -723,7 +723,7 @@ namespace AspxFormsGen5
                     sb.AppendLine("         ''' <summary>");
                     sb.AppendLine("         ''' Selects all " + _table.Name + " by " + col.ForeignKeyTableName + ", related to column " + col.Name + "");
                     sb.AppendLine("         ''' </summary>");
-                    sb.AppendLine("         internal Shared Function Select" + _table.Name + "CollectionBy" + col.Name + "(" + col.ForeignKeyColumnNameCamelStyle + " As " + col.ForeignKeySystemType + ") As List(Of " + _table.Name + ")");
+                    sb.AppendLine("         Friend Shared Function Select" + _table.Name + "CollectionBy" + col.Name + "(" + col.ForeignKeyColumnNameCamelStyle + " As " + col.ForeignKeySystemType + ") As List(Of " + _table.Name + ")");
                     sb.AppendLine("              ' add your code here");
                     sb.AppendLine("              Throw New NotImplementedException()");
                     sb.AppendLine("         End Function");
@@ -737,7 +737,7 @@ namespace AspxFormsGen5
             sb.AppendLine("         ''' <summary>");
             sb.AppendLine("         ''' Selects " + _table.FirstPrimaryKeyName + " and " + _table.DataTextField + " columns for use with a DropDownList web control");
             sb.AppendLine("         ''' </summary>");
-            sb.AppendLine("         internal Shared Function Select" + _table.Name + MyConstants.WordDropDownListData + "() As List(Of " + _table.Name + ")");
+            sb.AppendLine("         Friend Shared Function Select" + _table.Name + MyConstants.WordDropDownListData + "() As List(Of " + _table.Name + ")");
             sb.AppendLine("              ' add your code here");
             sb.AppendLine("              Throw New NotImplementedException()");
             sb.AppendLine("         End Function");
@@ -746,7 +746,7 @@ namespace AspxFormsGen5
         void WriteSelectSharedMethodExpress(StringBuilder sb)
         {
             sb.AppendLine("");
-            sb.AppendLine("         internal Shared Function SelectShared(storedProcName As String, param As String, paramValue As Object) As List(Of " + _table.Name + ")");
+            sb.AppendLine("         Friend Shared Function SelectShared(storedProcName As String, param As String, paramValue As Object) As List(Of " + _table.Name + ")");
             sb.AppendLine("              ' add your code here");
             sb.AppendLine("              Throw New NotImplementedException()");
             sb.AppendLine("         End Function");
@@ -763,11 +763,11 @@ namespace AspxFormsGen5
             sb.AppendLine("         ''' </summary>");
             if (String.IsNullOrEmpty(insertMethodType))
             {
-                sb.AppendLine("         internal Shared Sub Insert(" + _table.VariableObjName + " As " + _table.Name + ")");
+                sb.AppendLine("         Friend Shared Sub Insert(" + _table.VariableObjName + " As " + _table.Name + ")");
             }
             else
             {
-                sb.AppendLine("         internal Shared Function Insert(" + _table.VariableObjName + " As " + _table.Name + ") As " + insertMethodType + "");
+                sb.AppendLine("         Friend Shared Function Insert(" + _table.VariableObjName + " As " + _table.Name + ") As " + insertMethodType + "");
             }
             sb.AppendLine("              ' add your code here");
             sb.AppendLine("              Throw New NotImplementedException()");
@@ -788,7 +788,7 @@ namespace AspxFormsGen5
             sb.AppendLine("         ''' <summary>");
             sb.AppendLine("         ''' Updates a record");
             sb.AppendLine("         ''' </summary>");
-            sb.AppendLine("         internal Shared Sub Update(" + _table.VariableObjName + " As " + _table.Name + ")");
+            sb.AppendLine("         Friend Shared Sub Update(" + _table.VariableObjName + " As " + _table.Name + ")");
             sb.AppendLine("              ' add your code here");
             sb.AppendLine("              Throw New NotImplementedException()");
             sb.AppendLine("         End Sub");
@@ -826,7 +826,7 @@ namespace AspxFormsGen5
             sb.AppendLine("         ''' <summary>");
             sb.AppendLine("         ''' Deletes a record based on primary key(s)");
             sb.AppendLine("         ''' </summary>");
-            sb.AppendLine("         internal Shared Sub Delete(" + Functions.GetCommaDelimitedPrimaryKeysAndType(_table, Language.VB) + ")");
+            sb.AppendLine("         Friend Shared Sub Delete(" + Functions.GetCommaDelimitedPrimaryKeysAndType(_table, Language.VB) + ")");
             sb.AppendLine("              ' add your code here");
             sb.AppendLine("              Throw New NotImplementedException()");
             sb.AppendLine("         End Sub");
@@ -838,7 +838,7 @@ namespace AspxFormsGen5
             sb.AppendLine("         ''' <summary>");
             sb.AppendLine("         ''' Gets the total number of records in the " + _table.Name + " table");
             sb.AppendLine("         ''' </summary>");
-            sb.AppendLine("         internal Shared Function GetRecordCount() As Integer");
+            sb.AppendLine("         Friend Shared Function GetRecordCount() As Integer");
             sb.AppendLine("              ' add your code here");
             sb.AppendLine("              Throw New NotImplementedException()");
             sb.AppendLine("         End Function");
@@ -854,7 +854,7 @@ namespace AspxFormsGen5
                     sb.AppendLine("         ''' <summary>");
                     sb.AppendLine("         ''' Gets the total number of records in the " + _table.Name + " table by " + col.Name + "");
                     sb.AppendLine("         ''' </summary>");
-                    sb.AppendLine("         internal Shared Function GetRecordCountBy" + col.Name + "(" + col.NameCamelStyle + " As " + col.SystemType + ") As Integer");
+                    sb.AppendLine("         Friend Shared Function GetRecordCountBy" + col.Name + "(" + col.NameCamelStyle + " As " + col.SystemType + ") As Integer");
                     sb.AppendLine("              ' add your code here");
                     sb.AppendLine("              Throw New NotImplementedException()");
                     sb.AppendLine("         End Function");
@@ -871,7 +871,7 @@ namespace AspxFormsGen5
             sb.AppendLine("         ''' <summary>");
             sb.AppendLine("         ''' Gets the total number of records in the " + _table.Name + " table based on search parameters");
             sb.AppendLine("         ''' </summary>");
-            sb.AppendLine("         internal Shared Function GetRecordCountDynamicWhere(" + Functions.GetCommaDelimitedParamsForSearchMethod(_table, Language.VB) + ") As Integer");
+            sb.AppendLine("         Friend Shared Function GetRecordCountDynamicWhere(" + Functions.GetCommaDelimitedParamsForSearchMethod(_table, Language.VB) + ") As Integer");
             sb.AppendLine("              ' add your code here");
             sb.AppendLine("              Throw New NotImplementedException()");
             sb.AppendLine("         End Function");
@@ -883,7 +883,7 @@ namespace AspxFormsGen5
             sb.AppendLine("         ''' <summary>");
             sb.AppendLine("         ''' Selects " + _table.Name + " records sorted by the sortByExpression and returns records from the startRowIndex with rows (# of records)");
             sb.AppendLine("         ''' </summary>");
-            sb.AppendLine("         internal Shared Function SelectSkipAndTake(sortByExpression As String, startRowIndex As Integer, rows As Integer) As List(Of " + _table.Name + ")");
+            sb.AppendLine("         Friend Shared Function SelectSkipAndTake(sortByExpression As String, startRowIndex As Integer, rows As Integer) As List(Of " + _table.Name + ")");
             sb.AppendLine("              ' add your code here");
             sb.AppendLine("              Throw New NotImplementedException()");
             sb.AppendLine("         End Function");
@@ -899,7 +899,7 @@ namespace AspxFormsGen5
                     sb.AppendLine("         ''' <summary>");
                     sb.AppendLine("         ''' Selects records by " + col.Name + " as a collection (List) of " + _table.Name + " sorted by the sortByExpression and returns the rows (# of records) starting from the startRowIndex");
                     sb.AppendLine("         ''' </summary>");
-                    sb.AppendLine("         internal Shared Function SelectSkipAndTakeBy" + col.Name + "(sortByExpression As String, startRowIndex As Integer, rows As Integer, " + col.NameCamelStyle + " As " + col.SystemType + ") As List(Of " + _table.Name + ")");
+                    sb.AppendLine("         Friend Shared Function SelectSkipAndTakeBy" + col.Name + "(sortByExpression As String, startRowIndex As Integer, rows As Integer, " + col.NameCamelStyle + " As " + col.SystemType + ") As List(Of " + _table.Name + ")");
                     sb.AppendLine("              ' add your code here");
                     sb.AppendLine("              Throw New NotImplementedException()");
                     sb.AppendLine("         End Function");
@@ -913,7 +913,7 @@ namespace AspxFormsGen5
             string storedProcName = Functions.GetStoredProcName(_table, StoredProcName.SelectSkipAndTakeWhereDynamic, _spPrefixSuffixIndex, _storedProcPrefix, _storedProcSuffix);
 
             sb.AppendLine("");
-            sb.AppendLine("         internal Shared Function SelectSkipAndTakeDynamicWhere(" + Functions.GetCommaDelimitedParamsForSearchMethod(_table, Language.VB) + ", sortByExpression As String, startRowIndex As Integer, rows  As Integer) As List(Of " + _table.Name + ")");
+            sb.AppendLine("         Friend Shared Function SelectSkipAndTakeDynamicWhere(" + Functions.GetCommaDelimitedParamsForSearchMethod(_table, Language.VB) + ", sortByExpression As String, startRowIndex As Integer, rows  As Integer) As List(Of " + _table.Name + ")");
             sb.AppendLine("              ' add your code here");
             sb.AppendLine("              Throw New NotImplementedException()");
             sb.AppendLine("         End Function");
@@ -925,7 +925,7 @@ namespace AspxFormsGen5
             sb.AppendLine("         ''' <summary>");
             sb.AppendLine("         ''' Gets the grand total or sum of fields with a money of decimal data type");
             sb.AppendLine("         ''' </summary>");
-            sb.AppendLine("         internal Shared Function SelectTotals() As " + _table.Name);
+            sb.AppendLine("         Friend Shared Function SelectTotals() As " + _table.Name);
             sb.AppendLine("              ' add your code here");
             sb.AppendLine("              Throw New NotImplementedException()");
             sb.AppendLine("         End Function");
@@ -944,7 +944,7 @@ namespace AspxFormsGen5
             StringBuilder sbParameters = new StringBuilder();
             StringBuilder sbDataAdapterRows = new StringBuilder();
 
-            string method = "internal Shared Function SelectByPrimaryKey(" + Functions.GetCommaDelimitedPrimaryKeysAndType(_table, Language.VB) + ") As " + _table.Name;
+            string method = "Friend Shared Function SelectByPrimaryKey(" + Functions.GetCommaDelimitedPrimaryKeysAndType(_table, Language.VB) + ") As " + _table.Name;
             string returnObject = _table.VariableObjName;
 
             // doc comments
@@ -994,7 +994,7 @@ namespace AspxFormsGen5
             StringBuilder sbParameters = new StringBuilder();
             StringBuilder sbDataAdapterRows = new StringBuilder();
 
-            string method = "internal Shared Function GetRecordCountShared(Optional ByVal storedProcName As String = Nothing, Optional ByVal param As String = Nothing, Optional ByVal paramValue As Object = Nothing, Optional ByVal isUseStoredProc As Boolean = True, Optional ByVal dynamicSqlScript As String = Nothing) As Integer";
+            string method = "Friend Shared Function GetRecordCountShared(Optional ByVal storedProcName As String = Nothing, Optional ByVal param As String = Nothing, Optional ByVal paramValue As Object = Nothing, Optional ByVal isUseStoredProc As Boolean = True, Optional ByVal dynamicSqlScript As String = Nothing) As Integer";
             string returnObject = "recordCount";
 
             // BeforeUsing
@@ -1036,7 +1036,7 @@ namespace AspxFormsGen5
             StringBuilder sbParameters = new StringBuilder();
             StringBuilder sbDataAdapterRows = new StringBuilder();
 
-            string method = "internal Shared Function GetRecordCountDynamicWhere(" + Functions.GetCommaDelimitedParamsForSearchMethod(_table, Language.VB) + ") As Integer";
+            string method = "Friend Shared Function GetRecordCountDynamicWhere(" + Functions.GetCommaDelimitedParamsForSearchMethod(_table, Language.VB) + ") As Integer";
             string returnObject = "recordCount";
 
             // doc comments
@@ -1077,7 +1077,7 @@ namespace AspxFormsGen5
             StringBuilder sbParameters = new StringBuilder();
             StringBuilder sbDataAdapterRows = new StringBuilder();
 
-            string method = "internal Shared Function SelectSkipAndTakeDynamicWhere(" + Functions.GetCommaDelimitedParamsForSearchMethod(_table, Language.VB) + ", sortByExpression As String, startRowIndex As Integer, rows  As Integer) As List(Of " + _table.Name + ")";
+            string method = "Friend Shared Function SelectSkipAndTakeDynamicWhere(" + Functions.GetCommaDelimitedParamsForSearchMethod(_table, Language.VB) + ", sortByExpression As String, startRowIndex As Integer, rows  As Integer) As List(Of " + _table.Name + ")";
             // The collection name is returned. It stays Nothing when the query returns no rows.
             string returnObject = _table.VariableObjCollectionName;
 
@@ -1131,7 +1131,7 @@ namespace AspxFormsGen5
             StringBuilder sbParameters = new StringBuilder();
             StringBuilder sbDataAdapterRows = new StringBuilder();
 
-            string method = "internal Shared Function SelectTotals() As " + _table.Name;
+            string method = "Friend Shared Function SelectTotals() As " + _table.Name;
             string returnObject = _table.VariableObjName;
 
             // doc comments
@@ -1157,6 +1157,7 @@ namespace AspxFormsGen5
             sbCodeBeforeUsing.AppendLine("");
 
             // sbDataAdapterRows
+            sbDataAdapterRows.AppendLine("                                  " + _table.VariableObjName + " = New " + _table.Name + "()");
             foreach (Column col in _table.Columns)
             {
                 if (col.IsMoneyOrDecimalField)
@@ -1180,7 +1181,7 @@ namespace AspxFormsGen5
             StringBuilder sbParameters = new StringBuilder();
             StringBuilder sbDataAdapterRows = new StringBuilder();
 
-            string method = "internal Shared Function SelectAllDynamicWhere(" + Functions.GetCommaDelimitedParamsForSearchMethod(_table, Language.VB) + ") As List(Of " + _table.Name + ")";
+            string method = "Friend Shared Function SelectAllDynamicWhere(" + Functions.GetCommaDelimitedParamsForSearchMethod(_table, Language.VB) + ") As List(Of " + _table.Name + ")";
             string returnObject = _table.VariableObjCollectionName;
 
             // doc comments
@@ -1226,7 +1227,7 @@ namespace AspxFormsGen5
             StringBuilder sbParameters = new StringBuilder();
             StringBuilder sbDataAdapterRows = new StringBuilder();
 
-            string method = "internal Shared Function Select" + _table.Name + MyConstants.WordDropDownListData + "() As List(Of " + _table.Name + ")";
+            string method = "Friend Shared Function Select" + _table.Name + MyConstants.WordDropDownListData + "() As List(Of " + _table.Name + ")";
             string returnObject = _table.VariableObjCollectionName;
 
             // doc comments
@@ -1302,15 +1303,15 @@ namespace AspxFormsGen5
                 // With stored procedures the first argument is the procedure name. isUseStoredProc
                 // and dynamicSqlScript are optional extras, and the paging values are nullable so
                 // that callers can omit them.
-                method = "internal Shared Function SelectShared(storedProcName As String, param  As String, paramValue As Object, Optional ByVal isUseStoredProc As Boolean = True, Optional ByVal dynamicSqlScript As String = Nothing, Optional ByVal sortByExpression As String = Nothing, Optional ByVal startRowIndex As Integer? = Nothing, Optional ByVal rows As Integer? = Nothing) As List<" + _table.Name + ">";
+                method = "Friend Shared Function SelectShared(storedProcName As String, param  As String, paramValue As Object, Optional ByVal isUseStoredProc As Boolean = True, Optional ByVal dynamicSqlScript As String = Nothing, Optional ByVal sortByExpression As String = Nothing, Optional ByVal startRowIndex As Integer? = Nothing, Optional ByVal rows As Integer? = Nothing) As List(Of " + _table.Name + ")";
             }
             else
             {
-                method = "internal Shared Function SelectShared(dynamicSqlScript As String, param As String, paramValue As Object, Optional ByVal sortByExpression As String = Nothing, Optional ByVal startRowIndex As Integer? = Nothing, Optional ByVal rows As Integer? = Nothing) As List<" + _table.Name + ">";
+                method = "Friend Shared Function SelectShared(dynamicSqlScript As String, param As String, paramValue As Object, Optional ByVal sortByExpression As String = Nothing, Optional ByVal startRowIndex As Integer? = Nothing, Optional ByVal rows As Integer? = Nothing) As List(Of " + _table.Name + ")";
             }
 
             // BeforeUsing
-            sbCodeBeforeUsing.AppendLine("              Dim " + _table.VariableObjCollectionName + " As List<" + _table.Name + "> = Nothing");
+            sbCodeBeforeUsing.AppendLine("              Dim " + _table.VariableObjCollectionName + " As List(Of " + _table.Name + ") = Nothing");
             sbCodeBeforeUsing.AppendLine("");
 
 
@@ -1347,7 +1348,7 @@ namespace AspxFormsGen5
             }
 
             // sbDataAdapterRows
-            sbDataAdapterRows.AppendLine("                                  " + _table.VariableObjCollectionName + " = New List<" + _table.Name + ">()");
+            sbDataAdapterRows.AppendLine("                                  " + _table.VariableObjCollectionName + " = New List(Of " + _table.Name + ")()");
             sbDataAdapterRows.AppendLine("");
             sbDataAdapterRows.AppendLine("                                  For Each dr As DataRow In dt.Rows");
             sbDataAdapterRows.AppendLine("                                      Dim " + _table.VariableObjName + " As " + _table.Name + " = Create" + _table.Name + "FromDataRowShared(dr)");
@@ -1552,7 +1553,7 @@ namespace AspxFormsGen5
                         // local may hold DBNull by this point.
                         if (col.SystemType == "System.Xml.Linq.XElement")
                         {
-                            sbParameters.AppendLine("                      command.Parameters.AddWithValue(\"@" + col.NameCamelStyle + "\", " + columnName + ".ToString())");
+                            sbParameters.AppendLine("                      command.Parameters.AddWithValue(\"@" + col.NameCamelStyle + "\", If(" + columnName + " Is System.DBNull.Value, " + columnName + ", " + columnName + ".ToString()))");
                         }
                         else if (_appType == ApplicationType.ASPNETMVC || _appType == ApplicationType.ASPNETMVC5)  // BIT - Special Case
                         {
@@ -1610,7 +1611,7 @@ namespace AspxFormsGen5
             StringBuilder sbParameters = new StringBuilder();
             StringBuilder sbDataAdapterRows = new StringBuilder();
 
-            string method = "internal Shared Sub Delete(" + Functions.GetCommaDelimitedPrimaryKeysAndType(_table, Language.VB) + ")";
+            string method = "Friend Shared Sub Delete(" + Functions.GetCommaDelimitedPrimaryKeysAndType(_table, Language.VB) + ")";
             // Delete is a Sub, so the empty return object is never emitted. The final check finds
             // no " Function " in the signature.
             string returnObject = String.Empty;
