@@ -60,11 +60,11 @@ namespace AspxFormsGen5
                 {
                     sb.AppendLine("Namespace " + _nameSpace + "." + MyConstants.WordDataLayer);
                 }
-                sb.AppendLine("     internal NotInheritable Class " + MyConstants.WordDbase);
+                sb.AppendLine("     Friend NotInheritable Class " + MyConstants.WordDbase);
                 sb.AppendLine("         Private Sub New()");
                 sb.AppendLine("         End Sub");
                 sb.AppendLine("");
-                sb.AppendLine("         internal Shared Function GetConnection() As SqlConnection");
+                sb.AppendLine("         Friend Shared Function GetConnection() As SqlConnection");
                 // Server, database, user and password are pasted into the generated source as
                 // literal text, so a value holding a semicolon or a quote changes the connection
                 // string or breaks the VB string literal.
@@ -77,19 +77,19 @@ namespace AspxFormsGen5
                 sb.AppendLine("             Return connection");
                 sb.AppendLine("         End Function");
                 sb.AppendLine("");
-                sb.AppendLine("         internal Shared Function GetCommand(storedProcedureName As String, connection As SqlConnection) As SqlCommand");
+                sb.AppendLine("         Friend Shared Function GetCommand(storedProcedureName As String, connection As SqlConnection) As SqlCommand");
                 sb.AppendLine("             Dim command As New SqlCommand(storedProcedureName, connection)");
                 sb.AppendLine("             command.CommandType = CommandType.StoredProcedure");
                 sb.AppendLine("             Return command");
                 sb.AppendLine("         End Function");
                 sb.AppendLine("");
-                sb.AppendLine("         internal Shared Function GetCommand(connection As SqlConnection, sql As String) As SqlCommand");
+                sb.AppendLine("         Friend Shared Function GetCommand(connection As SqlConnection, sql As String) As SqlCommand");
                 sb.AppendLine("             Dim command As New SqlCommand(sql, connection)");
                 sb.AppendLine("             command.CommandType = CommandType.Text");
                 sb.AppendLine("             Return command");
                 sb.AppendLine("         End Function");
                 sb.AppendLine("");
-                sb.AppendLine("         internal Shared Function GetDbaseDataSet(command As SqlCommand) As DataSet");
+                sb.AppendLine("         Friend Shared Function GetDbaseDataSet(command As SqlCommand) As DataSet");
                 sb.AppendLine("             Dim adapter As New SqlDataAdapter(command)");
                 // The DataSet is filled through an adapter that is disposed afterwards; the
                 // command and its connection stay with the caller.
