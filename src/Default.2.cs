@@ -912,6 +912,15 @@ namespace AspxFormsGen5
 
         private void SoftwareDownloadCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
         {
+            if (e.Cancelled || e.Error != null)
+            {
+                LblProgress.Text = string.Empty;
+                progressBar.Value = 0;
+                MessageBox.Show("An error occured while downloading the software update.  Please try to download the update again.  If you get this error again, please try to download at a later date, or you may also contact us at support@vellato.com for help.", MySettings.AppTitle);
+                _softwareDownloadDirectoryAndName = string.Empty;
+                return;
+            }
+
             MessageBox.Show("Software Update download is completed.  Please go to " + _softwareDownloadDirectoryAndName + " to run the update.", MySettings.AppTitle);
 
             LblProgress.Text = string.Empty;
