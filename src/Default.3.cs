@@ -553,9 +553,8 @@ namespace AspxFormsGen5
                             "Alphanumeric, dashes, underscores only. (UI Settings)";
                     }
                 }
-                // In this method, the port is reported as missing only when a table option is
-                // checked.
-                if (CbxUseWebApi.Checked && string.IsNullOrEmpty(TxtDevServerPort.Text))
+                // The port is reported as missing whenever the Web API box is checked.
+                if (CbxUseWebApi.Checked && string.IsNullOrEmpty(TxtDevServerPort.Text.Trim()))
                 {
                     errorMessage = errorMessage + Environment.NewLine + "- " +
                         "Dev Server Port is required. (Code Settings)";
@@ -563,12 +562,17 @@ namespace AspxFormsGen5
             }
             else
             {
-                // With neither table option checked, only a missing read-only list name is
-                // reported, not its format.
+                // With neither table option checked, a missing read-only list name is reported,
+                // not its format, along with a missing port.
                 if (string.IsNullOrEmpty(TxtListReadOnly.Text.Trim()))
                 {
                     errorMessage = errorMessage + Environment.NewLine + "- " +
                         "Name for List (Read-Only) is required. (UI Settings)";
+                }
+                if (CbxUseWebApi.Checked && string.IsNullOrEmpty(TxtDevServerPort.Text.Trim()))
+                {
+                    errorMessage = errorMessage + Environment.NewLine + "- " +
+                        "Dev Server Port is required. (Code Settings)";
                 }
             }
            
