@@ -35,6 +35,10 @@ namespace AspxFormsGen5
             {
                 Settings.Default.Password = TxtPassword.Text;
             }
+            else
+            {
+                Settings.Default.Password = string.Empty;
+            }
 
             // tab settings
             if (RbtnUseLinqToEntities.Checked == true)
@@ -432,7 +436,7 @@ namespace AspxFormsGen5
         private void BackgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // When nothing was found, ShowNoTableOrViewFoundError has already told the user. The
-            // completion message is skipped and only the reset below runs.
+            // completion message is skipped and only the resets below run.
             if (!_isNoTableOrViewsFound)
             {
                 progressBar.Value = progressBar.Maximum;
@@ -470,6 +474,14 @@ namespace AspxFormsGen5
                     BtnGenerateCode.Enabled = true;
                     AcceptButton = BtnGenerateCode;
                 }
+            }
+            else
+            {
+                LblProgress.Text = string.Empty;
+                progressBar.Value = 0;
+
+                BtnGenerateCode.Enabled = true;
+                AcceptButton = BtnGenerateCode;
             }
 
             // The flags and collections are reset on every completion, including the nothing-found
