@@ -147,7 +147,7 @@ namespace AspxFormsGen5
 
 				sb.AppendLine("{");
 
-                sb.AppendLine("    internal partial class " + fileNameOnly + " : System.Web.UI.Page");
+                sb.AppendLine("    public partial class " + fileNameOnly + " : System.Web.UI.Page");
 
 				sb.AppendLine("    {");
 
@@ -178,7 +178,7 @@ namespace AspxFormsGen5
 
 				sb.AppendLine("Namespace " + this._nameSpace);
 
-				sb.AppendLine("    Partial internal Class " + fileNameOnly);
+				sb.AppendLine("    Partial Public Class " + fileNameOnly);
 
 				sb.AppendLine("        Inherits System.Web.UI.Page");
 				sb.AppendLine("");
