@@ -52,7 +52,7 @@ namespace AspxFormsGen5
                 {
                     sb.AppendLine("Namespace " + _nameSpace + ".DataLayer.Base");
                 }
-                sb.AppendLine("    internal NotInheritable Class " + _table.Name + "Sql");
+                sb.AppendLine("    Friend NotInheritable Class " + _table.Name + "Sql");
                     sb.AppendLine("        Private Sub New() ");
                     sb.AppendLine("        End Sub ");
 
@@ -121,7 +121,7 @@ namespace AspxFormsGen5
             string whereStatement = GetWhereStatement();
             
             sb.AppendLine("");
-            sb.AppendLine("        internal Shared Function SelectByPrimaryKey() As String ");
+            sb.AppendLine("        Friend Shared Function SelectByPrimaryKey() As String ");
                 sb.AppendLine("            Dim selectStatement As String = GetSelectStatement() ");
                 sb.AppendLine("            Dim sb As New StringBuilder() ");
                 sb.AppendLine("");
@@ -134,7 +134,7 @@ namespace AspxFormsGen5
         private void BuildGetRecordCount(StringBuilder sb)
         {
             sb.AppendLine("");
-            sb.AppendLine("        internal Shared Function GetRecordCount() As String ");
+            sb.AppendLine("        Friend Shared Function GetRecordCount() As String ");
                 sb.AppendLine("            Dim sb As New StringBuilder() ");
                 sb.AppendLine("");
                 sb.AppendLine("            sb.Append(\"SELECT COUNT(*) AS RecordCount FROM [" + _table.OwnerOriginal + "].[" + _table.NameOriginal + "]\")");
@@ -153,7 +153,7 @@ namespace AspxFormsGen5
                     sb.AppendLine("        ''' <summary>");
                     sb.AppendLine("        ''' Related to column " + c.Name);
                     sb.AppendLine("        ''' </summary>");
-                    sb.AppendLine("        internal Shared Function GetRecordCountBy" + c.Name + "(" + c.NameCamelStyle + " As " + c.SystemType + ") As String");
+                    sb.AppendLine("        Friend Shared Function GetRecordCountBy" + c.Name + "(" + c.NameCamelStyle + " As " + c.SystemType + ") As String");
                         sb.AppendLine("            Dim sb As New StringBuilder() ");
                         sb.AppendLine("");
                         sb.AppendLine("            sb.Append(\"SELECT COUNT(*) AS RecordCount FROM [" + _table.OwnerOriginal + "].[" + _table.NameOriginal + "] \")");
@@ -168,7 +168,7 @@ namespace AspxFormsGen5
         private void BuildGetRecordCountDynamicWhere(StringBuilder sb)
         {
             sb.AppendLine("");
-            sb.AppendLine("        internal Shared Function GetRecordCountDynamicWhere() As String ");
+            sb.AppendLine("        Friend Shared Function GetRecordCountDynamicWhere() As String ");
                 sb.AppendLine("            Dim sb As New StringBuilder() ");
                 sb.AppendLine("");
                 sb.AppendLine("            sb.Append(\"SELECT COUNT(*) AS RecordCount FROM [" + _table.OwnerOriginal + "].[" + _table.NameOriginal + "]\")");
@@ -191,7 +191,7 @@ namespace AspxFormsGen5
             }
 
             sb.AppendLine("");
-            sb.AppendLine("        internal Shared Function SelectSkipAndTake() As String ");
+            sb.AppendLine("        Friend Shared Function SelectSkipAndTake() As String ");
                 sb.AppendLine("            Dim selectStatement As String = GetSelectStatement() ");
                 sb.AppendLine("            Dim sb As New StringBuilder() ");
                 sb.AppendLine("");
@@ -238,7 +238,7 @@ namespace AspxFormsGen5
                     }
 
                     sb.AppendLine("");
-                    sb.AppendLine("        internal Shared Function SelectSkipAndTakeBy" + c.Name + "(" + c.NameCamelStyle + " As " + c.SystemType + ") As String ");
+                    sb.AppendLine("        Friend Shared Function SelectSkipAndTakeBy" + c.Name + "(" + c.NameCamelStyle + " As " + c.SystemType + ") As String ");
                         sb.AppendLine("            Dim selectStatement As String = GetSelectStatement() ");
                         sb.AppendLine("            Dim sb As New StringBuilder() ");
                         sb.AppendLine("");
@@ -274,7 +274,7 @@ namespace AspxFormsGen5
         private void BuildSelectSkipAndTakeDynamicWhereMethod(StringBuilder sb)
         {
             sb.AppendLine("");
-            sb.AppendLine("        internal Shared Function SelectSkipAndTakeDynamicWhere() As String ");
+            sb.AppendLine("        Friend Shared Function SelectSkipAndTakeDynamicWhere() As String ");
                 sb.AppendLine("            Dim sb As New StringBuilder() ");
                 sb.AppendLine("");
                 if (_isSqlVersion2012OrHigher)
@@ -318,7 +318,7 @@ namespace AspxFormsGen5
             string selectStatementForTotals = GetSelectStatementForTotals();
 
             sb.AppendLine("");
-            sb.AppendLine("        internal Shared Function SelectTotals() As String ");
+            sb.AppendLine("        Friend Shared Function SelectTotals() As String ");
                 sb.AppendLine("            Dim selectStatement As String = GetSelectStatement() ");
                 sb.AppendLine("            Dim sb As New StringBuilder() ");
                 sb.AppendLine("");
@@ -330,7 +330,7 @@ namespace AspxFormsGen5
         private void BuildSelectAll(StringBuilder sb)
         {
             sb.AppendLine("");
-            sb.AppendLine("        internal Shared Function SelectAll() As String ");
+            sb.AppendLine("        Friend Shared Function SelectAll() As String ");
                 sb.AppendLine("            Dim selectStatement As String = GetSelectStatement() ");
                 sb.AppendLine("            Dim sb As New StringBuilder() ");
                 sb.AppendLine("");
@@ -349,7 +349,7 @@ namespace AspxFormsGen5
                 if (c.IsForeignKey)
                 {
                     string methodName = c.ForeignKeyTableName;
-                    if (methodNamesTestList.ToString().Contains(methodName + ","))
+                    if (("," + methodNamesTestList.ToString()).Contains("," + methodName + ","))
                     {
                         count++;
                         methodName += count.ToString();
@@ -360,7 +360,7 @@ namespace AspxFormsGen5
                     sb.AppendLine("        ''' <summary>");
                     sb.AppendLine("        ''' Related to column " + c.Name);
                     sb.AppendLine("        ''' </summary>");
-                    sb.AppendLine("        internal Shared Function SelectAllBy" + c.Name + "(ByVal " + c.NameCamelStyle + " As " + c.SystemType + ") As String ");
+                    sb.AppendLine("        Friend Shared Function SelectAllBy" + c.Name + "(ByVal " + c.NameCamelStyle + " As " + c.SystemType + ") As String ");
                     sb.AppendLine("            Dim selectStatement As String = GetSelectStatement() ");
                         sb.AppendLine("            Dim sb As New StringBuilder() ");
                         sb.AppendLine(" ");
@@ -399,7 +399,7 @@ namespace AspxFormsGen5
             }
 
             sb.AppendLine("");
-            sb.AppendLine("        internal Shared Function SelectAllDynamicWhere() As String");
+            sb.AppendLine("        Friend Shared Function SelectAllDynamicWhere() As String");
                 sb.AppendLine("            Dim selectStatement As String = GetSelectStatement()");
                 sb.AppendLine("            Dim sb As New StringBuilder()");
                 sb.AppendLine("");
@@ -417,7 +417,7 @@ namespace AspxFormsGen5
             sb.AppendLine("        ''' <summary>");
             sb.AppendLine("        ''' Selects " + _table.FirstPrimaryKeyName + " and " + _table.DataTextField + " columns for use with a DropDownList web control");
             sb.AppendLine("        ''' </summary>");
-            sb.AppendLine("        internal Shared Function Select" + _table.Name + MyConstants.WordDropDownListData + "() As String");
+            sb.AppendLine("        Friend Shared Function Select" + _table.Name + MyConstants.WordDropDownListData + "() As String");
                 sb.AppendLine("            Dim selectStatement As String = \"SELECT [" + _table.FirstPrimaryKeyName + "], [" + _table.DataTextField + "] FROM [" + _table.OwnerOriginal + "].[" + _table.NameOriginal + "] ORDER BY [" + _table.DataTextField + "] ASC \" ");
                 sb.AppendLine("            Dim sb As New StringBuilder() ");
                 sb.AppendLine("");
@@ -435,7 +435,7 @@ namespace AspxFormsGen5
             StringBuilder columnParameterNames = new StringBuilder();
             foreach (Column c in _table.Columns)
             {
-                if (!(c.IsPrimaryKey && c.IsPrimaryKeyUnique) || c.IsComputed)
+                if (!(c.IsPrimaryKey && c.IsPrimaryKeyUnique) && !c.IsComputed)
                 {
                     columnNames.AppendLine("            sb.Append(\"[" + c.NameOriginal + "], \")");
                     columnParameterNames.AppendLine("            sb.Append(\"@" + c.NameCamelStyle + ",\")");
@@ -445,7 +445,7 @@ namespace AspxFormsGen5
             columnParameterNames.Replace(",", "", columnParameterNames.ToString().LastIndexOf(","), 1);
 
             sb.AppendLine("");
-            sb.AppendLine("        internal Shared Function Insert() As String");
+            sb.AppendLine("        Friend Shared Function Insert() As String");
                 sb.AppendLine("            Dim sb As New StringBuilder() ");
                 sb.AppendLine("");
                 sb.AppendLine("            sb.Append(\"INSERT INTO [" + _table.OwnerOriginal + "].[" + _table.NameOriginal + "] \") ");
@@ -473,7 +473,7 @@ namespace AspxFormsGen5
             StringBuilder columnNames = new StringBuilder();
             foreach (Column c in _table.Columns)
             {
-                if (!(c.IsPrimaryKey && c.IsPrimaryKeyUnique) || c.IsComputed)
+                if (!(c.IsPrimaryKey && c.IsPrimaryKeyUnique) && !c.IsComputed)
                 {
                     columnNames.AppendLine("            sb.Append(\"[" + c.NameOriginal + "] = @" + c.NameCamelStyle + ",\")");
                 }
@@ -481,7 +481,7 @@ namespace AspxFormsGen5
             columnNames.Replace(",", "", columnNames.ToString().LastIndexOf(","), 1);
 
             sb.AppendLine("");
-            sb.AppendLine("        internal Shared Function Update() As String");
+            sb.AppendLine("        Friend Shared Function Update() As String");
                 sb.AppendLine("            Dim sb As New StringBuilder() ");
                 sb.AppendLine("");
                 sb.AppendLine("            sb.Append(\"UPDATE [" + _table.OwnerOriginal + "].[" + _table.NameOriginal + "] \") ");
@@ -497,7 +497,7 @@ namespace AspxFormsGen5
             string whereStatement = GetWhereStatement();
 
             sb.AppendLine("");
-            sb.AppendLine("        internal Shared Function Delete() As String ");
+            sb.AppendLine("        Friend Shared Function Delete() As String ");
                 sb.AppendLine("            Dim sb As New StringBuilder() ");
                 sb.AppendLine("");
                 sb.AppendLine("            sb.Append(\"DELETE FROM [" + _table.OwnerOriginal + "].[" + _table.NameOriginal + "] \") ");
@@ -511,7 +511,7 @@ namespace AspxFormsGen5
             string selectStatement = GetSelectStatement();
 
             sb.AppendLine("");
-            sb.AppendLine("        internal Shared Function GetSelectStatement() As String ");
+            sb.AppendLine("        Friend Shared Function GetSelectStatement() As String ");
                 sb.AppendLine("            Dim sb As New StringBuilder() ");
                 sb.AppendLine("");
                 sb.AppendLine(selectStatement);
