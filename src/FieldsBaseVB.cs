@@ -39,7 +39,7 @@ namespace AspxFormsGen5
                 sb.AppendLine("     ''' instead, put additional code in the " + _table.Name + MyConstants.WordFields + " class. ");
                 sb.AppendLine("     ''' Note: This class is identical to the " + _table.Name + MyConstants.WordModelBase + " without/minus the data annotations.");
                 sb.AppendLine("     ''' </summary>");
-                sb.AppendLine("     internal Class " + _table.Name + MyConstants.WordFieldsBase);
+                sb.AppendLine("     Public Class " + _table.Name + MyConstants.WordFieldsBase);
                 WriteVariables(sb);
                 sb.AppendLine("");
                 WriteProperties(sb);
@@ -92,7 +92,7 @@ namespace AspxFormsGen5
                 sb.AppendLine("         ''' <summary> ");
                 sb.AppendLine("         ''' Gets or Sets " + column.Name + " ");
                 sb.AppendLine("         ''' </summary> ");
-                sb.AppendLine("         internal Property " + column.Name + "() As " + systemType);
+                sb.AppendLine("         Public Property " + column.Name + "() As " + systemType);
                 sb.AppendLine("             Get");
                 sb.AppendLine("                 Return _" + column.NameCamelStyle);
                 sb.AppendLine("             End Get");
@@ -107,7 +107,7 @@ namespace AspxFormsGen5
                     sb.AppendLine("         ''' <summary> ");
                     sb.AppendLine("         ''' Gets or Sets " + column.Name + MyConstants.WordTotal);
                     sb.AppendLine("         ''' </summary> ");
-                    sb.AppendLine("         internal Property " + column.Name + MyConstants.WordTotal + "() As " + column.SystemType);
+                    sb.AppendLine("         Public Property " + column.Name + MyConstants.WordTotal + "() As " + column.SystemType);
                     sb.AppendLine("             Get");
                     sb.AppendLine("                 Return _" + column.NameCamelStyle + MyConstants.WordTotal);
                     sb.AppendLine("             End Get");
