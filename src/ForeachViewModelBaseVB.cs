@@ -47,9 +47,9 @@ namespace AspxFormsGen5
                 sb.AppendLine("     ''' Base class for " + _table.Name + "Foreach" + MyConstants.WordViewModel + ".  Do not make changes to this class,");
                 sb.AppendLine("     ''' instead, put additional code in the " + _table.Name + "Foreach" + MyConstants.WordViewModel + " class");
                 sb.AppendLine("     ''' </summary>");
-                sb.AppendLine("     internal Class " + _table.Name + "Foreach" + MyConstants.WordViewModelBase);
+                sb.AppendLine("     Public Class " + _table.Name + "Foreach" + MyConstants.WordViewModelBase);
                 sb.AppendLine("         ' private members");
-                sb.AppendLine("         Private _" + camelName + "Data As List<" + _table.Name + ">");
+                sb.AppendLine("         Private _" + camelName + "Data As List(Of " + _table.Name + ")");
                 // FieldNames is a two-dimensional string array, so the generated view must agree
                 // with whatever layout fills it.
                 sb.AppendLine("         Private _" + camelName + "FieldNames As String(,)");
@@ -65,7 +65,7 @@ namespace AspxFormsGen5
                 sb.AppendLine("         Private _totalPages As Integer");
                 sb.AppendLine("");
                 sb.AppendLine("         ' properties");
-                sb.AppendLine("         internal Property " + _table.Name + "Data() As List<" + _table.Name + ">");
+                sb.AppendLine("         Public Property " + _table.Name + "Data() As List(Of " + _table.Name + ")");
                 sb.AppendLine("         \tGet");
                 sb.AppendLine("         \t\tReturn _" + camelName + "Data");
                 sb.AppendLine("         \tEnd Get");
@@ -74,7 +74,7 @@ namespace AspxFormsGen5
                 sb.AppendLine("         \tEnd Set");
                 sb.AppendLine("         End Property");
                 sb.AppendLine("");
-                sb.AppendLine("         internal Property " + _table.Name + "FieldNames() As String(,)");
+                sb.AppendLine("         Public Property " + _table.Name + "FieldNames() As String(,)");
                 sb.AppendLine("         \tGet");
                 sb.AppendLine("         \t\tReturn _" + camelName + "FieldNames");
                 sb.AppendLine("         \tEnd Get");
@@ -83,7 +83,7 @@ namespace AspxFormsGen5
                 sb.AppendLine("         \tEnd Set");
                 sb.AppendLine("         End Property");
                 sb.AppendLine("");
-                sb.AppendLine("         internal Property FieldToSort() As String");
+                sb.AppendLine("         Public Property FieldToSort() As String");
                 sb.AppendLine("         \tGet");
                 sb.AppendLine("         \t\tReturn _fieldToSort");
                 sb.AppendLine("         \tEnd Get");
@@ -92,7 +92,7 @@ namespace AspxFormsGen5
                 sb.AppendLine("         \tEnd Set");
                 sb.AppendLine("         End Property");
                 sb.AppendLine("");
-                sb.AppendLine("         internal Property FieldToSortWithOrder() As String");
+                sb.AppendLine("         Public Property FieldToSortWithOrder() As String");
                 sb.AppendLine("         \tGet");
                 sb.AppendLine("         \t\tReturn _fieldToSortWithOrder");
                 sb.AppendLine("         \tEnd Get");
@@ -101,7 +101,7 @@ namespace AspxFormsGen5
                 sb.AppendLine("         \tEnd Set");
                 sb.AppendLine("         End Property");
                 sb.AppendLine("");
-                sb.AppendLine("         internal Property FieldSortOrder() As String");
+                sb.AppendLine("         Public Property FieldSortOrder() As String");
                 sb.AppendLine("         \tGet");
                 sb.AppendLine("         \t\tReturn _fieldSortOrder");
                 sb.AppendLine("         \tEnd Get");
@@ -110,7 +110,7 @@ namespace AspxFormsGen5
                 sb.AppendLine("         \tEnd Set");
                 sb.AppendLine("         End Property");
                 sb.AppendLine("");
-                sb.AppendLine("         internal Property StartPage() As Integer");
+                sb.AppendLine("         Public Property StartPage() As Integer");
                 sb.AppendLine("         \tGet");
                 sb.AppendLine("         \t\tReturn _startPage");
                 sb.AppendLine("         \tEnd Get");
@@ -119,7 +119,7 @@ namespace AspxFormsGen5
                 sb.AppendLine("         \tEnd Set");
                 sb.AppendLine("         End Property");
                 sb.AppendLine("");
-                sb.AppendLine("         internal Property EndPage() As Integer");
+                sb.AppendLine("         Public Property EndPage() As Integer");
                 sb.AppendLine("         \tGet");
                 sb.AppendLine("         \t\tReturn _endPage");
                 sb.AppendLine("         \tEnd Get");
@@ -128,7 +128,7 @@ namespace AspxFormsGen5
                 sb.AppendLine("         \tEnd Set");
                 sb.AppendLine("         End Property");
                 sb.AppendLine("");
-                sb.AppendLine("         internal Property CurrentPage() As Integer");
+                sb.AppendLine("         Public Property CurrentPage() As Integer");
                 sb.AppendLine("         \tGet");
                 sb.AppendLine("         \t\tReturn _currentPage");
                 sb.AppendLine("         \tEnd Get");
@@ -137,7 +137,7 @@ namespace AspxFormsGen5
                 sb.AppendLine("         \tEnd Set");
                 sb.AppendLine("         End Property");
                 sb.AppendLine("");
-                sb.AppendLine("         internal Property NumberOfPagesToShow() As Integer");
+                sb.AppendLine("         Public Property NumberOfPagesToShow() As Integer");
                 sb.AppendLine("         \tGet");
                 sb.AppendLine("         \t\tReturn _numberOfPagesToShow");
                 sb.AppendLine("         \tEnd Get");
@@ -146,7 +146,7 @@ namespace AspxFormsGen5
                 sb.AppendLine("         \tEnd Set");
                 sb.AppendLine("         End Property");
                 sb.AppendLine("");
-                sb.AppendLine("         internal Property TotalPages() As Integer");
+                sb.AppendLine("         Public Property TotalPages() As Integer");
                 sb.AppendLine("         \tGet");
                 sb.AppendLine("         \t\tReturn _totalPages");
                 sb.AppendLine("         \tEnd Get");
