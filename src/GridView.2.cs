@@ -459,9 +459,9 @@ namespace AspxFormsGen5
                         string PrefixForCheckedWebFormRecordDetails = _organizeWebForm.PrefixForCheckedWebFormRecordDetails + c.ForeignKeyTableName + MyConstants.WordDotAspx;
                         if (_isOrganizeGeneratedWebForms)
                         {
-                            // This uses the add/edit folder, while the Inline and non-key branches
-                            // use the record-details folder for the same link.
-                            PrefixForCheckedWebFormRecordDetails = _organizeWebForm.FolderForCheckedWebFormAddEdit + "/" + c.ForeignKeyTableName + MyConstants.WordWeb + MyConstants.WordDotAspx;
+                            // This uses the record-details folder, like the Inline and non-key
+                            // branches do for the same link.
+                            PrefixForCheckedWebFormRecordDetails = _organizeWebForm.FolderForCheckedWebFormRecordDetails + "/" + c.ForeignKeyTableName + MyConstants.WordWeb + MyConstants.WordDotAspx;
                         }
 
                         if (_isUseFriendlyUrls)
