@@ -74,7 +74,7 @@ namespace AspxFormsGen5
                 sb.AppendLine("Imports System.Runtime.InteropServices");
                 sb.AppendLine("");
                 sb.AppendLine("Namespace " + _nameSpace);
-                sb.AppendLine("    Partial internal Class " + className);
+                sb.AppendLine("    Partial Public Class " + className);
                 sb.AppendLine("        Inherits System.Web.UI.Page");
                 sb.AppendLine("");
 
@@ -267,7 +267,7 @@ namespace AspxFormsGen5
                     // Page numbers are 1-based. Page 3 with PageSize 10 starts at row (3 - 1) * 10
                     // = 20.
                     sb.AppendLine("            Dim startRowIndex As Integer = (Convert.ToInt32(LitCurrentPage.Text) - 1) * GridView1.PageSize");
-                    sb.AppendLine("            GridView1.DataSource = " + _table.NameFullyQualifiedBusinessObject + ".SelectSkipAndTake(GridView1.PageSize, startRowIndex, sortExpression)");
+                    sb.AppendLine("            GridView1.DataSource = " + _table.NameFullyQualifiedBusinessObject + ".SelectSkipAndTake(GridView1.PageSize, " + param + ", sortExpression)");
                     sb.AppendLine("            GridView1.DataBind()");
                     sb.AppendLine("        End Sub");
                     sb.AppendLine("");
@@ -330,7 +330,7 @@ namespace AspxFormsGen5
                             wordValue = ".Value";
                         }
 
-                        sb.AppendLine("        internal Function GetGridData(<Control> Ddl" + _fkTable.Name + " As " + _fkColumn.SystemType + wordNullable + ", maximumRows As Integer, startRowIndex As Integer, <Out()> ByRef totalRowCount As integer, sortByExpression As String) As List<" + _table.Name + ">");
+                        sb.AppendLine("        Public Function GetGridData(<Control> Ddl" + _fkTable.Name + " As " + _fkColumn.SystemType + wordNullable + ", maximumRows As Integer, startRowIndex As Integer, <Out()> ByRef totalRowCount As integer, sortByExpression As String) As List(Of " + _table.Name + ")");
                         // param is inserted here so that the start row matches the SQL Server
                         // version selected above.
                         sb.AppendLine("            Return " + _table.NameFullyQualifiedBusinessObject + ".SelectSkipAndTakeBy" + _fkColumn.Name + "(maximumRows, " + param + ", totalRowCount, sortByExpression, Ddl" + _fkTable.Name + wordValue + ")");
@@ -338,13 +338,13 @@ namespace AspxFormsGen5
                     }
                     else if (_generateFrom == DatabaseObjectToGenerateFrom.Tables)
                     {
-                        sb.AppendLine("        internal Function GetGridData(maximumRows As Integer, startRowIndex As Integer, <Out()> ByRef totalRowCount As Integer, sortByExpression As String) As List<" + _table.Name + ">");
+                        sb.AppendLine("        Public Function GetGridData(maximumRows As Integer, startRowIndex As Integer, <Out()> ByRef totalRowCount As Integer, sortByExpression As String) As List(Of " + _table.Name + ")");
 
                         // Totals accumulate over the rows of the current page only, since the loop
                         // runs over the page returned by SelectSkipAndTake.
                         if (_gridViewType == GridViewType.Totals)
                         {
-                            sb.AppendLine("            Dim " + _table.VariableObjCollectionName + " As List<" + _table.Name + "> = " + _table.Name + ".SelectSkipAndTake(maximumRows, " + param + ", totalRowCount, sortByExpression)");
+                            sb.AppendLine("            Dim " + _table.VariableObjCollectionName + " As List(Of " + _table.Name + ") = " + _table.Name + ".SelectSkipAndTake(maximumRows, " + param + ", totalRowCount, sortByExpression)");
                             sb.AppendLine("            LblNumberOfRecords.Text = totalRowCount.ToString(\"n0\")");
                             sb.AppendLine("");
                             sb.AppendLine("            For Each " + _table.VariableObjName + " As " + _table.Name + " In " + _table.VariableObjCollectionName);
