@@ -26,7 +26,7 @@ namespace AspxFormsGen5
                     // recorded, the counter moves from 0 to 1 and the name becomes Customer1. The
                     // counter is never reset here, so the suffix depends on every earlier call on
                     // this instance.
-                    if (_delimitedForeignKeyTableNames.ToString().Contains(column.ForeignKeyTable.Name + ","))
+                    if (("," + _delimitedForeignKeyTableNames.ToString()).Contains("," + column.ForeignKeyTable.Name + ","))
                     {
                         _delimitedForeignKeyCtr++;
                         delimitedForeignKeyTableName += _delimitedForeignKeyCtr.ToString();
@@ -235,9 +235,9 @@ namespace AspxFormsGen5
                     sb.AppendLine("                        </ItemTemplate>");
                     sb.AppendLine("                    </asp:TemplateField> ");
                     // Records the table name followed by a comma so that a later column
-                    // referencing the same table gets a suffixed name. Lookups use Contains on the
-                    // joined string, so a name that ends with another recorded name also counts as
-                    // a match. Here ForeignKeyTableName is appended, while the lookup above tests
+                    // referencing the same table gets a suffixed name. Lookups match whole
+                    // comma-delimited entries of the joined string. Here ForeignKeyTableName is
+                    // appended, while the lookup above tests
                     // ForeignKeyTable.Name.
                     _delimitedForeignKeyTableNames.Append(column.ForeignKeyTableName + ",");
                 }
@@ -522,7 +522,7 @@ namespace AspxFormsGen5
                 if (pkColumn.IsForeignKeyAndFKTableIsSelectedAndOnlyOnePK)
                 {
                     string odsDropDownListDatKeyTableName = @"Ods" + pkColumn.ForeignKeyTableName + MyConstants.WordDropDownListData;
-                    if (!delimitedForeignKeyTableNames.ToString().Contains(odsDropDownListDatKeyTableName + ","))
+                    if (!("," + delimitedForeignKeyTableNames.ToString()).Contains("," + odsDropDownListDatKeyTableName + ","))
                     {
                         sb.AppendLine("");
                         sb.AppendLine("    <asp:ObjectDataSource ID=\"" + odsDropDownListDatKeyTableName + "\" runat=\"server\"");
@@ -549,10 +549,10 @@ namespace AspxFormsGen5
                 if (pkColumn.IsForeignKeyAndFKTableIsSelectedAndOnlyOnePK)
                 {
                     string odsDropDownListDatKeyTableName = @"Get" + pkColumn.ForeignKeyTableName + MyConstants.WordDropDownListData;
-                    if (!delimitedForeignKeyTableNames.ToString().Contains(odsDropDownListDatKeyTableName + ","))
+                    if (!("," + delimitedForeignKeyTableNames.ToString()).Contains("," + odsDropDownListDatKeyTableName + ","))
                     {
                         sb.AppendLine("");
-                        sb.AppendLine("        internal List<" + pkColumn.ForeignKeyTable.Name + "> " + odsDropDownListDatKeyTableName + "()");
+                        sb.AppendLine("        public List<" + pkColumn.ForeignKeyTable.Name + "> " + odsDropDownListDatKeyTableName + "()");
                         sb.AppendLine("        {");
                         sb.AppendLine("            return " + pkColumn.ForeignKeyTableNameFullyQualifiedBusinessObject + ".Select" + pkColumn.ForeignKeyTableName + MyConstants.WordDropDownListData + "();");
                         sb.AppendLine("        }");
@@ -570,13 +570,12 @@ namespace AspxFormsGen5
                 if (pkColumn.IsForeignKeyAndFKTableIsSelectedAndOnlyOnePK)
                 {
                     string odsDropDownListDatKeyTableName = @"Get" + pkColumn.ForeignKeyTableName + MyConstants.WordDropDownListData;
-                    if (!delimitedForeignKeyTableNames.ToString().Contains(odsDropDownListDatKeyTableName + ","))
+                    if (!("," + delimitedForeignKeyTableNames.ToString()).Contains("," + odsDropDownListDatKeyTableName + ","))
                     {
                         sb.AppendLine("");
-                        // The emitted text for the VB variant begins with the lowercase keyword
-                        // internal and uses the angle-bracket form List<T>, just as the C# variant
-                        // does.
-                        sb.AppendLine("        internal Function " + odsDropDownListDatKeyTableName + "() As List<" + pkColumn.ForeignKeyTable.Name + ">");
+                        // The emitted text for the VB variant is Public, as model binding needs,
+                        // and uses the VB generic form List(Of T).
+                        sb.AppendLine("        Public Function " + odsDropDownListDatKeyTableName + "() As List(Of " + pkColumn.ForeignKeyTable.Name + ")");
                         sb.AppendLine("            Return " + pkColumn.ForeignKeyTableNameFullyQualifiedBusinessObject + ".Select" + pkColumn.ForeignKeyTableName + MyConstants.WordDropDownListData + "()");
                         sb.AppendLine("        End Function");
                         delimitedForeignKeyTableNames.Append(odsDropDownListDatKeyTableName + ",");
@@ -594,7 +593,7 @@ namespace AspxFormsGen5
         {
             StringBuilder delimitedForeignKeyTableNames = new StringBuilder();
             string odsDropDownListDatKeyTableName = @"Ods" + _fkTable.Name + MyConstants.WordDropDownListData;
-            if (!delimitedForeignKeyTableNames.ToString().Contains(odsDropDownListDatKeyTableName + ","))
+            if (!("," + delimitedForeignKeyTableNames.ToString()).Contains("," + odsDropDownListDatKeyTableName + ","))
             {
                 sb.AppendLine("");
                 sb.AppendLine("    <asp:ObjectDataSource ID=\"" + odsDropDownListDatKeyTableName + "\" runat=\"server\"");
