@@ -194,7 +194,7 @@ namespace AspxFormsGen5
             sb.AppendLine("        [WebMethod]");
             // The parameter list from GetCommaDelimitedPrimaryKeysAsString must line up with the
             // variables passed to SelectByPrimaryKey below in count and order.
-            sb.AppendLine("        internal static " + _table.Name + " Get" + _table.Name + "(" + Functions.GetCommaDelimitedPrimaryKeysAsString(_table, _language) + ")");
+            sb.AppendLine("        public static " + _table.Name + " Get" + _table.Name + "(" + Functions.GetCommaDelimitedPrimaryKeysAsString(_table, _language) + ")");
             sb.AppendLine("        {");
             sb.AppendLine("            return " + _table.NameFullyQualifiedBusinessObject + ".SelectByPrimaryKey(" + Functions.GetCommaDelimitedPrimaryKeyVariablesWithConvert(_table, _language, true) + ");");
             sb.AppendLine("        }");
@@ -356,9 +356,9 @@ namespace AspxFormsGen5
             sb.AppendLine("");
 
             sb.AppendLine("        <WebMethod()> _");
-            // The method is emitted with a lowercase internal modifier, the same as the C#
+            // The method is emitted as Public Shared, the same as the C#
             // version.
-            sb.AppendLine("        internal Shared Function Get" + _table.Name + "(" + Functions.GetCommaDelimitedPrimaryKeysAsString(_table, _language) + ") As " + _table.Name);
+            sb.AppendLine("        Public Shared Function Get" + _table.Name + "(" + Functions.GetCommaDelimitedPrimaryKeysAsString(_table, _language) + ") As " + _table.Name);
             sb.AppendLine("            Return " + _table.NameFullyQualifiedBusinessObject + ".SelectByPrimaryKey(" + Functions.GetCommaDelimitedPrimaryKeyVariablesWithConvert(_table, _language, true) + ")");
             sb.AppendLine("        End Function");
         }
@@ -372,7 +372,7 @@ namespace AspxFormsGen5
         {
             sb.AppendLine("");
             sb.AppendLine("        [WebMethod]");
-            sb.AppendLine("        internal static " + _table.Name + " Get" + _table.Name + "(" + Functions.GetCommaDelimitedPrimaryKeysAsString(_table, _language) + ")");
+            sb.AppendLine("        public static " + _table.Name + " Get" + _table.Name + "(" + Functions.GetCommaDelimitedPrimaryKeysAsString(_table, _language) + ")");
             sb.AppendLine("        {");
             sb.AppendLine("            return " + _table.NameFullyQualifiedBusinessObject + ".SelectByPrimaryKey(" + Functions.GetCommaDelimitedPrimaryKeyVariablesWithConvert(_table, _language, true) + ");");
             sb.AppendLine("        }");
@@ -382,7 +382,7 @@ namespace AspxFormsGen5
         {
             sb.AppendLine("");
             sb.AppendLine("        <WebMethod()> _");
-            sb.AppendLine("        internal Shared Function Get" + _table.Name + "(" + Functions.GetCommaDelimitedPrimaryKeysAsString(_table, _language) + ") As " + _table.Name);
+            sb.AppendLine("        Public Shared Function Get" + _table.Name + "(" + Functions.GetCommaDelimitedPrimaryKeysAsString(_table, _language) + ") As " + _table.Name);
             // Unlike the C# version this builds the business object path from _nameSpace and
             // MyConstants.WordBusinessObject rather than NameFullyQualifiedBusinessObject. The two
             // must resolve to the same type.
@@ -601,7 +601,7 @@ namespace AspxFormsGen5
             {
                 // The parameter list is built with Language.CSharp rather than _language, while
                 // the Delete argument list below uses _language.
-                sb.AppendLine("        internal void DeleteGridItem(" + Functions.GetCommaDelimitedPrimaryKeysAndType(_table, Language.CSharp) + ")");
+                sb.AppendLine("        public void DeleteGridItem(" + Functions.GetCommaDelimitedPrimaryKeysAndType(_table, Language.CSharp) + ")");
                 sb.AppendLine("        {");
 
                 sb.AppendLine("            try");
@@ -630,7 +630,7 @@ namespace AspxFormsGen5
             sb.AppendLine("");
             if (_appType == ApplicationType.ASPNET45)
             {
-                sb.AppendLine("        internal Sub DeleteGridItem(" + Functions.GetCommaDelimitedPrimaryKeysAndType(_table, _language) + ")");
+                sb.AppendLine("        Public Sub DeleteGridItem(" + Functions.GetCommaDelimitedPrimaryKeysAndType(_table, _language) + ")");
                 sb.AppendLine("            Try");
                 sb.AppendLine("                " + _table.NameFullyQualifiedBusinessObject + ".Delete(" + Functions.GetCommaDelimitedPrimaryKeys(_table, _language, true, false, false) + ")");
                 sb.AppendLine("            Catch ex As Exception");
@@ -654,7 +654,7 @@ namespace AspxFormsGen5
         private void AppendUpdateItemMethod(StringBuilder sb)
         {
             sb.AppendLine("");
-            sb.AppendLine("        internal void UpdateItem(" + _table.Name + " " + _table.VariableObjName + ")");
+            sb.AppendLine("        public void UpdateItem(" + _table.Name + " " + _table.VariableObjName + ")");
             sb.AppendLine("        {");
             sb.AppendLine("            TryUpdateModel(" + _table.VariableObjName + ");");
             sb.AppendLine("");
@@ -675,7 +675,7 @@ namespace AspxFormsGen5
         private void AppendUpdateItemMethodVB(StringBuilder sb)
         {
             sb.AppendLine("");
-            sb.AppendLine("        internal Sub UpdateItem(" + _table.VariableObjName + " As " + _table.Name + ")");
+            sb.AppendLine("        Public Sub UpdateItem(" + _table.VariableObjName + " As " + _table.Name + ")");
             sb.AppendLine("            TryUpdateModel(" + _table.VariableObjName + ")");
             sb.AppendLine("");
             sb.AppendLine("            If ModelState.IsValid Then");
