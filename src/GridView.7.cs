@@ -49,7 +49,7 @@ namespace AspxFormsGen5
                             sb.AppendLine("            " + _table.Name + " " + _table.VariableObjName + " = " + _table.NameFullyQualifiedBusinessObject + ".SelectByPrimaryKey(" + Functions.GetCommaDelimitedPrimaryKeys(_table, _language, true, false, false) + ");");
                         }
                         else
-                            sb.AppendLine("            " + _table.Name + " " + _table.VariableObjName + " = " + _table.NameFullyQualifiedBusinessObject + ".SelectByPrimaryKey(Convert.To" + _table.FirstPrimaryKeySystemTypeNative + "(ibtn.AlternateText));");
+                            sb.AppendLine("            " + _table.Name + " " + _table.VariableObjName + " = " + _table.NameFullyQualifiedBusinessObject + ".SelectByPrimaryKey(" + (_table.FirstPrimaryKeySystemTypeNative.ToLower() == "guid" ? "new Guid(ibtn.AlternateText)" : "Convert.To" + _table.FirstPrimaryKeySystemTypeNative + "(ibtn.AlternateText)") + ");");
 
                         sb.AppendLine("");
                         // A null result means no record has this key. In that case nothing is
@@ -115,7 +115,7 @@ namespace AspxFormsGen5
                             sb.AppendLine("            Dim " + _table.VariableObjName + " As " + _table.Name + " = " + _table.NameFullyQualifiedBusinessObject + ".SelectByPrimaryKey(" + Functions.GetCommaDelimitedPrimaryKeys(_table, _language, true, false, false) + ")");
                         }
                         else
-                            sb.AppendLine("            Dim " + _table.VariableObjName + " As " + _table.Name + " = " + _table.NameFullyQualifiedBusinessObject + ".SelectByPrimaryKey(Convert.To" + _table.FirstPrimaryKeySystemTypeNative + "(ibtn.AlternateText))");
+                            sb.AppendLine("            Dim " + _table.VariableObjName + " As " + _table.Name + " = " + _table.NameFullyQualifiedBusinessObject + ".SelectByPrimaryKey(" + (_table.FirstPrimaryKeySystemTypeNative.ToLower() == "guid" ? "New Guid(ibtn.AlternateText)" : "Convert.To" + _table.FirstPrimaryKeySystemTypeNative + "(ibtn.AlternateText)") + ")");
 
                         sb.AppendLine("");
                         sb.AppendLine("            If " + _table.VariableObjName + " IsNot Nothing Then");
@@ -527,7 +527,7 @@ namespace AspxFormsGen5
                 if (!column.IsBinaryOrSpatialDataType)
                 {
                     if (column.IsForeignKeyAndFKTableIsSelectedAndOnlyOnePK)
-                        sb.AppendLine("           Txt" + column.Name + ".Text = String.Empty;");
+                        sb.AppendLine("           Ddl" + column.Name + ".SelectedValue = String.Empty;");
                     else
                         sb.AppendLine("           " + column.WebControlFieldAssignmentReverseClearValues);
                 }
@@ -542,7 +542,7 @@ namespace AspxFormsGen5
                     if (column.SQLDataType == SQLType.bit)
                         sb.AppendLine("           Ddl" + column.Name + ".SelectedValue = String.Empty;");
                     else if (column.IsForeignKeyAndFKTableIsSelectedAndOnlyOnePK)
-                        sb.AppendLine("           Txt" + column.Name + ".Text = String.Empty;");
+                        sb.AppendLine("           Ddl" + column.Name + ".SelectedValue = String.Empty;");
                     else
                         sb.AppendLine("           " + column.WebControlFieldAssignmentReverseClearValues);
                 }
@@ -610,7 +610,7 @@ namespace AspxFormsGen5
                 if (!column.IsBinaryOrSpatialDataType)
                 {
                     if (column.IsForeignKeyAndFKTableIsSelectedAndOnlyOnePK)
-                        sb.AppendLine("           Txt" + column.Name + ".Text = String.Empty");
+                        sb.AppendLine("           Ddl" + column.Name + ".SelectedValue = String.Empty");
                     else
                         sb.AppendLine("           " + column.WebControlFieldAssignmentReverseClearValues);
                 }
@@ -623,7 +623,7 @@ namespace AspxFormsGen5
                     if (column.SQLDataType == SQLType.bit)
                         sb.AppendLine("           Ddl" + column.Name + ".SelectedValue = String.Empty");
                     else if (column.IsForeignKeyAndFKTableIsSelectedAndOnlyOnePK)
-                        sb.AppendLine("           Txt" + column.Name + ".Text = String.Empty");
+                        sb.AppendLine("           Ddl" + column.Name + ".SelectedValue = String.Empty");
                     else
                         sb.AppendLine("           " + column.WebControlFieldAssignmentReverseClearValues);
                 }
