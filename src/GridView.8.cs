@@ -231,10 +231,10 @@ namespace AspxFormsGen5
         {
             // Only numeric and date types get a TryParse check, and strings need none. "int" is
             // matched as a substring, so names like Int32 or Int64 qualify as well. The "date"
-            // test is case-sensitive and does not lowercase the type name.
+            // test lowercases the type name like the other tests.
             if (column.SystemType.ToLower().Contains("int") || column.SystemType.ToLower() == "decimal" || column.SystemType.ToLower() == "single" ||
                 column.SystemType.ToLower() == "long" || column.SystemType.ToLower() == "short" || column.SystemType.ToLower() == "double" ||
-                column.SystemType.Contains("date"))
+                column.SystemType.ToLower().Contains("date"))
             {
                 if (_language == Language.CSharp)
                 {
@@ -247,9 +247,9 @@ namespace AspxFormsGen5
                     validation.AppendLine("");
                     validation.AppendLine("                    if (!is" + column.Name + "Valid)");
                     validation.AppendLine("                    {");
-                    // Same case-sensitive "date" test as above, so it picks the date message or
-                    // the number message.
-                    if (column.SystemType.Contains("date"))
+                    // The same "date" test as above picks the date message or the number
+                    // message.
+                    if (column.SystemType.ToLower().Contains("date"))
                         validation.AppendLine("                        sb.Append(\"- " + column.NameWithSpaces + " is an invalid date<br>\");");
                     else
                         validation.AppendLine("                        sb.Append(\"- " + column.NameWithSpaces + " is an invalid number<br>\");");
@@ -265,7 +265,7 @@ namespace AspxFormsGen5
                     validation.AppendLine("                    Dim is" + column.Name + "Valid As Boolean = " + column.SystemTypeNative + ".TryParse(" + column.WebControllValue + ", " + column.NameCamelStyle + ")");
                     validation.AppendLine("");
                     validation.AppendLine("                    If Not is" + column.Name + "Valid Then");
-                    if (column.SystemType.Contains("date"))
+                    if (column.SystemType.ToLower().Contains("date"))
                         validation.AppendLine("                        sb.Append(\"- " + column.NameWithSpaces + " is an invalid date<br>\")");
                     else
                         validation.AppendLine("                        sb.Append(\"- " + column.NameWithSpaces + " is an invalid number<br>\")");
@@ -721,9 +721,9 @@ namespace AspxFormsGen5
                             }
                         }
 
-                        // This substring test also matches names that contain another name, such
-                        // as "idValue" inside "userIdValue", which would skip the shorter one.
-                        if (isFillFieldValueVariables && !fieldValueVariables.ToString().Contains(column.NameCamelStyle + "Value"))
+                        // Each entry is matched whole between separators, so a column is skipped
+                        // only when its own name is already in the list.
+                        if (isFillFieldValueVariables && !(", " + fieldValueVariables.ToString()).Contains(", " + column.NameCamelStyle + "Value, "))
                             fieldValueVariables.Append(column.NameCamelStyle + "Value, ");
                         
                         if (isFillFieldValueVariablesWithStringDataType)
