@@ -87,9 +87,9 @@ namespace AspxFormsGen5
                         }
                     }
 
-                    // Contains works on substrings, so a column whose camel name ends with another
-                    // column's camel name is treated as already present and skipped.
-                    if (isFillFieldValueVariables && !fieldValueVariables.ToString().Contains(column.NameCamelStyle + "Value"))
+                    // Each entry is matched whole between separators, so a column is skipped only
+                    // when its own name is already in the list.
+                    if (isFillFieldValueVariables && !(", " + fieldValueVariables.ToString()).Contains(", " + column.NameCamelStyle + "Value, "))
                     {
                         fieldValueVariables.Append(column.NameCamelStyle + "Value, ");
                     }
@@ -194,9 +194,8 @@ namespace AspxFormsGen5
                 }
             }
 
-            // The counter restarts at 0 for non-key columns, so the first non-key value also reads
-            // NewValues[0].
-            index = -1;
+            // The counter carries on from the key columns, so non-key values read the NewValues
+            // slots that follow the keys.
             foreach (Column column in _table.Columns)
             {
                 if (!column.IsPrimaryKey)
@@ -243,7 +242,6 @@ namespace AspxFormsGen5
                 }
             }
 
-            index = -1;
             foreach (Column column in _table.Columns)
             {
                 if (!column.IsPrimaryKey)
