@@ -114,9 +114,8 @@ namespace AspxFormsGen5
 
                             // Tracks children already written as "Name," entries, so a child with
                             // two foreign keys to this table gets a page only for the first one.
-                            // Substring matching also skips a child whose name ends with an
-                            // earlier child's name.
-                            if (!tableNames.ToString().Contains(referencingTableName + ","))
+                            // Entries are matched whole, bounded by commas.
+                            if (!("," + tableNames.ToString()).Contains("," + referencingTableName + ","))
                             {
                                 // A child table that was not selected produces no page and is not
                                 // recorded.
@@ -226,7 +225,7 @@ namespace AspxFormsGen5
                 sb.AppendLine("");
                 sb.AppendLine("namespace " + _nameSpace);
                 sb.AppendLine("{");
-                sb.AppendLine("    internal partial class " + className + " : System.Web.UI.Page");
+                sb.AppendLine("    public partial class " + className + " : System.Web.UI.Page");
                 sb.AppendLine("    {");
 
                 sb.AppendLine("        protected void GridView1_RowDataBound(object sender, System.Web.UI.WebControls.GridViewRowEventArgs e)");
@@ -235,7 +234,7 @@ namespace AspxFormsGen5
                 sb.AppendLine("        }");
                 sb.AppendLine("");
 
-                sb.AppendLine("        internal List<" + _table.Name + "> GetRepeaterData()");
+                sb.AppendLine("        public List<" + _table.Name + "> GetRepeaterData()");
                 sb.AppendLine("        {");
                 sb.AppendLine("            return " + _table.NameFullyQualifiedBusinessObject + ".SelectAll();");
                 sb.AppendLine("        }");
@@ -243,7 +242,7 @@ namespace AspxFormsGen5
 
                 // With [Control], model binding fills this parameter from the HiddenField whose ID
                 // is written in the markup. The parameter name must stay Hf plus the key name.
-                sb.AppendLine("        internal List<" + _referencingTable.Name + "> GetGridData([Control]" + _table.FirstPrimaryKeySystemType + forQuestionMarkForInt32 + " Hf" + _table.FirstPrimaryKeyName + ")");
+                sb.AppendLine("        public List<" + _referencingTable.Name + "> GetGridData([Control]" + _table.FirstPrimaryKeySystemType + forQuestionMarkForInt32 + " Hf" + _table.FirstPrimaryKeyName + ")");
                 sb.AppendLine("        {");
                 sb.AppendLine("            " + ifHiddenFieldHasValue);
                 sb.AppendLine("                return " + _referencingTable.NameFullyQualifiedBusinessObject + ".Select" + _referencingTable.Name + MyConstants.WordList + "By" + _referencingColumnName + "(" + getDataForParameter + ");");
@@ -283,7 +282,7 @@ namespace AspxFormsGen5
                 sb.AppendLine("Imports " + _nameSpace + ".BusinessObject");
                 sb.AppendLine("");
                 sb.AppendLine("Namespace " + _nameSpace);
-                sb.AppendLine("    Partial internal Class " + className);
+                sb.AppendLine("    Partial Public Class " + className);
                 sb.AppendLine("        Inherits System.Web.UI.Page");
                 sb.AppendLine("");
                 sb.AppendLine("        Protected Sub GridView1_RowDataBound(sender As Object, e As System.Web.UI.WebControls.GridViewRowEventArgs)");
@@ -291,13 +290,13 @@ namespace AspxFormsGen5
                 sb.AppendLine("        End Sub");
                 sb.AppendLine("");
 
-                // This text uses List<...> and "internal" inside VB code.
-                sb.AppendLine("        internal Function GetRepeaterData() As List<" + _table.Name + ">");
+                // Select methods are public so model binding can find them.
+                sb.AppendLine("        Public Function GetRepeaterData() As List(Of " + _table.Name + ")");
                 sb.AppendLine("            Return " + _table.NameFullyQualifiedBusinessObject + ".SelectAll()");
                 sb.AppendLine("        End Function");
                 sb.AppendLine("");
 
-                sb.AppendLine("        internal Function GetGridData(<Control> Hf" + _table.FirstPrimaryKeyName + " As " + _table.FirstPrimaryKeySystemType + forQuestionMarkForInt32 + ") As " + _referencingTable.Name + MyConstants.WordList);
+                sb.AppendLine("        Public Function GetGridData(<Control> Hf" + _table.FirstPrimaryKeyName + " As " + _table.FirstPrimaryKeySystemType + forQuestionMarkForInt32 + ") As " + _referencingTable.Name + MyConstants.WordList);
                 sb.AppendLine("            " + ifHiddenFieldHasValue);
                 // The VB lookup method ends in "By" plus the parent table name, while the C# one
                 // uses the referencing column name.
