@@ -67,12 +67,12 @@ namespace AspxFormsGen5
             using (StreamWriter sw = new StreamWriter(_directory + MyConstants.WordHomeController + _fileExtension))
             {
                 StringBuilder sb = new StringBuilder();
-                sb.AppendLine("Imports Microsoft.AspNet.Mvc");
+                sb.AppendLine("Imports Microsoft.AspNetCore.Mvc");
                 sb.AppendLine("");
                 sb.AppendLine("Namespace " + _webAppName + ".Controllers");
                 sb.AppendLine("");
                 sb.AppendLine("    Public Class HomeController");
-                sb.AppendLine("        Inherits System.Web.Mvc.Controller");
+                sb.AppendLine("        Inherits Controller");
                 sb.AppendLine("");
                 sb.AppendLine("        Function Index() As IActionResult");
                 sb.AppendLine("            Return View()");
