@@ -67,7 +67,7 @@ namespace AspxFormsGen5
                 sb.AppendLine("     ''' Base class for " + _table.Name + MyConstants.WordModel + ".  Do not make changes to this class,");
                 sb.AppendLine("     ''' instead, put additional code in the " + _table.Name + MyConstants.WordModel + " class ");
                 sb.AppendLine("     ''' </summary>");
-                sb.AppendLine("     internal Class " + _table.Name + MyConstants.WordModelBase);
+                sb.AppendLine("     Public Class " + _table.Name + MyConstants.WordModelBase);
 
                 WritePrivateVariables(sb);
                 WriteProperties(sb);
@@ -85,7 +85,7 @@ namespace AspxFormsGen5
             sb.AppendLine("         ' private members");
             foreach (Column column in _table.Columns)
             {
-                string varName = Functions.GetNoneKeywordVariableName(column.NameCamelStyle, Language.CSharp);
+                string varName = column.NameCamelStyle;
                 string systemType = column.SystemType;
 
                 // Only value types become Nullable(Of T). Strings, binary, object, XElement,
@@ -224,7 +224,7 @@ namespace AspxFormsGen5
                 }
 
                 sb.AppendLine("         <Display(Name:=\"" + column.NameWithSpaces + "\")> _");
-                sb.AppendLine("         internal Property " + column.Name + "() As " + systemType);
+                sb.AppendLine("         Public Property " + column.Name + "() As " + systemType);
                 sb.AppendLine("             Get");
                 sb.AppendLine("                 Return _" + column.NameCamelStyle);
                 sb.AppendLine("             End Get");
@@ -242,7 +242,7 @@ namespace AspxFormsGen5
                         sb.AppendLine("         ''' Gets or Sets " + column.Name + MyConstants.WordTotal);
                         sb.AppendLine("         ''' </summary> ");
                         sb.AppendLine("         <Display(Name:=\"" + column.NameWithSpaces + " Total\")> _");
-                        sb.AppendLine("         internal Property " + column.Name + MyConstants.WordTotal + "() As " + column.SystemType);
+                        sb.AppendLine("         Public Property " + column.Name + MyConstants.WordTotal + "() As " + column.SystemType);
                         sb.AppendLine("             Get");
                         sb.AppendLine("                 Return _" + column.NameCamelStyle + MyConstants.WordTotal);
                         sb.AppendLine("             End Get");
