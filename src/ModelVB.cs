@@ -64,7 +64,7 @@ namespace AspxFormsGen5
                     sb.AppendLine("     ''' This file will not be overwritten.  You can put");
                     sb.AppendLine("     ''' additional " + _table.Name + " Model code in this class.");
                     sb.AppendLine("     ''' </summary>");
-                    sb.AppendLine("     internal Class " + _table.Name + MyConstants.WordModel);
+                    sb.AppendLine("     Public Class " + _table.Name + MyConstants.WordModel);
                     sb.AppendLine("         Inherits " + _table.Name + MyConstants.WordModelBase);
                     sb.AppendLine("     End Class");
                     sb.AppendLine("End Namespace");
