@@ -56,7 +56,7 @@ namespace AspxFormsGen5
                 sb.AppendLine("     ''' Base class for " + _table.Name + MyConstants.WordViewModel + ".  Do not make changes to this class,");
                 sb.AppendLine("     ''' instead, put additional code in the " + _table.Name + MyConstants.WordViewModel + " class ");
                 sb.AppendLine("     ''' </summary>");
-                sb.AppendLine("     internal Class " + _table.Name + MyConstants.WordViewModelBase + "");
+                sb.AppendLine("     Public Class " + _table.Name + MyConstants.WordViewModelBase + "");
 
                 WriteProperties(sb);
 
@@ -92,21 +92,20 @@ namespace AspxFormsGen5
                         // Several columns can point at the same FK table. The comma-joined name
                         // list keeps one property and field per table. Example: two columns
                         // referencing Customer give a single CustomerDropDownListData entry. The
-                        // check is a substring match, so one name that ends another could be
-                        // skipped wrongly.
-                        if (!sbFKTableNames.ToString().Contains(fkTableInstance + ","))
+                        // check compares whole entries, each bounded by commas on both sides.
+                        if (!("," + sbFKTableNames.ToString()).Contains("," + fkTableInstance + ","))
                         {
                             sbFKProperties.AppendLine("");
-                            sbFKProperties.AppendLine("         internal Property " + fkTableInstance + "() As List<" + col.ForeignKeyTableName + ">");
+                            sbFKProperties.AppendLine("         Public Property " + fkTableInstance + "() As List(Of " + col.ForeignKeyTableName + ")");
                             sbFKProperties.AppendLine("             Get");
                             sbFKProperties.AppendLine("                 Return " + fkTableInstLower);
                             sbFKProperties.AppendLine("             End Get");
-                            sbFKProperties.AppendLine("             Set(ByVal value As List<" + col.ForeignKeyTableName + ">)");
+                            sbFKProperties.AppendLine("             Set(ByVal value As List(Of " + col.ForeignKeyTableName + "))");
                             sbFKProperties.AppendLine("                 " + fkTableInstLower + " = value");
                             sbFKProperties.AppendLine("             End Set");
                             sbFKProperties.AppendLine("         End Property");
                             sbFKTableNames.Append(fkTableInstance + ",");
-                            sbFKFields.AppendLine("         Private " + fkTableInstLower + " As List<" + col.ForeignKeyTableName + ">");
+                            sbFKFields.AppendLine("         Private " + fkTableInstLower + " As List(Of " + col.ForeignKeyTableName + ")");
                         }
                     }
                 }
@@ -131,7 +130,7 @@ namespace AspxFormsGen5
             }
 
             sb.AppendLine("");
-            sb.AppendLine("         internal Property " + objectInstance + "() As " + MyConstants.WordModels + "." + objectInstance + "");
+            sb.AppendLine("         Public Property " + objectInstance + "() As " + MyConstants.WordModels + "." + objectInstance + "");
             sb.AppendLine("             Get");
             sb.AppendLine("                 Return " + objectInstLower);
             sb.AppendLine("             End Get");
@@ -142,7 +141,7 @@ namespace AspxFormsGen5
             if (_appVersion == ApplicationVersion.ProfessionalPlus)
             {
                 sb.AppendLine("");
-                sb.AppendLine("         internal Property Operation() As CrudOperation");
+                sb.AppendLine("         Public Property Operation() As CrudOperation");
                 sb.AppendLine("             Get");
                 sb.AppendLine("                 Return _operation");
                 sb.AppendLine("             End Get");
@@ -151,7 +150,7 @@ namespace AspxFormsGen5
                 sb.AppendLine("             End Set");
                 sb.AppendLine("         End Property");
                 sb.AppendLine("");
-                sb.AppendLine("         internal Property ViewControllerName() As String");
+                sb.AppendLine("         Public Property ViewControllerName() As String");
                 sb.AppendLine("             Get");
                 sb.AppendLine("                 Return _viewControllerName");
                 sb.AppendLine("             End Get");
@@ -160,7 +159,7 @@ namespace AspxFormsGen5
                 sb.AppendLine("             End Set");
                 sb.AppendLine("         End Property");
                 sb.AppendLine("");
-                sb.AppendLine("         internal Property ViewActionName() As String");
+                sb.AppendLine("         Public Property ViewActionName() As String");
                 sb.AppendLine("             Get");
                 sb.AppendLine("                 Return _viewActionName");
                 sb.AppendLine("             End Get");
@@ -169,7 +168,7 @@ namespace AspxFormsGen5
                 sb.AppendLine("             End Set");
                 sb.AppendLine("         End Property");
                 sb.AppendLine("");
-                sb.AppendLine("         internal Property ViewReturnUrl() As String");
+                sb.AppendLine("         Public Property ViewReturnUrl() As String");
                 sb.AppendLine("             Get");
                 sb.AppendLine("                 Return _viewReturnUrl");
                 sb.AppendLine("             End Get");
