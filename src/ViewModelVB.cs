@@ -41,7 +41,7 @@ namespace AspxFormsGen5
 					sb.AppendLine("     ''' This file will not be overwritten.  You can put");
 					sb.AppendLine("     ''' additional " + _table.Name + " View Model code in this class.");
 					sb.AppendLine("     ''' </summary>");
-					sb.AppendLine("     internal Class " + _table.Name + MyConstants.WordViewModel + "");
+					sb.AppendLine("     Public Class " + _table.Name + MyConstants.WordViewModel + "");
 					// The base type is named without a namespace and relies on the Imports of the
 					// base namespace above.
 					sb.AppendLine("         Inherits " + _table.Name + MyConstants.WordViewModelBase + "");
