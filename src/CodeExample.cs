@@ -70,12 +70,12 @@ namespace AspxFormsGen5
 
         private void Generate()
         {
-            // In test mode the generated methods become internal static, so a test project can
+            // In test mode the generated methods become public static, so a test project can
             // call them. Otherwise they stay private.
             if (_isTesting)
             {
                 _classAccessablity = "public";
-                _methodAccessablity = "internal static";
+                _methodAccessablity = "public static";
             }
 
             // Writes <directory><TableName>Example.cs, overwriting any earlier one.
