@@ -136,12 +136,12 @@ namespace AspxFormsGen5
                 // properties come from the model and are not written here.
                 if (_appType == ApplicationType.ASPNETMVC5)
                 {
-                    sb.AppendLine("     internal Class " + _table.Name + MyConstants.WordBase);
+                    sb.AppendLine("     Public Class " + _table.Name + MyConstants.WordBase);
                     sb.AppendLine("         Inherits " + MyConstants.WordModels + "." + _table.Name + MyConstants.WordModel);
                 }
                 else
                 {
-                    sb.AppendLine("     internal Class " + _table.Name + MyConstants.WordBase);
+                    sb.AppendLine("     Public Class " + _table.Name + MyConstants.WordBase);
                 }
 
                 // Only ASPNET45 and WinForms declare their own backing fields; the other types get
@@ -200,7 +200,7 @@ namespace AspxFormsGen5
                     // Checking for table names that are referencing multiple columns of the same table name e.g. Payroll table's ApprovedByEmployeeID and PreparedByEmployeeID
                     // E.g. when Payroll table's ApprovedByEmployeeID column is found: Employee will not add an counter to it and the line below will not become True since
                     // we are still retrieving Employee records at this iteration.  It will become True when the PreparedByEmployeeID column is being addressed
-                    if (foreignKeyList.ToString().Contains(column.ForeignKeyTableName + ","))
+                    if (("," + foreignKeyList.ToString()).Contains("," + column.ForeignKeyTableName + ","))
                     {
                         counter++;
                         foreignKeyTableName = foreignKeyTableName + counter.ToString();
@@ -274,7 +274,7 @@ namespace AspxFormsGen5
                             sb.AppendLine("         <Required()> _");
                         }
                     }
-                    sb.AppendLine("         internal Property " + column.Name + "() As " + type);
+                    sb.AppendLine("         Public Property " + column.Name + "() As " + type);
                     sb.AppendLine("             Get");
                     sb.AppendLine("                 Return _" + columnNameCamelStyle);
                     sb.AppendLine("             End Get");
@@ -291,7 +291,7 @@ namespace AspxFormsGen5
                             sb.AppendLine("         ''' <summary>");
                             sb.AppendLine("         ''' Gets or Sets " + column.Name + MyConstants.WordTotal);
                             sb.AppendLine("         ''' </summary>");
-                            sb.AppendLine("         internal Property " + column.Name + MyConstants.WordTotal + "() As Decimal");
+                            sb.AppendLine("         Public Property " + column.Name + MyConstants.WordTotal + "() As Decimal");
                             sb.AppendLine("             Get");
                             sb.AppendLine("                 Return _" + columnNameCamelStyle + MyConstants.WordTotal);
                             sb.AppendLine("             End Get");
@@ -317,7 +317,7 @@ namespace AspxFormsGen5
                     // E.g. when Payroll table's ApprovedByEmployeeID column is found: Employee will not add an counter to it and the line below will not become True since
                     // we are still retrieving Employee records at this iteration.  It will become True when the PreparedByEmployeeID column is being addressed
                     string objectVariableName = c.ForeignKeyTableName;
-                    if (foreignKeyList.ToString().Contains(c.ForeignKeyTableName + ","))
+                    if (("," + foreignKeyList.ToString()).Contains("," + c.ForeignKeyTableName + ","))
                     {
                         counter++;
                         objectVariableName = objectVariableName + counter.ToString();
@@ -345,16 +345,16 @@ namespace AspxFormsGen5
                         // E.g. Employee.ManagedByEmployeeID
                         if (_table.Name == c.ForeignKeyTable.Name)
                         {
-                            sb.AppendLine("         internal ReadOnly Property " + c.ForeignKeyTable.Name + c.Name + "() As Lazy(Of " + c.ForeignKeyTableName + ")");
+                            sb.AppendLine("         Public ReadOnly Property " + c.ForeignKeyTable.Name + c.Name + "() As Lazy(Of " + c.ForeignKeyTableName + ")");
                         }
                         // E.g. Department.Departmentid
                         else if (_table.Name.ToLower() == c.ForeignKeyTableName.ToLower())
                         {
-                            sb.AppendLine("         internal ReadOnly Property " + objectVariableName + c.Name + "() As Lazy(Of " + c.ForeignKeyTableName + ")");
+                            sb.AppendLine("         Public ReadOnly Property " + objectVariableName + c.Name + "() As Lazy(Of " + c.ForeignKeyTableName + ")");
                         }
                         else
                         {
-                            sb.AppendLine("         internal ReadOnly Property " + objectVariableName + "() As Lazy(Of " + c.ForeignKeyTableName + ")");
+                            sb.AppendLine("         Public ReadOnly Property " + objectVariableName + "() As Lazy(Of " + c.ForeignKeyTableName + ")");
                         }
                         sb.AppendLine("             Get");
                         string variable = Functions.GetForeignKeyVariableWithConvert(c.ForeignKeyTable, c);
@@ -416,7 +416,7 @@ namespace AspxFormsGen5
 
                             // sb3 keeps one list property per referencing table; a second foreign
                             // key from the same table to this one is skipped.
-                            if (!sb3.ToString().Contains(referencingTableName + ","))
+                            if (!("," + sb3.ToString()).Contains("," + referencingTableName + ","))
                             {
                                 Table friendTable = Functions.GetTableFromSelectedTables(referencingTableOwner, referencingTableName, _selectedTables);
                                 if (friendTable != null)
@@ -428,7 +428,7 @@ namespace AspxFormsGen5
                                     sb.AppendLine("         ''' Gets or sets the related " + referencingTableName + "(s) by " + referencingColumn);
                                     sb.AppendLine("         ''' </summary>");
                                     sb.AppendLine("         <ScriptIgnore()> _");
-                                    sb.AppendLine("         internal ReadOnly Property " + referencingTableName + MyConstants.WordList + "() As Lazy(Of List(Of " + referencingTableName + "))");
+                                    sb.AppendLine("         Public ReadOnly Property " + referencingTableName + MyConstants.WordList + "() As Lazy(Of List(Of " + referencingTableName + "))");
                                     sb.AppendLine("             Get");
                                     if (_table.FirstPrimaryKeySystemType.ToLower() == "string")
                                     {
@@ -489,7 +489,7 @@ namespace AspxFormsGen5
             sb.AppendLine("         ''' <summary>");
             sb.AppendLine("         ''' Constructor");
             sb.AppendLine("         ''' </summary>");
-            sb.AppendLine("         internal Sub New()");
+            sb.AppendLine("         Public Sub New()");
             sb.AppendLine("         End Sub");
         }
 
@@ -651,7 +651,7 @@ namespace AspxFormsGen5
             sb.AppendLine("         ''' Gets the total number of records in the " + _table.Name + " table");
             sb.AppendLine("         ''' </summary>");
             sb.Append(methodModifier.ToString());
-            sb.AppendLine("         internal " + classOwner + "Function GetRecordCount() As Integer");
+            sb.AppendLine("         Public " + classOwner + "Function GetRecordCount() As Integer");
             // BusinessObject for ApiControllerBase
             if (_businessObjectBaseType == BusinessObjectBaseType.MethodsForApiControllerBase)
             {
@@ -708,7 +708,7 @@ namespace AspxFormsGen5
                     {
                         sb.Append(methodModifier.ToString());
                     }
-                    sb.AppendLine("         internal " + classOwner + "Function GetRecordCountBy" + column.Name + "(" + columnNameCameStyle + " As " + column.SystemType + ") As Integer");
+                    sb.AppendLine("         Public " + classOwner + "Function GetRecordCountBy" + column.Name + "(" + columnNameCameStyle + " As " + column.SystemType + ") As Integer");
                     // In the API variant spacer is empty, so the call goes to the business
                     // object's method of the same name.
                     sb.AppendLine("             Return " + _table.Name + spacer + ".GetRecordCountBy" + column.Name + "(" + columnNameCameStyle + ")");
@@ -749,7 +749,7 @@ namespace AspxFormsGen5
             sb.AppendLine("         ''' <summary>");
             sb.AppendLine("         ''' Gets the total number of records in the " + _table.Name + " table based on search parameters");
             sb.AppendLine("         ''' </summary>");
-            sb.AppendLine("         internal " + classOwner + "Function GetRecordCountDynamicWhere(" + Functions.GetCommaDelimitedParamsForSearchMethod(_table, _language) + ") As Integer");
+            sb.AppendLine("         Public " + classOwner + "Function GetRecordCountDynamicWhere(" + Functions.GetCommaDelimitedParamsForSearchMethod(_table, _language) + ") As Integer");
             sb.AppendLine(methodLine);
             sb.AppendLine("         End Function");
         }
@@ -764,7 +764,7 @@ namespace AspxFormsGen5
             sb.AppendLine("         ''' <summary>");
             sb.AppendLine("         ''' Selects records as a collection (List) of " + _table.Name + " sorted by the sortByExpression and returns the rows (# of records) starting from the startRowIndex");
             sb.AppendLine("         ''' </summary>");
-            sb.AppendLine("         internal Shared Function SelectSkipAndTake(rows As Integer, startRowIndex As Integer, <Out()> ByRef totalRowCount As Integer, sortByExpression As String) As List(Of " + _table.Name + ")");
+            sb.AppendLine("         Public Shared Function SelectSkipAndTake(rows As Integer, startRowIndex As Integer, <Out()> ByRef totalRowCount As Integer, sortByExpression As String) As List(Of " + _table.Name + ")");
             sb.AppendLine("             totalRowCount = GetRecordCount()");
             sb.AppendLine("             sortByExpression = GetSortExpression(sortByExpression)");
             sb.AppendLine(string.Empty);
@@ -805,7 +805,7 @@ namespace AspxFormsGen5
             sb.AppendLine("         ''' Selects records as a collection (List) of " + _table.Name + " sorted by the sortByExpression and returns the rows (# of records) starting from the startRowIndex.  Use for non model-binded gridview control.  Does not return total row count.");
             sb.AppendLine("         ''' </summary>");
             sb.Append(methodModifier.ToString());
-            sb.AppendLine("         internal " + classOwner + "Function SelectSkipAndTake(rows As Integer, startRowIndex As Integer, sortByExpression As String) As " + methodReturnType);
+            sb.AppendLine("         Public " + classOwner + "Function SelectSkipAndTake(rows As Integer, startRowIndex As Integer, sortByExpression As String) As " + methodReturnType);
             sb.AppendLine("             sortByExpression = GetSortExpression(sortByExpression)");
             if (_businessObjectBaseType == BusinessObjectBaseType.MethodsForApiControllerBase)
             {
@@ -874,7 +874,7 @@ namespace AspxFormsGen5
             sb.AppendLine("         ''' Selects records by " + column.Name + " as a collection (List) of " + _table.Name + " sorted by the sortByExpression " + msg2 + "starting from the startRowIndex");
             sb.AppendLine("         ''' </summary>");
             sb.Append(methodModifier.ToString());
-            sb.AppendLine("         internal " + classOwner + " Function SelectSkipAndTakeBy" + column.Name + "(rows As Integer, startRowIndex As Integer, " + totalRowCountParam + " sortByExpression As String, " + column.NameCamelStyle + " As " + column.SystemType + ") As " + methodReturnType);
+            sb.AppendLine("         Public " + classOwner + " Function SelectSkipAndTakeBy" + column.Name + "(rows As Integer, startRowIndex As Integer, " + totalRowCountParam + " sortByExpression As String, " + column.NameCamelStyle + " As " + column.SystemType + ") As " + methodReturnType);
             if (isWithTotalRowCount)
             {
                 sb.AppendLine("             totalRowCount = " + _table.Name + MyConstants.WordDataLayer + ".GetRecordCountBy" + column.Name + "(" + column.NameCamelStyle + ")");
@@ -941,7 +941,7 @@ namespace AspxFormsGen5
             sb.AppendLine("         ''' Selects records as a collection (List) of " + _table.Name + " sorted by the sortByExpression " + msg2 + "starting from the startRowIndex, based on the search parameters");
             sb.AppendLine("         ''' </summary>");
             sb.Append(methodModifier.ToString());
-            sb.AppendLine("         internal " + classOwner + "Function SelectSkipAndTakeDynamicWhere(" + Functions.GetCommaDelimitedParamsForSearchMethod(_table, _language) + ", rows As Integer, startRowIndex As Integer, " + totalRowCountParam + "sortByExpression As String) As " + methodReturnType);
+            sb.AppendLine("         Public " + classOwner + "Function SelectSkipAndTakeDynamicWhere(" + Functions.GetCommaDelimitedParamsForSearchMethod(_table, _language) + ", rows As Integer, startRowIndex As Integer, " + totalRowCountParam + "sortByExpression As String) As " + methodReturnType);
             if (isWithTotalRowCount)
             {
                 // The total count uses the same filter values as the page, so paging controls see
@@ -1001,7 +1001,7 @@ namespace AspxFormsGen5
                 sb.AppendLine("         <HttpGet> _");
             }
 
-            sb.AppendLine("         internal " + classOwner + "Function SelectTotals() As " + methodReturnType);
+            sb.AppendLine("         Public " + classOwner + "Function SelectTotals() As " + methodReturnType);
             // BusinessObject for ApiControllerBase
             if (_businessObjectBaseType == BusinessObjectBaseType.MethodsForApiControllerBase)
             {
@@ -1036,7 +1036,7 @@ namespace AspxFormsGen5
             // BusinessObject for Entity Class
             if (_businessObjectBaseType == BusinessObjectBaseType.BusinessObjectBase)
             {
-                sb.AppendLine("         internal Shared Function SelectByPrimaryKey(" + Functions.GetCommaDelimitedPrimaryKeysAndType(_table, _language) + ") As " + _table.Name + "");
+                sb.AppendLine("         Public Shared Function SelectByPrimaryKey(" + Functions.GetCommaDelimitedPrimaryKeysAndType(_table, _language) + ") As " + _table.Name + "");
                 sb.AppendLine("             Return " + _table.Name + "DataLayer.SelectByPrimaryKey(" + Functions.GetCommaDelimitedPrimaryKeys(_table, _language) + ")");
                 sb.AppendLine("         End Function");
             }
@@ -1089,7 +1089,7 @@ namespace AspxFormsGen5
                 sb.Append(jsonObjectBlank.ToString());
                 sb.AppendLine("         ''' <returns>One serialized " + _table.Name + " record in json format</returns>");
                 sb.AppendLine("         <HttpGet> _");
-                sb.AppendLine("         internal Function SelectByPrimaryKey(" + primaryKeyParamsWithType + ") As Object");
+                sb.AppendLine("         Public Function SelectByPrimaryKey(" + primaryKeyParamsWithType + ") As Object");
                 sb.AppendLine("             Dim " + _table.VariableObjName + " As " + _businessObjectName + " = " + _businessObjectName + ".SelectByPrimaryKey(" + primaryKeyParams + ")");
                 sb.AppendLine(string.Empty);
                 sb.AppendLine("             Dim jsonData = New With { _");
@@ -1124,7 +1124,7 @@ namespace AspxFormsGen5
                 sb.AppendLine("         ''' <returns>Serialized " + _table.Name + " collection in json format</returns>");
                 sb.AppendLine("         <HttpGet> _");
             }
-            sb.AppendLine("         internal " + classOwner + "Function SelectAll() As " + methodReturnType);
+            sb.AppendLine("         Public " + classOwner + "Function SelectAll() As " + methodReturnType);
             // BusinessObject for ApiControllerBase
             if (_businessObjectBaseType == BusinessObjectBaseType.MethodsForApiControllerBase)
             {
@@ -1161,7 +1161,7 @@ namespace AspxFormsGen5
                 sb.AppendLine("         ''' <returns>Serialized " + _table.Name + " collection in json format</returns>");
                 sb.AppendLine("         <HttpGet> _");
             }
-            sb.AppendLine("         internal " + classOwner + "Function SelectAll(sortExpression As String) As " + methodReturnType);
+            sb.AppendLine("         Public " + classOwner + "Function SelectAll(sortExpression As String) As " + methodReturnType);
             // BusinessObject for ApiControllerBase
             if (_businessObjectBaseType == BusinessObjectBaseType.MethodsForApiControllerBase)
             {
@@ -1207,7 +1207,7 @@ namespace AspxFormsGen5
             sb.AppendLine("         ''' Selects records based on the passed filters as a collection (List) of " + _table.Name + ".");
             sb.AppendLine("         ''' </summary>");
             sb.Append(methodModifier.ToString());
-            sb.AppendLine("         internal " + classOwner + "Function SelectAllDynamicWhere(" + Functions.GetCommaDelimitedParamsForSearchMethod(_table, _language) + ") As " + methodReturnType);
+            sb.AppendLine("         Public " + classOwner + "Function SelectAllDynamicWhere(" + Functions.GetCommaDelimitedParamsForSearchMethod(_table, _language) + ") As " + methodReturnType);
             if (_businessObjectBaseType == BusinessObjectBaseType.MethodsForApiControllerBase)
             {
                 sb.AppendLine("             Dim " + _table.VariableObjCollectionName + " As List(Of " + _table.Name + ") = " + _businessObjectName + ".SelectAllDynamicWhere(" + parmsPassToMethod + ")");
@@ -1248,7 +1248,7 @@ namespace AspxFormsGen5
             sb.AppendLine("         ''' <summary>");
             sb.AppendLine("         ''' Selects records based on the passed filters as a collection (List) of " + _table.Name + " sorted by the sort expression.");
             sb.AppendLine("         ''' </summary>");
-            sb.AppendLine("         internal Shared Function SelectAllDynamicWhere(" + declareVariables.ToString() + "sortExpression As String) As List(Of " + _table.Name + ")");
+            sb.AppendLine("         Public Shared Function SelectAllDynamicWhere(" + declareVariables.ToString() + "sortExpression As String) As List(Of " + _table.Name + ")");
             // The extra sortExpression parameter tells this overload apart from the unsorted one
             // written by WriteSelectAllDynamicWhereMethod.
             sb.AppendLine("             Dim " + _table.VariableObjCollectionName + " As List(Of " + _table.Name + ") = " + _table.Name + "DataLayer.SelectAllDynamicWhere(" + Functions.RemoveLastComma(callingDynamicSearch.ToString()) + ")");
@@ -1291,7 +1291,7 @@ namespace AspxFormsGen5
                     sb.AppendLine("         ''' Selects all " + _table.Name + " by " + c.ForeignKeyTableName + ", related to column " + c.Name);
                     sb.AppendLine("         ''' </summary>");
                     sb.Append(methodModifier.ToString());
-                    sb.AppendLine("         internal " + classOwner + "Function Select" + _table.Name + "CollectionBy" + c.Name + "(" + parms + " As " + c.ForeignKeySystemType + ") As " + methodReturnType);
+                    sb.AppendLine("         Public " + classOwner + "Function Select" + _table.Name + "CollectionBy" + c.Name + "(" + parms + " As " + c.ForeignKeySystemType + ") As " + methodReturnType);
                     // BusinessObject for ApiControllerBase
                     if (_businessObjectBaseType == BusinessObjectBaseType.MethodsForApiControllerBase)
                     {
@@ -1309,7 +1309,7 @@ namespace AspxFormsGen5
                     sb.AppendLine("         ''' Selects all " + _table.Name + " by " + c.ForeignKeyTableName + ", related to column " + c.Name + ", sorted by the sort expression");
                     sb.AppendLine("         ''' </summary>");
                     sb.Append(methodModifier2.ToString());
-                    sb.AppendLine("         internal " + classOwner + "Function Select" + _table.Name + "CollectionBy" + c.Name + "(" + parms + " As " + c.ForeignKeySystemType + ", sortExpression As String) As " + methodReturnType);
+                    sb.AppendLine("         Public " + classOwner + "Function Select" + _table.Name + "CollectionBy" + c.Name + "(" + parms + " As " + c.ForeignKeySystemType + ", sortExpression As String) As " + methodReturnType);
                     // BusinessObject for ApiControllerBase
                     if (_businessObjectBaseType == BusinessObjectBaseType.MethodsForApiControllerBase)
                     {
@@ -1341,7 +1341,7 @@ namespace AspxFormsGen5
             // BusinessObject for Entity Class
             if (_businessObjectBaseType == BusinessObjectBaseType.BusinessObjectBase)
             {
-                sb.AppendLine("         internal Shared Function Select" + _table.Name + MyConstants.WordDropDownListData + "() As List(Of " + _table.Name + ")");
+                sb.AppendLine("         Public Shared Function Select" + _table.Name + MyConstants.WordDropDownListData + "() As List(Of " + _table.Name + ")");
                 sb.AppendLine("             Return " + _table.Name + "DataLayer.Select" + _table.Name + MyConstants.WordDropDownListData + "()");
                 sb.AppendLine("         End Function");
             }
@@ -1350,7 +1350,7 @@ namespace AspxFormsGen5
             {
                 sb.AppendLine("         ''' <returns>Serialized " + _table.Name + " collection in json format</returns>");
                 sb.AppendLine("         <HttpGet> _");
-                sb.AppendLine("         internal Function Select" + _table.Name + MyConstants.WordDropDownListData + "() As Object");
+                sb.AppendLine("         Public Function Select" + _table.Name + MyConstants.WordDropDownListData + "() As Object");
                 sb.AppendLine("             Dim " + _table.VariableObjCollectionName + " As List(Of " + _table.Name + ") = " + _businessObjectName + ".Select" + _table.Name + MyConstants.WordDropDownListData + "()");
                 sb.AppendLine(string.Empty);
                 sb.AppendLine("             Dim jsonData = (From " + _table.VariableObjName + " In " + _table.VariableObjCollectionName + " Select New With { _");
@@ -1369,7 +1369,7 @@ namespace AspxFormsGen5
             sb.AppendLine("         ''' <summary>");
             sb.AppendLine("         ''' Sorts the List(Of " + _table.Name + ") by sort expression");
             sb.AppendLine("         ''' </summary>");
-            sb.AppendLine("         internal Shared Function SortByExpression(" + _table.VariableObjCollectionName + " As List(Of " + _table.Name + "), sortExpression As String) As List(Of " + _table.Name + ")");
+            sb.AppendLine("         Public Shared Function SortByExpression(" + _table.VariableObjCollectionName + " As List(Of " + _table.Name + "), sortExpression As String) As List(Of " + _table.Name + ")");
             // Detects " desc" in any case but strips only the " DESC" and " desc" forms, so e.g.
             // "Name Desc" keeps its suffix, matches no case and stays unsorted.
             sb.AppendLine("             Dim isSortDescending As Boolean = sortExpression.ToLower().Contains(\" desc\")");
@@ -1424,11 +1424,11 @@ namespace AspxFormsGen5
 
             if (string.IsNullOrEmpty(insertMethodReturnType))
             {
-                sb.AppendLine("         internal Sub Insert()");
+                sb.AppendLine("         Public Sub Insert()");
             }
             else
             {
-                sb.AppendLine("         internal Function Insert() As " + insertMethodReturnType + "");
+                sb.AppendLine("         Public Function Insert() As " + insertMethodReturnType + "");
             }
             // DirectCast fails at run time unless the instance really is the derived table class.
             sb.AppendLine("             Dim " + _table.VariableObjName + " As " + _table.Name + " = DirectCast(Me, " + _table.Name + ")");
@@ -1450,7 +1450,7 @@ namespace AspxFormsGen5
             sb.AppendLine("         ''' <summary>");
             sb.AppendLine("         ''' Updates a record");
             sb.AppendLine("         ''' </summary>");
-            sb.AppendLine("         internal Sub Update()");
+            sb.AppendLine("         Public Sub Update()");
             sb.AppendLine("             Dim " + _table.VariableObjName + " As " + _table.Name + " = DirectCast(Me, " + _table.Name + ")");
             sb.AppendLine("             " + _table.Name + "DataLayer.Update(" + _table.VariableObjName + ")");
             sb.AppendLine("         End Sub");
@@ -1462,7 +1462,7 @@ namespace AspxFormsGen5
             sb.AppendLine("         ''' <summary>");
             sb.AppendLine("         ''' Deletes a record based on primary key(s)");
             sb.AppendLine("         ''' </summary>");
-            sb.AppendLine("         internal Shared Sub Delete(" + Functions.GetCommaDelimitedPrimaryKeysAndType(_table, _language) + ")");
+            sb.AppendLine("         Public Shared Sub Delete(" + Functions.GetCommaDelimitedPrimaryKeysAndType(_table, _language) + ")");
             sb.AppendLine("             " + _table.Name + "DataLayer.Delete(" + Functions.GetCommaDelimitedPrimaryKeys(_table, _language) + ")");
             sb.AppendLine("         End Sub");
         }
@@ -1481,7 +1481,7 @@ namespace AspxFormsGen5
                     sb.AppendLine("         ''' <summary>");
                     sb.AppendLine("         ''' Compares " + column.Name + " used for sorting");
                     sb.AppendLine("         ''' </summary>");
-                    sb.AppendLine("         internal Shared By" + column.Name + " As Comparison(Of " + _table.Name + ") =");
+                    sb.AppendLine("         Public Shared By" + column.Name + " As Comparison(Of " + _table.Name + ") =");
                     sb.AppendLine("         Function(ByVal x As " + _table.Name + ", ByVal y As " + _table.Name + ")");
                     if (column.SystemType.ToLower() == "string")
                     {
