@@ -40,7 +40,7 @@ namespace AspxFormsGen5
                     sb.AppendLine("     ''' This file will not be overwritten.  You can put");
                     sb.AppendLine("     ''' additional " + _table.Name + " Fields code in this class.");
                     sb.AppendLine("     ''' </summary>");
-                    sb.AppendLine("     internal Class " + _table.Name + MyConstants.WordFields);
+                    sb.AppendLine("     Public Class " + _table.Name + MyConstants.WordFields);
                     sb.AppendLine("         Inherits " + _table.Name + MyConstants.WordFieldsBase);
                     sb.AppendLine("     End Class");
                     sb.AppendLine("End Namespace");
