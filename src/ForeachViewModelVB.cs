@@ -45,7 +45,7 @@ namespace AspxFormsGen5
                     sb.AppendLine("     ''' This file will not be overwritten.  You can put");
                     sb.AppendLine("     ''' additional " + _table.Name + "ForeachViewModel code in this class.");
                     sb.AppendLine("     ''' </summary>");
-                    sb.AppendLine("     internal Class " + _table.Name + "Foreach" + MyConstants.WordViewModel);
+                    sb.AppendLine("     Public Class " + _table.Name + "Foreach" + MyConstants.WordViewModel);
                     sb.AppendLine("         Inherits " + _table.Name + "Foreach" + MyConstants.WordViewModelBase);
                     sb.AppendLine("     End Class");
                     sb.AppendLine("End Namespace");
