@@ -78,7 +78,7 @@ namespace AspxFormsGen5
                 //namespace
                 sb.AppendLine("namespace " + _nameSpace);
                 sb.AppendLine("{");
-                sb.AppendLine("    internal partial class " + fileNameOnly + " : System.Web.UI.Page");
+                sb.AppendLine("    public partial class " + fileNameOnly + " : System.Web.UI.Page");
                 sb.AppendLine("    {");
                 // Totals declares its _total fields at the top of the class. Its GetGridData and
                 // row-data-bound code add into those fields, so the fields must be emitted
@@ -252,7 +252,7 @@ namespace AspxFormsGen5
                     // Converts the one-based page number to a row offset. Page 3 with PageSize 10
                     // gives startRowIndex 20.
                     sb.AppendLine("            int startRowIndex = (Convert.ToInt32(LitCurrentPage.Text) - 1) * GridView1.PageSize;");
-                    sb.AppendLine("            GridView1.DataSource = " + _table.NameFullyQualifiedBusinessObject + ".SelectSkipAndTake(GridView1.PageSize, startRowIndex, sortExpression);");
+                    sb.AppendLine("            GridView1.DataSource = " + _table.NameFullyQualifiedBusinessObject + ".SelectSkipAndTake(GridView1.PageSize, " + slashIndex + ", sortExpression);");
                     sb.AppendLine("            GridView1.DataBind();");
                     sb.AppendLine("        }");
                     sb.AppendLine("");
@@ -310,14 +310,14 @@ namespace AspxFormsGen5
                             FKSettingsQuestionMark = "?";
                             FKSettingsAppendage = ".Value";
                         }
-                        sb.AppendLine("        internal List<" + _table.Name + "> GetGridData([Control]" + _fkColumn.SystemType + FKSettingsQuestionMark + " Ddl" + _fkTable.Name + ", int maximumRows, int startRowIndex, out int totalRowCount, string sortByExpression)");
+                        sb.AppendLine("        public List<" + _table.Name + "> GetGridData([Control]" + _fkColumn.SystemType + FKSettingsQuestionMark + " Ddl" + _fkTable.Name + ", int maximumRows, int startRowIndex, out int totalRowCount, string sortByExpression)");
                         sb.AppendLine("        {");
                         sb.AppendLine("            return " + _table.NameFullyQualifiedBusinessObject + ".SelectSkipAndTakeBy" + _fkColumn.Name + "(maximumRows, " + slashIndex + ", out totalRowCount, sortByExpression, Ddl" + _fkTable.Name + FKSettingsAppendage + ");");
                         sb.AppendLine("        }");
                     }
                     else if (_generateFrom == DatabaseObjectToGenerateFrom.SkipAndTake)
                     {
-                        sb.AppendLine("        internal List<" + _table.Name + "> GetGridData(int maximumRows, int startRowIndex, out int totalRowCount, string sortByExpression)");
+                        sb.AppendLine("        public List<" + _table.Name + "> GetGridData(int maximumRows, int startRowIndex, out int totalRowCount, string sortByExpression)");
                         sb.AppendLine("        {");
                         if (_gridViewType == GridViewType.Totals)
                         {
