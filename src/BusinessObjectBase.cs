@@ -115,7 +115,7 @@ namespace AspxFormsGen5
                     // BillingAddressId and ShippingAddressId, gets Address and Address1. The
                     // controller base names the related objects by the same rule.
                     string objectVariableName = c.ForeignKeyTableName;
-                    if (foreignKeyList.ToString().Contains(c.ForeignKeyTableName + ","))
+                    if (("," + foreignKeyList.ToString()).Contains("," + c.ForeignKeyTableName + ","))
                     {
                         counter++;
                         objectVariableName = objectVariableName + counter.ToString();
@@ -199,7 +199,7 @@ namespace AspxFormsGen5
 
                         // One list property per referencing table; a second foreign key from the
                         // same table to this one is skipped.
-                        if (!referencingTables.ToString().Contains(referencingTableName + ","))
+                        if (!("," + referencingTables.ToString()).Contains("," + referencingTableName + ","))
                         {
                             Table friendTable = Functions.GetTableFromSelectedTables(referencingTableOwner, referencingTableName, _selectedTables);
                             if (friendTable != null)
