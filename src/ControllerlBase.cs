@@ -1367,7 +1367,7 @@ namespace AspxFormsGen5
 
                     // a counter for a table with more than one foreign key to the same table,
                     // e.g. Orders' Address and Address1, as the business object names them
-                    if (sbForeignTables.ToString().Contains(column.ForeignKeyTable.Name + ","))
+                    if (("," + sbForeignTables.ToString()).Contains("," + column.ForeignKeyTable.Name + ","))
                     {
                         foreignTableCount++;
                         fkTableNameWithCounter += foreignTableCount.ToString();
@@ -1450,7 +1450,7 @@ namespace AspxFormsGen5
                 {
                     string FKDropDownDataName = column.ForeignKeyTableName + MyConstants.WordDropDownListData;
 
-                    if (!viewModelAssignments.ToString().Contains(FKDropDownDataName + ","))
+                    if (!("," + viewModelAssignments.ToString()).Contains("," + FKDropDownDataName + ","))
                     {
                         sb.AppendLine("            viewModel." + FKDropDownDataName + " = " + _apiName + "." + MyConstants.WordBusinessObject + "." + column.ForeignKeyTableName + ".Select" + column.ForeignKeyTableName + "DropDownListData();");
                         viewModelAssignments.Append(FKDropDownDataName + ",");
@@ -1641,7 +1641,7 @@ namespace AspxFormsGen5
                     {
                         string FKDropDownDataName = column.ForeignKeyTableName + MyConstants.WordDropDownListData;
 
-                        if (!dropDownDataNames.ToString().Contains(FKDropDownDataName + ", "))
+                        if (!(", " + dropDownDataNames.ToString()).Contains(", " + FKDropDownDataName + ", "))
                         {
                             dropDownDataNames.Append(FKDropDownDataName + ", ");
                             string fkTableName = column.ForeignKeyTable.Name;
