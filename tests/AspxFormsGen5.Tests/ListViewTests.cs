@@ -82,6 +82,7 @@ namespace AspxFormsGen5.Tests
             Assert.Contains("'@Url.Content(\"~/Orders/Update\")?' + $.param({ id: row.OrderId })", File.ReadAllText(orders + "ListCrudRedirect.cshtml"));
             string crud = File.ReadAllText(orders + "ListCrud.cshtml");
             Assert.StartsWith("@model ShopAppAPI.ViewModels.OrdersViewModel", crud);
+            Assert.StartsWith("@model ShopAppAPI.ViewModels.OrdersViewModel", File.ReadAllText(orders + "Details.cshtml"));
             Assert.Contains("<form id=\"crudForm\" method=\"post\" action=\"@Url.Content(\"~/Orders/ListCrud\")\">", crud);
             Assert.Contains("@foreach (var item in Model.AddressDropDownListData)", crud);
             Assert.Contains("@await Html.PartialAsync(\"_MaskOrdersPartial\")", crud);

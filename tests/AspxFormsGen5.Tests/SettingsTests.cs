@@ -24,17 +24,22 @@ namespace AspxFormsGen5.Tests
             FormHelper.Get<TextBox>(form, "TxtServer").Text = "127.0.0.1,1433";
             FormHelper.Get<TextBox>(form, "TxtWebAppName").Text = "Shop";
             FormHelper.Get<CheckBox>(form, "CbxListSearch").Checked = false;
+            FormHelper.Get<TextBox>(form, "TxtPassword").Text = "secret";
+            FormHelper.Get<CheckBox>(form, "CbxRememberPassword").Checked = true;
             FormHelper.CloseMainWindow(form);
 
-            using (var next = new Default())
-            {
-                next.Show();
-                Assert.Equal("127.0.0.1,1433", FormHelper.Get<TextBox>(next, "TxtServer").Text);
-                Assert.Equal("Shop", FormHelper.Get<TextBox>(next, "TxtWebAppName").Text);
-                Assert.False(FormHelper.Get<CheckBox>(next, "CbxListSearch").Checked);
-                Assert.True(FormHelper.Get<CheckBox>(next, "CbxListTotals").Checked);
-                next.Hide();
-            }
+            var next = new Default();
+            next.Show();
+            Assert.Equal("127.0.0.1,1433", FormHelper.Get<TextBox>(next, "TxtServer").Text);
+            Assert.Equal("Shop", FormHelper.Get<TextBox>(next, "TxtWebAppName").Text);
+            Assert.False(FormHelper.Get<CheckBox>(next, "CbxListSearch").Checked);
+            Assert.True(FormHelper.Get<CheckBox>(next, "CbxListTotals").Checked);
+            Assert.Equal("secret", FormHelper.Get<TextBox>(next, "TxtPassword").Text);
+
+            // A password no longer to be remembered is not kept in the saved settings.
+            FormHelper.Get<CheckBox>(next, "CbxRememberPassword").Checked = false;
+            FormHelper.CloseMainWindow(next);
+            Assert.Equal(string.Empty, Settings.Default.Password);
         }
 
         [Fact]
@@ -106,6 +111,30 @@ namespace AspxFormsGen5.Tests
                 Assert.Single(messages);
                 Assert.Contains(expected, messages[0]);
                 Assert.True(FormHelper.Get<Button>(form, "BtnClose").Enabled);
+                form.Hide();
+            }
+        }
+
+        [Fact]
+        public void ABlankDevServerPortIsNamedWhenGeneratingFromViewsWithTheWebApi()
+        {
+            using (var form = new Default())
+            {
+                form.Show();
+                FormHelper.Get<TextBox>(form, "TxtServer").Text = "127.0.0.1,1433";
+                FormHelper.Get<TextBox>(form, "TxtDatabase").Text = "Db";
+                FormHelper.Get<TextBox>(form, "TxtUserName").Text = "sa";
+                FormHelper.Get<TextBox>(form, "TxtPassword").Text = "x";
+                FormHelper.Get<TextBox>(form, "TxtDirectory").Text = "/tmp/";
+                FormHelper.Get<TextBox>(form, "TxtAppFilesDirectory").Text = "/tmp/";
+                FormHelper.Get<RadioButton>(form, "RbtnUseAdHocSql").Checked = true;
+                FormHelper.Get<RadioButton>(form, "RbtnGenerateFromSelectedViews").Checked = true;
+                FormHelper.Get<CheckBox>(form, "CbxUseWebApi").Checked = true;
+                FormHelper.Get<TextBox>(form, "TxtDevServerPort").Text = " ";
+
+                var messages = FormHelper.CatchMessages(() => FormHelper.Click(form, "BtnGenerateCode_Click"));
+                Assert.Single(messages);
+                Assert.Contains("- Dev Server Port is required. (Code Settings)", messages[0]);
                 form.Hide();
             }
         }
