@@ -2,7 +2,7 @@ namespace AspxFormsGen5
 {
     /// <summary>
     /// Writes one list view (a jqGrid page, or the foreach list) as a C# Razor view under
-    /// Views\TableName\. The page itself is built by the shared core in MVCGridView.2.cs, which
+    /// Views\TableName\. The page itself is built by the shared core in MVCGridView.Page.cs, which
     /// MVCGridViewVB also uses for the VB Razor views.
     /// </summary>
     internal partial class MVCGridView

@@ -2,7 +2,7 @@ namespace AspxFormsGen5
 {
     /// <summary>
     /// Writes the same list views as MVCGridView, as VB Razor (.vbhtml) views. The page is built
-    /// by the shared core in MVCGridView.2.cs; only the Razor syntax differs.
+    /// by the shared core in MVCGridView.Page.cs; only the Razor syntax differs.
     /// </summary>
     internal class MVCGridViewVB : MVCGridView
     {
