@@ -21,4 +21,6 @@ start() { # name, args...
 start ProductServiceStandIn 14380
 start SqlServerStandIn "$SQLSTANDIN_PORT" sa Stand-in-1 SampleDb stubs/SqlServerStandIn/sample.sql
 
+# The tests start from the default settings, not from those a window saved in an earlier run.
+rm -rf "$HOME/.local/share/Mono development team/AspxFormsGen5.Tests_"*
 dotnet test tests/AspxFormsGen5.Tests
