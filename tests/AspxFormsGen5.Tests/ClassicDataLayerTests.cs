@@ -10,7 +10,7 @@ using Xunit;
 namespace AspxFormsGen5.Tests
 {
     /// <summary>
-    /// Generate Code with stored procedures (J10b) or ad-hoc SQL (J10c): the classic data layer.
+    /// Generate Code with stored procedures or ad-hoc SQL: the classic data layer.
     /// </summary>
     public class ClassicDataLayerTests
     {
@@ -24,13 +24,13 @@ namespace AspxFormsGen5.Tests
             {
                 FormHelper.Get<RadioButton>(f, "RbtnUseStoredProc").Checked = true;
                 FormHelper.Get<RadioButton>(f, "RbtnSpPrefix").Checked = true;
-                FormHelper.Get<TextBox>(f, "TxtSpPrefix").Text = "J10b";
+                FormHelper.Get<TextBox>(f, "TxtSpPrefix").Text = "usp";
             });
 
             string dataLayer = GeneratedCode.Read(api, "DataLayer/Base/OrdersDataLayerBase.cs");
             Assert.Contains("CommandType.StoredProcedure", dataLayer);
             List<string> names = StoredProcNames(dataLayer);
-            Assert.Contains(names, n => n.Contains("J10bOrders"));
+            Assert.Contains(names, n => n.Contains("uspOrders"));
             // the stand-in holds every procedure the data layer calls
             names.ForEach(AssertProcedureExists);
 

@@ -9,7 +9,7 @@ using Xunit;
 namespace AspxFormsGen5.Tests
 {
     /// <summary>
-    /// J10, J10d, J10e: the controllers and view models, the Web API's controllers and the code
+    /// The controllers and view models, the Web API's controllers and the code
     /// examples that Generate writes per table.
     /// </summary>
     public class ControllerTests : IDisposable
@@ -86,7 +86,7 @@ namespace AspxFormsGen5.Tests
                 string root = TestDatabase.Generate(form, f => Configure(f, null, null, true, true), out messages);
                 Assert.True(messages.Exists(m => m.Contains("have been generated in")), string.Join(" | ", messages));
 
-                // J10: the web app's controller base has a page action per view name, named as
+                // The web app's controller base has a page action per view name, named as
                 // the form gives them (the grouped and master/detail ones once per foreign key);
                 // its data goes through the Web API.
                 string controllerBase = GeneratedCode.Read(root, @"ShopApp\Controllers\Base\OrdersControllerBase.cs");
@@ -123,7 +123,7 @@ namespace AspxFormsGen5.Tests
                 Assert.Contains("public List<Orders> OrdersData { get; set; }", GeneratedCode.Read(root, @"ShopAppAPI\ViewModels\Foreach\Base\OrdersForeachViewModelBase.cs"));
                 Assert.Contains("public class OrdersForeachViewModel : OrdersForeachViewModelBase", GeneratedCode.Read(root, @"ShopAppAPI\ViewModels\Foreach\OrdersForeachViewModel.cs"));
 
-                // J10d: the Web API's controller and its base with the data calls, among them the
+                // The Web API's controller and its base with the data calls, among them the
                 // drop-down list data the web app reads for Orders.
                 Assert.Contains("public class OrdersApiController : OrdersApiControllerBase", GeneratedCode.Read(root, @"ShopAppWebAPI\Controllers\OrdersApiController.cs"));
                 string apiBase = GeneratedCode.Read(root, @"ShopAppWebAPI\Controllers\Base\OrdersApiControllerBase.cs");
@@ -151,7 +151,7 @@ namespace AspxFormsGen5.Tests
                     }
                 }
 
-                // J10e: the examples; an integral key of Insert and Delete is one more than the
+                // The examples; an integral key of Insert and Delete is one more than the
                 // highest in the table (Customer 1-3; OrderLine 3/2), other values come from the
                 // column's sample data.
                 string customerExample = GeneratedCode.Read(root, @"ShopApp\Examples\CustomerExample.cs");

@@ -5,7 +5,7 @@ using Xunit;
 namespace AspxFormsGen5.Tests
 {
     /// <summary>
-    /// The licence check at start (J1), the activation window (J2) and Check for Updates (J13).
+    /// The licence check at start, the activation window and Check for Updates.
     /// No serial number that passes the local rules is made here.
     /// </summary>
     public class LicenceTests

@@ -7,8 +7,8 @@ using Xunit;
 namespace AspxFormsGen5.Tests
 {
     /// <summary>
-    /// Generate Code with Linq-to-Entities (J10a, the default code setting) and from the views
-    /// (J10g): models, business objects, data layer and the EF Core context.
+    /// Generate Code with Linq-to-Entities (the default code setting) and from the views:
+    /// models, business objects, data layer and the EF Core context.
     /// </summary>
     public class LinqToEntitiesTests
     {

@@ -10,7 +10,7 @@ using Xunit;
 namespace AspxFormsGen5.Tests
 {
     /// <summary>
-    /// J10f, J11: the list views (jqGrid pages and the foreach list) and the mask partial view
+    /// The list views (jqGrid pages and the foreach list) and the mask partial view
     /// that Generate writes per table, in C# and in VB.
     /// </summary>
     public class ListViewTests : IDisposable

@@ -5,9 +5,9 @@ using Xunit;
 namespace AspxFormsGen5.Tests
 {
     /// <summary>
-    /// The main window's own settings: saved at close and restored (J3, J14), restored to their
-    /// defaults (J9), the code settings that enable what each choice needs (J7) and the view
-    /// names that are refused (J8).
+    /// The main window's own settings: saved at close and restored, restored to their
+    /// defaults, the code settings that enable what each choice needs and the view names that
+    /// are refused.
     /// </summary>
     public class SettingsTests
     {

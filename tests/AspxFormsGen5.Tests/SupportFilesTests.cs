@@ -9,7 +9,7 @@ using Xunit;
 namespace AspxFormsGen5.Tests
 {
     /// <summary>
-    /// J10: the solution, project and support files that Generate writes after the per-table
+    /// The solution, project and support files that Generate writes after the per-table
     /// files, and the AppFiles templates it copies.
     /// </summary>
     public class SupportFilesTests
