@@ -367,7 +367,7 @@ namespace AspxFormsGen5
                     string startUpClasswebApp = _webAppRootDirectory + "\\StartUp" + _fileExtension;
                     string bowerrcWebApp = _webAppRootDirectory + "\\.bowerrc";
                     string packagesconfig = TxtAPINameDirectory.Text.Trim() + "\\packages.config";
-                    string assemblyInfoxx = TxtAPINameDirectory.Text.Trim() + "\\Properties\\" + MyConstants.WordAssemblyInfo + _fileExtension;
+                    string assemblyInfoApi = TxtAPINameDirectory.Text.Trim() + "\\Properties\\" + MyConstants.WordAssemblyInfo + _fileExtension;
                     string crudOperation = TxtAPINameDirectory.Text.Trim() + "\\Domain\\" + MyConstants.WordCrudOperation + _fileExtension;
                     string fieldType = TxtAPINameDirectory.Text.Trim() + "\\Domain\\FieldType" + _fileExtension;
                     string appsettingsJsonWebApi = TxtWebAPINameDirectory.Text.Trim() + "\\appsettings.json";
@@ -375,8 +375,8 @@ namespace AspxFormsGen5
                     string launchsettingsJsonWebApi = TxtWebAPINameDirectory.Text.Trim() + "\\Properties\\launchSettings.json";
                     string programClasswebApi = TxtWebAPINameDirectory.Text.Trim() + "\\Program" + _fileExtension;
                     string startUpClasswebApi = TxtWebAPINameDirectory.Text.Trim() + "\\StartUp" + _fileExtension;
-                    string appsettingsxx = TxtAPINameDirectory.Text.Trim() + "\\AppSettings" + _fileExtension;
-                    string appConfigxx = _webAppRootDirectory + "\\app.config";
+                    string appSettingsClassApi = TxtAPINameDirectory.Text.Trim() + "\\AppSettings" + _fileExtension;
+                    string appConfigWebApp = _webAppRootDirectory + "\\app.config";
                     string appConfigWebApi = TxtWebAPINameDirectory.Text.Trim() + "\\app.config";
 
                     ReportProgress("Generating " + TxtWebAppName.Text.Trim() + _fileExtension + "proj Web App Project File");
@@ -624,7 +624,7 @@ namespace AspxFormsGen5
                             {
                                 ReportProgress("Generating " + "AssemblyInfo" + _fileExtension + " for the business object/data layer " +
                                                "API project");
-                                new AssemblyInfoFile(TxtAPIName.Text.Trim(), assemblyInfoxx, _language);
+                                new AssemblyInfoFile(TxtAPIName.Text.Trim(), assemblyInfoApi, _language);
                             }
                             else
                             {
@@ -795,7 +795,7 @@ namespace AspxFormsGen5
                         ReportProgress("Generating AppSetting" + _fileExtension + " file");
                         // Classic output gets an AppSettings class built from the same connection
                         // fields instead of an Entity Framework context.
-                        new AppSettingsClass(appsettingsxx, TxtAPIName.Text.Trim(),
+                        new AppSettingsClass(appSettingsClassApi, TxtAPIName.Text.Trim(),
                                              TxtServer.Text.Trim(), 
                                              TxtDatabase.Text.Trim(),
                                              TxtUserName.Text, TxtPassword.Text.Trim());
@@ -811,7 +811,7 @@ namespace AspxFormsGen5
                             // the Web API is on, to the Web API. A failure on the first copy skips
                             // the second.
                             File.Copy((TxtAppFilesDirectory.Text.Trim() + "srcWebAppFiles\\Classic\\" + "app.config"),
-                                       appConfigxx, true);
+                                       appConfigWebApp, true);
 
                             if (CbxUseWebApi.Checked)
                             {
