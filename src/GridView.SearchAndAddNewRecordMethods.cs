@@ -744,7 +744,7 @@ namespace AspxFormsGen5
                         {
                             if (column.SystemType.ToLower().Contains("int") || column.SystemType.ToLower() == "decimal" || column.SystemType.ToLower() == "single" ||
                                 column.SystemType.ToLower() == "long" || column.SystemType.ToLower() == "short" || column.SystemType.ToLower() == "double" ||
-                                column.SystemType.ToLower().ToLower().Contains("date") || !column.IsNullable)
+                                column.SystemType.ToLower().Contains("date") || !column.IsNullable)
                             {
                                 if (doNotProcess)
                                 {
