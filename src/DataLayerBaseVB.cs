@@ -344,14 +344,7 @@ namespace AspxFormsGen5
             {
                 sb.AppendLine("             Dim dynamicSqlScript As String = " + _table.Name + "Sql.SelectAll()");
 
-                if ((_appType == ApplicationType.ASPNET45 || _appType == ApplicationType.ASPNETMVC5 || _appType == ApplicationType.WINFORMS))
-                {
-                    sb.AppendLine("             Return SelectShared(dynamicSqlScript, String.Empty, Nothing)");
-                }
-                else
-                {
-                    sb.AppendLine("             Return SelectShared(dynamicSqlScript, String.Empty, Nothing)");
-                }
+                sb.AppendLine("             Return SelectShared(dynamicSqlScript, String.Empty, Nothing)");
             }
 
             sb.AppendLine("         End Function");
@@ -381,14 +374,7 @@ namespace AspxFormsGen5
                     {
                         sb.AppendLine("             Dim dynamicSqlScript As String = " + _table.Name + "Sql.SelectAllBy" + col.Name + "(" + col.ForeignKeyColumnNameCamelStyle + ")");
 
-                        if (_appType == ApplicationType.ASPNET45 || _appType == ApplicationType.ASPNETMVC5 || _appType == ApplicationType.WINFORMS)
-                        {
-                            sb.AppendLine("             Return SelectShared(dynamicSqlScript, \"" + col.NameCamelStyle + "\", " + col.ForeignKeyColumnNameCamelStyle + ")");
-                        }
-                        else
-                        {
-                            sb.AppendLine("             Return SelectShared(dynamicSqlScript, \"" + col.NameCamelStyle + "\", " + col.ForeignKeyColumnNameCamelStyle + ")");
-                        }
+                        sb.AppendLine("             Return SelectShared(dynamicSqlScript, \"" + col.NameCamelStyle + "\", " + col.ForeignKeyColumnNameCamelStyle + ")");
                     }
 
                     sb.AppendLine("         End Function");
