@@ -618,7 +618,7 @@ namespace AspxFormsGen5
                         }
 
                         //assembly info
-                        if (!File.Exists(functionsFile) || (File.Exists(functionsFile) && _isOverwriteFunctionsFile))
+                        if (!File.Exists(assemblyInfoApi) || (File.Exists(assemblyInfoApi) && _isOverwriteAssemblyInfo))
                         {
                             if (MySettings.AppVersion != ApplicationVersion.BusinessObjectAndDataLayerOnly)
                             {

@@ -48,6 +48,11 @@ namespace AspxFormsGen5.Tests
             {
                 FormHelper.Get<RadioButton>(f, "RbtnUseAdHocSql").Checked = true;
                 FormHelper.Get<RadioButton>(f, "RbtnSqlScript2008").Checked = true;
+                // the API folder already holds an AssemblyInfo, whose overwrite box is cleared
+                string properties = FormHelper.Get<TextBox>(f, "TxtAPINameDirectory").Text.Trim().Replace('\\', '/') + "/Properties";
+                Directory.CreateDirectory(properties);
+                File.WriteAllText(properties + "/AssemblyInfo.cs", "// mine");
+                FormHelper.Get<CheckBox>(f, "CbxOverwriteAssemblyInfo").Checked = false;
             });
 
             string dataLayer = GeneratedCode.Read(api, "DataLayer/Base/OrdersDataLayerBase.cs");
@@ -62,6 +67,7 @@ namespace AspxFormsGen5.Tests
             Assert.DoesNotContain("OFFSET", sql);
             Assert.Contains("Initial Catalog=" + TestDatabase.Database, GeneratedCode.Read(api, "AppSettings.cs"));
             Assert.False(File.Exists(api + "/OrdersStoredProcedures.sql"));
+            Assert.Equal("// mine", GeneratedCode.Read(api, "Properties/AssemblyInfo.cs"));
 
             // the project lists exactly the .cs files of the API folder
             string project = Directory.GetFiles(api, "*.csproj").Single();
