@@ -434,8 +434,7 @@ namespace AspxFormsGen5
                                     {
                                         sb.AppendLine("                 If Not String.IsNullOrEmpty(" + _table.FirstPrimaryKeyName + ") Then");
 
-                                        // These app types select by the named table and pass the
-                                        // referencing column; the others select by this table and
+                                        // These app types pass the referencing column; the others
                                         // pass the primary key.
                                         if (_appType == ApplicationType.ASPNET45 || _appType == ApplicationType.ASPNETMVC5 || _appType == ApplicationType.WINFORMS)
                                         {
@@ -443,7 +442,7 @@ namespace AspxFormsGen5
                                         }
                                         else
                                         {
-                                            sb.AppendLine("                     Return New Lazy(Of List(Of " + friendTable.Name + "))(Function() " + friendTable.Name + ".Select" + friendTable.Name + MyConstants.WordList + "By" + _table.Name + "(" + _table.FirstPrimaryKeyName + "))");
+                                            sb.AppendLine("                     Return New Lazy(Of List(Of " + friendTable.Name + "))(Function() " + friendTable.Name + ".Select" + friendTable.Name + MyConstants.WordList + "By" + friendTableName + "(" + _table.FirstPrimaryKeyName + "))");
                                         }
                                         sb.AppendLine("                 Else");
                                         sb.AppendLine("                     Return Nothing");
@@ -462,7 +461,7 @@ namespace AspxFormsGen5
                                         }
                                         else
                                         {
-                                            sb.AppendLine("                     Return New Lazy(Of List(Of " + friendTable.Name + "))(Function() " + friendTable.Name + ".Select" + friendTable.Name + MyConstants.WordList + "By" + _table.Name + "(value))");
+                                            sb.AppendLine("                     Return New Lazy(Of List(Of " + friendTable.Name + "))(Function() " + friendTable.Name + ".Select" + friendTable.Name + MyConstants.WordList + "By" + friendTableName + "(value))");
                                         }
 
                                         sb.AppendLine("                 Else");

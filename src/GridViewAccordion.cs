@@ -298,9 +298,7 @@ namespace AspxFormsGen5
 
                 sb.AppendLine("        Public Function GetGridData(<Control> Hf" + _table.FirstPrimaryKeyName + " As " + _table.FirstPrimaryKeySystemType + forQuestionMarkForInt32 + ") As " + _referencingTable.Name + MyConstants.WordList);
                 sb.AppendLine("            " + ifHiddenFieldHasValue);
-                // The VB lookup method ends in "By" plus the parent table name, while the C# one
-                // uses the referencing column name.
-                sb.AppendLine("                Return " + _referencingTable.NameFullyQualifiedBusinessObject + ".Select" + _referencingTable.Name + MyConstants.WordList + "By" + _table.Name + "(" + getDataForParameter + ")");
+                sb.AppendLine("                Return " + _referencingTable.NameFullyQualifiedBusinessObject + ".Select" + _referencingTable.Name + MyConstants.WordList + "By" + _referencingColumnName + "(" + getDataForParameter + ")");
                 sb.AppendLine("            Else");
                 sb.AppendLine("                Return Nothing");
                 sb.AppendLine("            End If");
