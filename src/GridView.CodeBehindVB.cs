@@ -384,7 +384,7 @@ namespace AspxFormsGen5
                     }
 
                     // These two blocks sit inside the ASPNET45 branch, so inline and add/edit
-                    // grids get their row-updated and drop-down binding members only for that
+                    // grids get their row-updating and drop-down binding members only for that
                     // application type.
                     if (_gridViewType == GridViewType.Inline)
                     {

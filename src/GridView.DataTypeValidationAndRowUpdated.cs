@@ -169,9 +169,10 @@ namespace AspxFormsGen5
         }
 
         /// <summary>
-        /// Builds a C# RowUpdated handler that reads each key and non-key value from e.NewValues
-        /// and passes them to IsFormValid. The validation text is built but never written out; only
-        /// the assignments and argument list are used.
+        /// Builds a C# RowUpdating handler that reads each key and non-key value from e.NewValues
+        /// and passes them to IsFormValid, and cancels the update when they are invalid. The
+        /// validation text is built but never written out; only the assignments and argument list
+        /// are used.
         /// </summary>
         void AppendGridViewRowUpdatedEvent(StringBuilder sb)
         {
@@ -207,14 +208,17 @@ namespace AspxFormsGen5
             }
 
             sb.AppendLine("");
-            sb.AppendLine("        protected void GridView1_RowUpdated(object sender, GridViewUpdatedEventArgs e)");
+            sb.AppendLine("        protected void GridView1_RowUpdating(object sender, GridViewUpdateEventArgs e)");
             sb.AppendLine("        {");
             sb.Append(assignments.ToString());
             sb.AppendLine("");
             // RemoveLastComma trims the trailing ", " left by the appends. With no columns the
             // call becomes IsFormValid().
             sb.AppendLine("            if (!IsFormValid(" + vars.ToString().RemoveLastComma() + "))");
+            sb.AppendLine("            {");
+            sb.AppendLine("                e.Cancel = true;");
             sb.AppendLine("                Functions.ShowModalHtmlError(_validationErrors, this, \"An error occured on item update!\");");
+            sb.AppendLine("            }");
             sb.AppendLine("        }");
         }
 
@@ -253,10 +257,11 @@ namespace AspxFormsGen5
             }
 
             sb.AppendLine("");
-            sb.AppendLine("        Protected Sub GridView1_RowUpdated(sender As Object, e As GridViewUpdatedEventArgs) Handles GridView1.RowUpdated");
+            sb.AppendLine("        Protected Sub GridView1_RowUpdating(sender As Object, e As GridViewUpdateEventArgs) Handles GridView1.RowUpdating");
             sb.Append(assignments.ToString());
             sb.AppendLine("");
             sb.AppendLine("            If Not IsFormValid(" + vars.ToString().RemoveLastComma() + ") Then");
+            sb.AppendLine("                e.Cancel = True");
             sb.AppendLine("                Functions.ShowModalHtmlError(_validationErrors, Me, \"An error occured on item update!\")");
             sb.AppendLine("            End If");
             sb.AppendLine("        End Sub");

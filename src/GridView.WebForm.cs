@@ -388,7 +388,7 @@ namespace AspxFormsGen5
 
                     if (_gridViewType == GridViewType.Inline)
                     {
-                        stbTextToWrite.AppendLine("                OnRowUpdated=\"GridView1_RowUpdated\" EnableModelValidation=\"true\"");
+                        stbTextToWrite.AppendLine("                OnRowUpdating=\"GridView1_RowUpdating\" EnableModelValidation=\"true\"");
                     }
                 }
 
