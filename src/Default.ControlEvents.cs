@@ -852,7 +852,7 @@ namespace AspxFormsGen5
                         //Begin download
                         try
                         {
-                            string fileName = isUpdateAvailable.Substring(isUpdateAvailable.LastIndexOf("/") + 1);
+                            string fileName = Path.GetFileName(isUpdateAvailable.Substring(isUpdateAvailable.LastIndexOf("/") + 1));
                             _softwareDownloadDirectoryAndName = @"c:\" + fileName;
 
                             WebClient theWebClient = new WebClient();
